@@ -6,7 +6,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using PCLExt.FileStorage;
 using PCLExt.FileStorage.Extensions;
-using PCLExt.FileStorage.Folder;
 using Plugin.Permissions.Abstractions;
 using REALShufflePlayer.Forms.Dependencies;
 using REALShufflePlayer.Forms.Helpers;
@@ -17,6 +16,7 @@ using REALShufflePlayer.Forms.Services;
 using REALShufflePlayer.Forms.Views;
 using REALShufflePlayer.Shared.Helpers;
 using REALShufflePlayer.Shared.Models;
+using SongHelper = REALShufflePlayer.Forms.Dependencies.SongHelper;
 
 namespace REALShufflePlayer.Forms.ViewModels
 {
@@ -265,7 +265,7 @@ namespace REALShufflePlayer.Forms.ViewModels
                 if (SelectedModeIndex > 0)
                 {
                     var extensions = SongListF.SupportedAudio;
-                    var files = treeViewItem.Container.GetFiles("*", FolderSearchOption.Top);
+                    var files = treeViewItem.Container.GetFiles("*", FolderSearchOption.TopFolderOnly);
                     foreach (var file in files)
                     {
                         // The extension includes the leading dot, as Path.GetExtension returns it,

@@ -12,20 +12,5 @@ namespace REALShufflePlayer.Forms.Views
     /// </summary>
     public partial class AddFromStorageView : ContentView
     {
-        #region auto-generated methods
-
-        /// <summary>
-        /// Auto-generated
-        /// </summary>
-        [System.CodeDom.Compiler.GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private void __InitComponentRuntime()
-        {
-            Xamarin.Forms.Xaml.Extensions.LoadFromXaml(this, typeof(AddFromStorageView));
-            ContainerGrid = this.FindByName<Grid>("ContainerGrid");
-            TopGrid = this.FindByName<Grid>("TopGrid");
-            BottomGrid = this.FindByName<Grid>("BottomGrid");
-        }
-
-        #endregion auto-generated methods
     }
 }

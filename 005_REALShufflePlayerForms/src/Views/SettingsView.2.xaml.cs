@@ -1,7 +1,4 @@
 using REALShufflePlayer.Forms;
-using Syncfusion.SfComboBox.XForms;
-using Syncfusion.SfRangeSlider.XForms;
-using System.Diagnostics;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -1,7 +1,4 @@
-using REALShufflePlayer.Forms.Base;
 using REALShufflePlayer.Forms.ViewModels;
-using REALShufflePlayerShared.DataModel;
-using REALShufflePlayerShared.Services;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Shapes;
