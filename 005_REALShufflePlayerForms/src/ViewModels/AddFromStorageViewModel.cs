@@ -16,7 +16,6 @@ using REALShufflePlayer.Forms.Services;
 using REALShufflePlayer.Forms.Views;
 using REALShufflePlayer.Shared.Helpers;
 using REALShufflePlayer.Shared.Models;
-using SongHelper = REALShufflePlayer.Forms.Dependencies.SongHelper;
 
 namespace REALShufflePlayer.Forms.ViewModels
 {
