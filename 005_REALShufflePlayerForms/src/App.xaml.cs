@@ -40,8 +40,8 @@ namespace REALShufflePlayer.Forms
 			// Register the Forms specific implementations of the different shared interfaces
 			DependencyManager.Register<IPlatformHelper, PlatformHelper>();
 			DependencyManager.Register<IPlatformReporter, PlatformReporter>();
-			DependencyManager.Register<ISyncHelper, SyncHelper>();
-			DependencyManager.Register<ISongHelper, SongHelper>();
+			DependencyManager.Register<ISyncHelper, Dependencies.SyncHelper>();
+			DependencyManager.Register<ISongHelper, Dependencies.SongHelper>();
 		}
 
 		protected override void OnStart()

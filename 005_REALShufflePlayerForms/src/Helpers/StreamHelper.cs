@@ -22,7 +22,7 @@ namespace REALShufflePlayer.Forms.Helpers
 			}
 		}
 
-		public static byte[] StreamToByteArray(Stream stream)
+		public static byte[] StreamToByteArray(this Stream stream)
 		{
 			// A MemoryStream is copied whole via ToArray, ignoring its position, unlike ReadFully.
 			if (stream is MemoryStream memoryStream)

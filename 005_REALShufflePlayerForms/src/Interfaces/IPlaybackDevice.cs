@@ -27,7 +27,7 @@ namespace REALShufflePlayer.Forms.Interfaces
 		/// The result reports whether playback of the song started; smooth asks for a gradual
 		/// transition.
 		/// </summary>
-		Task<bool> Play(bool autoPlay, SongF song, TimeSpan position, bool smooth);
+		Task<bool> Play(bool autoPlay, SongF song, TimeSpan position, bool smooth = false);
 		/// <summary>
 		/// Restarts the progress timer to match the status passed in.
 		/// </summary>

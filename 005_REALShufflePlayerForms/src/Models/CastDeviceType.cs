@@ -8,6 +8,7 @@ namespace REALShufflePlayer.Forms.Models
         None = 0,
         Chromecast,
         Fling,
+        Amazon = Fling,
         Spotify
 	}
 }

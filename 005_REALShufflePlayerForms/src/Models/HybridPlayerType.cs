@@ -6,9 +6,12 @@ namespace REALShufflePlayer.Forms.Models
 	public enum HybridPlayerType
 	{
 		Exo = 0,
+		Local = Exo,
 		Fling,
 		Chromecast,
+		Cast = Chromecast,
 		Av,
+		AVPlayer = Av,
 		APAudioPlayer,
 		Spotify
 	}

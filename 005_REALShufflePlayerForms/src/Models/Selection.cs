@@ -7,6 +7,7 @@ namespace REALShufflePlayer.Forms.Models
 		/// </summary>
 		None = 0,
 		Unselected,
+		NotSelected = Unselected,
 		Selected
 	}
 }

@@ -74,12 +74,12 @@ namespace REALShufflePlayer.Forms.Services
                             {
                                 // Each array reader consumes tokens through its EndArray, so the
                                 // outer loop resumes at the next property.
-                                case nameof(SerializableSongList.QueuedSongs):
+                                case nameof(SerializableSongListF.QueuedSongs):
                                     {
                                         deserializedList.QueuedSongs = DeserializeSongs(reader);
                                         break;
                                     }
-                                case nameof(SerializableSongList.Songs):
+                                case nameof(SerializableSongListF.Songs):
                                     {
                                         deserializedList.Songs = new List<SongF>(DeserializeSongs(reader));
                                         break;
@@ -152,8 +152,8 @@ namespace REALShufflePlayer.Forms.Services
 
                     // Songs and QueuedSongs are written first; the reader matches by property
                     // name, so order does not matter when loading.
-                    WriteSongsProperty(writer, list.Songs, nameof(SerializableSongList.Songs));
-                    WriteSongsProperty(writer, list.QueuedSongs, nameof(SerializableSongList.QueuedSongs));
+                    WriteSongsProperty(writer, list.Songs, nameof(SerializableSongListF.Songs));
+                    WriteSongsProperty(writer, list.QueuedSongs, nameof(SerializableSongListF.QueuedSongs));
 
                     // Write common properties
                     BaseSerializationService.WriteSongListProperties(writer, list);

@@ -163,7 +163,7 @@ namespace REALShufflePlayer.Forms.ViewModels
                                                     // path.
                                                     newSong.Token = displayFolder.Container.Path;
                                                     newSong.Tree = tree;
-                                                    if (await SongHelper.SetSongFromFile(file, newSong))
+                                                    if (await Dependencies.SongHelper.SetSongFromFile(file, newSong))
                                                     {
                                                         selectedSongs.Add(newSong);
                                                     }
@@ -179,7 +179,7 @@ namespace REALShufflePlayer.Forms.ViewModels
                                 using (newSong.PreventPropertyUpdates())
                                 {
                                     newSong.Token = displayFolder.Item.Path;
-                                    if (await SongHelper.SetSongFromFile(displayFolder.Item, newSong))
+                                    if (await Dependencies.SongHelper.SetSongFromFile(displayFolder.Item, newSong))
                                     {
                                         selectedSongs.Add(newSong);
                                     }

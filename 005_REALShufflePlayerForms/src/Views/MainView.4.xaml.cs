@@ -478,11 +478,11 @@ namespace REALShufflePlayer.Forms.Views
                 if (Settings.SaveDataFetchNew)
                 {
                     bool isUsingMobileData = Helper.IsUsingMobileData();
-                    await SyncHelper.UpdatePlaylist(Songs, Settings.FetchLimit, !isUsingMobileData, SongsListView, _updatePlaylistCts.Token);
+                    await Dependencies.SyncHelper.UpdatePlaylist(Songs, Settings.FetchLimit, !isUsingMobileData, SongsListView, _updatePlaylistCts.Token);
                 }
                 else
                 {
-                    await SyncHelper.UpdatePlaylist(Songs, Settings.FetchLimit, true, SongsListView, _updatePlaylistCts.Token);
+                    await Dependencies.SyncHelper.UpdatePlaylist(Songs, Settings.FetchLimit, true, SongsListView, _updatePlaylistCts.Token);
                 }
             }
             IsUpdating = false;

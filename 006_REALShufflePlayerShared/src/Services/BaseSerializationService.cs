@@ -412,7 +412,7 @@ namespace REALShufflePlayer.Shared.Services
         /// <summary>
         /// The list must be non-null. Callers check before calling.
         /// </summary>
-        private static void SerializeStringList(JsonWriter writer, List<string> list)
+        private static void SerializeStringList(JsonWriter writer, IList<string> list)
         {
             writer.WriteStartArray();
             foreach (string str in list)

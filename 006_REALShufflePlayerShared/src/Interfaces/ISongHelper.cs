@@ -1,0 +1,12 @@
+using REALShufflePlayer.Shared.Models;
+
+namespace REALShufflePlayer.Shared.Interfaces
+{
+    public interface ISongHelper
+    {
+        /// <summary>
+        /// A new song of the platform's song type.
+        /// </summary>
+        Song CreateSong();
+    }
+}
