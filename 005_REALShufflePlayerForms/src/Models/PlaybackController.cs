@@ -246,7 +246,7 @@ namespace REALShufflePlayer.Forms.Models
 
             var status = await CurrentPlayer.GetStatus();
             if (status == MediaPlayerStatus.Playing || status == MediaPlayerStatus.Buffering || status == MediaPlayerStatus.Loading)
-                await Pause();
+                await CurrentPlayer.Pause();
             else
                 await Play();
         }
@@ -255,7 +255,7 @@ namespace REALShufflePlayer.Forms.Models
         /// Resumes a paused song, plays the current song again otherwise, or the next one when
         /// there is none.
         /// </summary>
-        public async Task Play()
+        private async Task Play()
         {
             if (CurrentSong == null)
                 await PlayNext(false, true);
@@ -263,16 +263,6 @@ namespace REALShufflePlayer.Forms.Models
                 await CurrentPlayer.Play();
             else
                 await PlaySong(CurrentSong, TimeSpan.Zero, false);
-        }
-
-        public Task Pause()
-        {
-            return CurrentPlayer.Pause();
-        }
-
-        public Task Stop()
-        {
-            return CurrentPlayer.Stop();
         }
 
         public void ToggleShuffle()
@@ -417,6 +407,14 @@ namespace REALShufflePlayer.Forms.Models
         public async void MediaFinished(IMediaFile file, bool playNextSmooth)
         {
             await PlayNext(playNextSmooth, false);
+        }
+
+        /// <summary>
+        /// The local player follows a track the player moved on to by itself (Spotify).
+        /// </summary>
+        public void MediaChanged(string id)
+        {
+            (CurrentPlayer as IPlaybackCallback)?.MediaChanged(id);
         }
 
         /// <summary>
