@@ -111,16 +111,17 @@ namespace REALShufflePlayer.Forms.Models
 
         /// <summary>
         /// The songs of the shown list (or of the playing list when shownList is false) that pass
-        /// the grid's filter, in the grid's order when sorted, only the unplayed ones when
-        /// unplayedOnly.
+        /// its filter, as the grid filters them, in the grid's order when sorted, only the
+        /// unplayed ones when unplayedOnly.
         /// </summary>
         public Task<List<SongF>> GetDisplayedSongs(bool sorted = false, bool shownList = true, bool unplayedOnly = false)
         {
             var list = shownList ? Songs : CurrentPlayingSongs;
             var songs = list?.Songs.ToList() ?? new List<SongF>();
+            var filter = list?.Filter;
             return Task.Run(() =>
             {
-                var shown = songs.Where(s => (!unplayedOnly || !s.Played) && StaticFilter.FilterPredicate(s));
+                var shown = songs.Where(s => (!unplayedOnly || !s.Played) && (filter == null || filter.Matches(s)));
                 return (sorted ? shown.OrderBy(s => (object) s, new SongComparer(list?.SortingMode ?? SortingMode.None)) : shown).ToList();
             });
         }
