@@ -54,5 +54,13 @@ namespace REALShufflePlayer.Forms.Views
             await ShowUpgradeProDialog("");
             return;
         }
+
+        /// <summary>
+        /// Tag editing is a PRO benefit, so the editor is not opened here.
+        /// </summary>
+        private async Task ShowEditTag(IList<SongF> songs)
+        {
+            await ShowUpgradeProDialog("");
+        }
     }
 }

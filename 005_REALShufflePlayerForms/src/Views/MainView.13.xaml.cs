@@ -1,4 +1,4 @@
-using REALShufflePlayer.Forms.CustomViews;
+using REALShufflePlayer.Forms.Interfaces;
 using REALShufflePlayer.Forms.ViewModels;
 using System;
 using Xamarin.Essentials;
@@ -11,6 +11,14 @@ namespace REALShufflePlayer.Forms.Views
 {
     public partial class MainView : Grid
     {
+        /// <summary>
+        /// Casting is a PRO benefit, so picking a device only answers with the upgrade dialog.
+        /// </summary>
+        private async Task CastToDevice(IRemoteDevice device)
+        {
+            await ReturnPlayerConnectedMessageAsync();
+        }
+
         private async Task ReturnPlayerConnectedMessageAsync()
         {
             // The null-conditional call makes this a no-op when no cast dialog is open; the

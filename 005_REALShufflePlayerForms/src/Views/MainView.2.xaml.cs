@@ -3,16 +3,13 @@ using Plugin.Connectivity;
 using Plugin.Connectivity.Abstractions;
 using Plugin.MediaManager.Abstractions.Enums;
 using Plugin.MediaManager.Abstractions.EventArguments;
-using REALShufflePlayer.Forms.Converters;
 using REALShufflePlayer.Forms.Helpers;
 using REALShufflePlayer.Forms.Localization;
 using REALShufflePlayer.Forms.MarkupExtensions;
 using REALShufflePlayer.Forms.Models;
 using REALShufflePlayer.Forms.Services;
-using REALShufflePlayer.Shared.Extensions;
 using REALShufflePlayer.Shared.Helpers;
 using REALShufflePlayer.Shared.Models;
-using REALShufflePlayer.Shared.Util;
 using Syncfusion.SfAutoComplete.XForms;
 using Syncfusion.SfComboBox.XForms;
 using Syncfusion.SfDataGrid.XForms;
@@ -110,9 +107,6 @@ namespace REALShufflePlayer.Forms.Views
 
             #endregion
         }
-
-        private bool _initializedDataGrid;
-        private DataTemplateGenerator _dataTemplateGenerator;
 
         private void InitalizeDataGridView()
         {

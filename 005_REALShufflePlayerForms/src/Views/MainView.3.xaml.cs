@@ -10,17 +10,14 @@ using PCLExt.FileStorage;
 using Plugin.MediaManager;
 using Plugin.Media;
 using Plugin.MediaManager.Abstractions.Enums;
-using REALShufflePlayer.Forms.Android.Services;
 using REALShufflePlayer.Forms.Extensions;
 using REALShufflePlayer.Forms.Helpers;
 using REALShufflePlayer.Forms.Localization;
 using REALShufflePlayer.Forms.Models;
-using REALShufflePlayer.Forms.Pages;
 using REALShufflePlayer.Forms.Services;
 using REALShufflePlayer.Shared.Helpers;
 using REALShufflePlayer.Shared.Models;
 using REALShufflePlayer.Shared.Services;
-using REALShufflePlayer.Shared.Singletons;
 using Syncfusion.SfDataGrid.XForms;
 using Syncfusion.XForms.ComboBox;
 using Xamarin.Forms;
@@ -30,7 +27,6 @@ using Song = REALShufflePlayer.Shared.Models.Song;
 
 namespace REALShufflePlayer.Forms.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class MainView : Grid
     {
         internal async Task RefreshFavoriteBox()

@@ -1,5 +1,4 @@
 using Plugin.MediaManager;
-using REALShufflePlayer.Forms.Controls;
 using REALShufflePlayer.Forms.Dependencies;
 using REALShufflePlayer.Forms.Extensions;
 using REALShufflePlayer.Forms.Helpers;
@@ -15,7 +14,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Syncfusion.SfDataGrid.XForms.Exporting;
 using REALShufflePlayer.Forms.Interfaces;
-using REALShufflePlayer.Shared.Controls;
 using Syncfusion.XForms.PopupLayout;
 using Xamarin.Forms;
 using Image = Xamarin.Forms.Image;
@@ -76,7 +74,7 @@ namespace REALShufflePlayer.Forms.Views
             DebugHelper.Log($"SongsListView_Swiping: Index={e.RowIndex}, Direction={e.SwipeDirection}, Offset={e.SwipeOffset}");
         }
 
-        private void SongsListView_SwipeStarted(object sender, SwipeStartedEventArgs e)
+        private void SongsListView_SwipeStarted(object sender, Syncfusion.SfDataGrid.XForms.SwipeStartedEventArgs e)
         {
             DebugHelper.Track("SongsListView_SwipeStarted");
             DebugHelper.Log($"SongsListView_SwipeStarted: Index={e.RowIndex}, Direction={e.SwipeDirection}, Offset={e.SwipeOffset}");
@@ -102,7 +100,7 @@ namespace REALShufflePlayer.Forms.Views
             Context.RightSidebarVisible = true;
         }
 
-        private void SongsListView_SwipeEnded(object sender, SwipeEndedEventArgs e)
+        private void SongsListView_SwipeEnded(object sender, Syncfusion.SfDataGrid.XForms.SwipeEndedEventArgs e)
         {
             DebugHelper.Log($"SongsListView_SwipeEnded: Index={e.RowIndex}, Direction={e.SwipeDirection}, Offset={e.SwipeOffset}");
         }
