@@ -1,4 +1,5 @@
 using REALShufflePlayer.Forms;
+using Syncfusion.SfRangeSlider.XForms;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
