@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using PCLExt.FileStorage;
-using PCLExt.FileStorage.Extensions;
 using Plugin.Permissions.Abstractions;
 using REALShufflePlayer.Forms.Dependencies;
 using REALShufflePlayer.Forms.Helpers;
