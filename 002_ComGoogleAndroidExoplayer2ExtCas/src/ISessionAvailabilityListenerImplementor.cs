@@ -13,7 +13,7 @@ namespace Com.Google.Android.Exoplayer2.Ext.Cast {
 		public ISessionAvailabilityListenerImplementor (object sender)
 			: base (
 				global::Android.Runtime.JNIEnv.StartCreateInstance ("mono/com/google/android/exoplayer2/ext/cast/SessionAvailabilityListenerImplementor", "()V"),
-				Android.Runtime.JniHandleOwnership.TransferLocalRef)
+				global::Android.Runtime.JniHandleOwnership.TransferLocalRef)
 		{
 			global::Android.Runtime.JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, "()V");
 			this.sender = sender;
