@@ -17,6 +17,7 @@ using REALShufflePlayer.Forms.Interfaces;
 using System.ComponentModel;
 using Java.Lang;
 
+[assembly: Xamarin.Forms.Dependency(typeof(REALShufflePlayer.Forms.Droid.Dependencies.FileSystemHelper))]
 namespace REALShufflePlayer.Forms.Droid.Dependencies
 {
     [LocalizableAttribute(false)]

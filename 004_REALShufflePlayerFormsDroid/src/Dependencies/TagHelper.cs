@@ -10,6 +10,7 @@ using REALShufflePlayer.Forms.Localization;
 using REALShufflePlayer.Forms.Models;
 using REALShufflePlayer.Forms.Helpers;
 
+[assembly: Xamarin.Forms.Dependency(typeof(REALShufflePlayer.Forms.Droid.Dependencies.TagHelper))]
 namespace REALShufflePlayer.Forms.Droid.Dependencies
 {
     /// <summary>
