@@ -66,6 +66,12 @@ namespace Syncfusion.SfDataGrid.XForms
 
         public ObservableCollection<GroupColumnDescription> GroupColumnDescriptions { get; } = new ObservableCollection<GroupColumnDescription>();
 
+        /// <summary>
+        /// When true and no column is declared, a column is made for each public property of the
+        /// first record of a new ItemsSource.
+        /// </summary>
+        public bool AutoGenerateColumns { get; set; } = true;
+
         public bool AllowSorting { get; set; }
 
         public bool AllowSwiping { get; set; }
@@ -288,6 +294,14 @@ namespace Syncfusion.SfDataGrid.XForms
             View?.Detach();
             ClearSelection();
             View = ItemsSource is IEnumerable source ? new GridCollectionView(this, source) : null;
+            var first = (ItemsSource as IEnumerable)?.Cast<object>().FirstOrDefault();
+            if (AutoGenerateColumns && Columns.Count == 0 && first != null)
+            {
+                foreach (var property in first.GetType().GetProperties())
+                {
+                    Columns.Add(new GridTextColumn { MappingName = property.Name });
+                }
+            }
             if (View != null)
             {
                 GridViewCreated?.Invoke(this, new GridViewCreatedEventArgs());
