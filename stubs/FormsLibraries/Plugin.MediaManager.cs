@@ -189,6 +189,12 @@ namespace Plugin.MediaManager.Abstractions.Implementations
 
 namespace Plugin.MediaManager.Abstractions.EventArguments
 {
+    public delegate void StatusChangedEventHandler(object sender, StatusChangedEventArgs e);
+    public delegate void MediaFailedEventHandler(object sender, MediaFailedEventArgs e);
+    public delegate void MediaFinishedEventHandler(object sender, MediaFinishedEventArgs e);
+    public delegate void PlayingChangedEventHandler(object sender, PlayingChangedEventArgs e);
+    public delegate void BufferingChangedEventHandler(object sender, BufferingChangedEventArgs e);
+
     public class MediaFailedEventArgs : EventArgs
     {
         public MediaFailedEventArgs(string description, Exception exception)
