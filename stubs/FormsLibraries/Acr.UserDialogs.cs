@@ -1,5 +1,5 @@
 // Stand-in for Acr.UserDialogs: every dialog is posted to UserDialogs.Pending, where the host shows
-// it with numbered Choices and answers it (Dialog.Answer(index) / Answer(text) / Cancel()); the
+// it with numbered Choices and answers it (PendingDialog.Answer(index) / Answer(text) / Cancel()); the
 // awaiting code gets that answer and action sheets run the chosen option's action.
 // Toasts are queued in UserDialogs.Toasts for the host to print.
 using System;
@@ -97,12 +97,12 @@ namespace Acr.UserDialogs
     /// An open dialog. Choices are what the user can tap, in order; Answer(text) takes a choice's
     /// text, or for a prompt the text typed. Once answered or cancelled it leaves Pending.
     /// </summary>
-    public class Dialog : IDisposable
+    public class PendingDialog : IDisposable
     {
         private readonly Action<int, string> _onAnswer;
         private int _closed;
 
-        internal Dialog(string kind, string title, string message, IEnumerable<string> choices, Action<int, string> onAnswer)
+        internal PendingDialog(string kind, string title, string message, IEnumerable<string> choices, Action<int, string> onAnswer)
         {
             Kind = kind;
             Title = title;
@@ -154,12 +154,12 @@ namespace Acr.UserDialogs
 
     public class UserDialogs
     {
-        private static readonly List<Dialog> s_open = new List<Dialog>();
+        private static readonly List<PendingDialog> s_open = new List<PendingDialog>();
 
         public static UserDialogs Instance { get; } = new UserDialogs();
 
         /// <summary>Open dialogs, oldest first.</summary>
-        public static IReadOnlyList<Dialog> Pending
+        public static IReadOnlyList<PendingDialog> Pending
         {
             get
             {
@@ -178,15 +178,15 @@ namespace Acr.UserDialogs
         {
         }
 
-        internal static void Remove(Dialog dialog)
+        internal static void Remove(PendingDialog dialog)
         {
             lock (s_open)
                 s_open.Remove(dialog);
         }
 
-        private static Dialog Post(string kind, string title, string message, IEnumerable<string> choices, Action<int, string> onAnswer)
+        private static PendingDialog Post(string kind, string title, string message, IEnumerable<string> choices, Action<int, string> onAnswer)
         {
-            var dialog = new Dialog(kind, title, message, choices, onAnswer);
+            var dialog = new PendingDialog(kind, title, message, choices, onAnswer);
             lock (s_open)
                 s_open.Add(dialog);
             return dialog;
