@@ -1,6 +1,4 @@
 using Plugin.Connectivity;
-using REALShufflePlayer.Shared.Abstract;
-using REALShufflePlayer.Shared.Enums;
 using REALShufflePlayer.Shared.Helpers;
 using REALShufflePlayer.Forms.Helpers;
 using REALShufflePlayer.Shared.Interfaces;

@@ -12,7 +12,7 @@ namespace REALShufflePlayer.Forms.MarkupExtensions
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            return value is Group group ? $"{group.Key} ({group.ItemsCount})" : string.Empty;
+            return value is Group group ? $"{group.Key} ({group.Records.Count})" : string.Empty;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

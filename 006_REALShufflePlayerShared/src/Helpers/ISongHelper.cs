@@ -1,6 +1,6 @@
 using REALShufflePlayer.Shared.Models;
 
-namespace REALShufflePlayer.Shared.Interfaces
+namespace REALShufflePlayer.Shared.Helpers
 {
     public interface ISongHelper
     {
