@@ -1,4 +1,4 @@
-// Stand-in for Mono.Android: Android.Webkit URLUtil and MimeTypeMap as used.
+// Stand-in for Mono.Android: Android.Webkit.URLUtil as used.
 using System;
 using Android.Runtime;
 
