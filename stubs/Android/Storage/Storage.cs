@@ -83,6 +83,12 @@ namespace Android.Provider
             return Android.Net.Uri.Parse($"content://{authority}/tree/{System.Uri.EscapeDataString(documentId)}");
         }
 
+        /// <summary>For the host: the tree URI the folder picker returns when the user picks this folder.</summary>
+        public static Android.Net.Uri BuildTreeDocumentUriForPath(string folderPath)
+        {
+            return BuildTreeDocumentUri(ExternalStorageAuthority, GetDocumentIdOfPath(folderPath));
+        }
+
         internal static Android.Net.Uri BuildDocumentUriUsingTree(Android.Net.Uri treeUri, string documentId)
         {
             var text = treeUri.ToString();
