@@ -14,7 +14,7 @@ namespace Android.OS
     {
         [ThreadStatic]
         static Looper _current;
-        readonly BlockingCollection<Action> _queue = new BlockingCollection<Action>();
+        BlockingCollection<Action> _queue = new BlockingCollection<Action>();
         Thread _thread;
 
         /// <summary>The UI thread's looper; work posted before the host runs it waits in its queue.</summary>
@@ -25,9 +25,11 @@ namespace Android.OS
             return _current;
         }
 
-        /// <summary>Makes the calling thread the UI thread.</summary>
+        /// <summary>Makes the calling thread the UI thread (with a fresh queue once the last one quit).</summary>
         public static void PrepareMainLooper()
         {
+            if (MainLooper._queue.IsAddingCompleted)
+                MainLooper._queue = new BlockingCollection<Action>();
             MainLooper._thread = Thread.CurrentThread;
             _current = MainLooper;
         }
@@ -48,10 +50,18 @@ namespace Android.OS
             _queue.CompleteAdding();
         }
 
-        /// <summary>Queues work for the looper's thread.</summary>
-        public void Post(Action work)
+        /// <summary>Queues work for the looper's thread; false once it has quit.</summary>
+        public bool Post(Action work)
         {
-            _queue.Add(work);
+            try
+            {
+                _queue.Add(work);
+                return true;
+            }
+            catch (InvalidOperationException)
+            {
+                return false;
+            }
         }
 
         internal void PostDelayed(Action work, TimeSpan delay)
@@ -132,8 +142,7 @@ namespace Android.OS
 
         public bool Post(Action action)
         {
-            _looper.Post(action);
-            return true;
+            return _looper.Post(action);
         }
     }
 }
