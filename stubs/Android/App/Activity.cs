@@ -45,6 +45,7 @@ namespace Android.App
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class ServiceAttribute : Attribute
     {
+        public bool Exported { get; set; }
     }
 
     [Register("android/app/Activity", DoNotGenerateAcw = true)]
@@ -54,6 +55,8 @@ namespace Android.App
         public static event Action<Activity, Intent, int> ActivityForResultStarted;
 
         public Intent Intent { get; set; }
+
+        public Android.Views.Window Window { get; } = new Android.Views.Window();
 
         public bool IsFinishing { get; private set; }
 

@@ -1,6 +1,6 @@
 // Stand-in for Xamarin.Forms' Android platform (Xamarin.Forms.Platform.Android): Forms.Init installs headless platform services
 // (UI work on the main looper, timers, named sizes, system resources); FormsAppCompatActivity loads the app and passes
-// lifecycle and back presses to it; PlatformEffect over the Android view stand-ins.
+// lifecycle and back presses to it; PlatformEffect over the Android view stand-ins; the window and AppCompat night mode.
 using System;
 using System.IO;
 using System.Linq;
@@ -88,6 +88,15 @@ namespace Xamarin.Forms.Platform.Android
         }
     }
 
+    public static class ColorExtensions
+    {
+        public static global::Android.Graphics.Color ToAndroid(this Color self)
+        {
+            int Byte(double value) => (int)Math.Round(Math.Clamp(value, 0, 1) * 255);
+            return new global::Android.Graphics.Color(Byte(self.A) << 24 | Byte(self.R) << 16 | Byte(self.G) << 8 | Byte(self.B));
+        }
+    }
+
     public abstract class PlatformEffect : PlatformEffect<global::Android.Views.ViewGroup, global::Android.Views.View>
     {
     }
@@ -99,7 +108,7 @@ namespace Xamarin.Forms.Platform.Android
 
         public bool IsInvokeRequired => !Looper.MainLooper.IsCurrentThread;
 
-        public OSAppTheme RequestedTheme => OSAppTheme.Light;
+        public OSAppTheme RequestedTheme => AndroidX.AppCompat.App.AppCompatDelegate.NightTheme;
 
         public string RuntimePlatform => Device.Android;
 
@@ -229,6 +238,18 @@ namespace Android.Views
     public abstract class ViewGroup : View
     {
     }
+
+    /// <summary>The activity's window: it keeps the status bar colour the app sets.</summary>
+    [global::Android.Runtime.Register("android/view/Window", DoNotGenerateAcw = true)]
+    public class Window : Java.Lang.Object
+    {
+        public Android.Graphics.Color StatusBarColor { get; private set; }
+
+        public void SetStatusBarColor(Android.Graphics.Color color)
+        {
+            StatusBarColor = color;
+        }
+    }
 }
 
 namespace Android.Widget
@@ -239,9 +260,30 @@ namespace Android.Widget
     }
 }
 
-namespace Android.Graphics
+namespace AndroidX.AppCompat.App
 {
-    public struct Color
+    [global::Android.Runtime.Register("androidx/appcompat/app/AppCompatDelegate", DoNotGenerateAcw = true)]
+    public abstract class AppCompatDelegate : Java.Lang.Object
     {
+        public const int ModeNightFollowSystem = -1;
+        public const int ModeNightNo = 1;
+        public const int ModeNightYes = 2;
+
+        static int _defaultNightMode = ModeNightFollowSystem;
+
+        /// <summary>A new night mode changes the app's UI mode: Forms hears the theme change on the UI looper (the system theme is light).</summary>
+        public static int DefaultNightMode
+        {
+            get => _defaultNightMode;
+            set
+            {
+                if (_defaultNightMode == value)
+                    return;
+                _defaultNightMode = value;
+                Looper.MainLooper.Post(() => Xamarin.Forms.Application.Current?.TriggerThemeChanged(new Xamarin.Forms.AppThemeChangedEventArgs(NightTheme)));
+            }
+        }
+
+        internal static Xamarin.Forms.OSAppTheme NightTheme => _defaultNightMode == ModeNightYes ? Xamarin.Forms.OSAppTheme.Dark : Xamarin.Forms.OSAppTheme.Light;
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for Mono.Android: Java.IO.File and Java.Util.Concurrent (futures, the scheduled executor on its own thread, TimeUnit) as the head uses them.
+// Stand-in for Mono.Android: Java.IO.File, Java.Util.Locale and Java.Util.Concurrent (futures, the scheduled executor, TimeUnit) as the head uses them.
 using System;
 using System.IO;
 using System.Linq;
@@ -143,5 +143,22 @@ namespace Java.Util.Concurrent
     [Register("java/util/concurrent/CancellationException", DoNotGenerateAcw = true)]
     public class CancellationException : Java.Lang.Exception
     {
+    }
+}
+
+namespace Java.Util
+{
+    [Register("java/util/Locale", DoNotGenerateAcw = true)]
+    public sealed class Locale : Java.Lang.Object
+    {
+        Locale(string language)
+        {
+            Language = language;
+        }
+
+        /// <summary>The device's locale: the current UI culture of the host.</summary>
+        public static Locale Default => new Locale(System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName);
+
+        public string Language { get; }
     }
 }

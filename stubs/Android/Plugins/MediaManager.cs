@@ -1,17 +1,14 @@
 // Stand-in for Plugin.MediaManager's Android part (the modified 0.4.x fork): the media manager installed as CrossMediaManager.Current,
 // which queues files and drives the installed audio player; the media session the players report their state to (the lock-screen
-// controls reach the app's playback controller through it); the notification icons; the media service base and its binder.
+// controls reach the app's playback controller through it); the notification icons.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
-using Android.App;
 using Android.Content;
-using Android.OS;
 using Plugin.MediaManager.Abstractions;
 using Plugin.MediaManager.Abstractions.Enums;
-using Plugin.MediaManager.Abstractions.EventArguments;
 using Plugin.MediaManager.Abstractions.Implementations;
 using Plugin.MediaManager.MediaSession;
 
@@ -75,52 +72,6 @@ namespace Plugin.MediaManager
         public static int SmallIconDrawableId { get; set; }
 
         public static int StopIconDrawableId { get; set; }
-    }
-
-    /// <summary>The media service the players report to: it raises the audio player's events and holds what the media session shows.</summary>
-    public abstract class MediaServiceBase : Service
-    {
-        public event EventHandler<StatusChangedEventArgs> StatusChanged;
-
-        public event EventHandler<PlayingChangedEventArgs> PlayingChanged;
-
-        public event EventHandler<BufferingChangedEventArgs> BufferingChanged;
-
-        public event EventHandler<MediaFinishedEventArgs> MediaFinished;
-
-        public event EventHandler<MediaFailedEventArgs> MediaFailed;
-
-        public MediaSessionManager SessionManager { get; set; }
-
-        public IMediaFile CurrentFile { get; set; }
-
-        public bool ManuallyPaused { get; set; }
-
-        public bool TransientPaused { get; protected set; }
-
-        public Dictionary<string, string> RequestHeaders { get; set; } = new Dictionary<string, string>();
-
-        public virtual void OnStatusChanged(StatusChangedEventArgs e) => StatusChanged?.Invoke(this, e);
-
-        public virtual void OnPlayingChanged(PlayingChangedEventArgs e) => PlayingChanged?.Invoke(this, e);
-
-        public virtual void OnBufferingChanged(BufferingChangedEventArgs e) => BufferingChanged?.Invoke(this, e);
-
-        public virtual void OnMediaFinished(MediaFinishedEventArgs e) => MediaFinished?.Invoke(this, e);
-
-        public virtual void OnMediaFailed(MediaFailedEventArgs e) => MediaFailed?.Invoke(this, e);
-
-        public override IBinder OnBind(Intent intent) => new MediaServiceBinder(this);
-    }
-
-    public class MediaServiceBinder : Binder
-    {
-        public MediaServiceBinder(MediaServiceBase service)
-        {
-            Service = service;
-        }
-
-        public MediaServiceBase Service { get; }
     }
 }
 
