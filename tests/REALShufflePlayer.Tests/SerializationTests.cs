@@ -1,10 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Threading.Tasks;
 using REALShufflePlayer.Forms.Models;
 using REALShufflePlayer.Forms.Services;
+using Newtonsoft.Json;
 using REALShufflePlayer.Shared.Models;
 using Xunit;
 
@@ -91,6 +94,18 @@ namespace REALShufflePlayer.Tests
             Assert.Equal((first.Path, first.Date, first.Type, first.Played, first.Order), (song.Path, song.Date, song.Type, song.Played, song.Order));
             Assert.Equal(LikeFilter.Dislike, back.Songs[1].Rating);
             Assert.Equal(second.UniqueId, Assert.Single(back.QueuedSongs).UniqueId);
+        }
+
+        [Fact]
+        public void EverySettingIsPersisted()
+        {
+            // SettingsF is opt-in: a setting without JsonProperty would not reach config.json.
+            var unsaved = typeof(Settings).GetProperties().Where(p => p.GetCustomAttribute<JsonPropertyAttribute>() == null);
+            Assert.Empty(unsaved);
+
+            var settings = new Settings(true) { FetchLimit = 25, AppTheme = 2, AccentColor = new SystemColor { A = 255, R = 10 }, SeperatePlaybackSettings = true };
+            var back = JsonConvert.DeserializeObject<Settings>(JsonConvert.SerializeObject(settings));
+            Assert.Equal((25, 2, 10, true, true, "tmp"), (back.FetchLimit, back.AppTheme, back.AccentColor.R, back.SeperatePlaybackSettings, back.Shuffle, back.CurrentPlaylist));
         }
     }
 }

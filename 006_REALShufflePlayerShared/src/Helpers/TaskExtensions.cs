@@ -1,7 +1,6 @@
 using System.Threading.Tasks;
-using REALShufflePlayer.Shared.Helpers;
 
-namespace REALShufflePlayer.Shared.Extensions
+namespace REALShufflePlayer.Shared.Helpers
 {
     public static class TaskExtensions
     {
