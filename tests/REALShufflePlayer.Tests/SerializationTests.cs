@@ -103,7 +103,7 @@ namespace REALShufflePlayer.Tests
             var unsaved = typeof(Settings).GetProperties().Where(p => p.GetCustomAttribute<JsonPropertyAttribute>() == null);
             Assert.Empty(unsaved);
 
-            var settings = new Settings(true) { FetchLimit = 25, AppTheme = 2, AccentColor = new SystemColor { A = 255, R = 10 }, SeperatePlaybackSettings = true };
+            var settings = new Settings(true) { CurrentPlaylist = "tmp", FetchLimit = 25, AppTheme = 2, AccentColor = new SystemColor { A = 255, R = 10 }, SeperatePlaybackSettings = true };
             var back = JsonConvert.DeserializeObject<Settings>(JsonConvert.SerializeObject(settings));
             Assert.Equal((25, 2, 10, true, true, "tmp"), (back.FetchLimit, back.AppTheme, back.AccentColor.R, back.SeperatePlaybackSettings, back.Shuffle, back.CurrentPlaylist));
         }

@@ -35,13 +35,12 @@ namespace REALShufflePlayer.Shared.Models
         }
 
         /// <summary>
-        /// The settings of a first start.
+        /// The settings of a first start: smart shuffle on.
         /// </summary>
         public Settings(bool initialize)
         {
             _shuffle = true;
             _smartShuffle = true;
-            _currentPlaylist = "tmp";
         }
 
         public event PropertyChangedEventHandler PropertyChanged;
