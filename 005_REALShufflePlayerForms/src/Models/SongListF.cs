@@ -108,8 +108,9 @@ namespace REALShufflePlayer.Forms.Models
                 foreach (var present in Songs.Where(s => s.UniqueId == song.UniqueId).ToList())
                 {
                     Songs.Remove(present);
-                    QueuedSongs.Remove(present);
                 }
+
+                QueuedSongs.RemoveAll(s => s.UniqueId == song.UniqueId);
             });
         }
 
