@@ -1,6 +1,7 @@
 using System.Threading.Tasks;
+using REALShufflePlayer.Shared.Helpers;
 
-namespace REALShufflePlayer.Shared.Helpers
+namespace REALShufflePlayer.Shared.Extensions
 {
     public static class TaskExtensions
     {
