@@ -15,7 +15,6 @@ using REALShufflePlayer.Forms.Models.Api;
 using REALShufflePlayer.Forms.ViewModels;
 using REALShufflePlayer.Shared.Helpers;
 using REALShufflePlayer.Shared.Models;
-using Syncfusion.SfAutoComplete.XForms;
 using Xamarin.Forms;
 
 namespace REALShufflePlayer.Forms.Views

@@ -10,8 +10,6 @@ using REALShufflePlayer.Forms.Models;
 using REALShufflePlayer.Forms.Services;
 using REALShufflePlayer.Shared.Helpers;
 using REALShufflePlayer.Shared.Models;
-using Syncfusion.SfAutoComplete.XForms;
-using Syncfusion.SfComboBox.XForms;
 using Syncfusion.SfDataGrid.XForms;
 using Syncfusion.SfRangeSlider.XForms;
 using System;

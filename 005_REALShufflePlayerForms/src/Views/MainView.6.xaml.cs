@@ -20,7 +20,6 @@ using REALShufflePlayer.Shared.Helpers;
 using REALShufflePlayer.Shared.Models;
 using REALShufflePlayer.Shared.Models.Api;
 using REALShufflePlayer.Shared.Services;
-using Syncfusion.SfComboBox.XForms;
 using Plugin.Connectivity;
 using Xamarin.Essentials;
 using Xamarin.Forms;

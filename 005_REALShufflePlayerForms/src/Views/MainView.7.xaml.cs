@@ -12,7 +12,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Acr.UserDialogs;
 using PCLExt.FileStorage;
-using REALShufflePlayer.Forms.Enums;
 using REALShufflePlayer.Forms.Extensions;
 using REALShufflePlayer.Forms.Helpers;
 using REALShufflePlayer.Forms.Interfaces;

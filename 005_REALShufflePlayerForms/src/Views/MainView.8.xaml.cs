@@ -16,7 +16,6 @@ using REALShufflePlayer.Forms.ViewModels;
 using REALShufflePlayer.Shared.Helpers;
 using REALShufflePlayer.Shared.Models;
 using Syncfusion.SfDataGrid.XForms;
-using Syncfusion.SfDataGrid.XForms.DataPager;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Grid = Xamarin.Forms.Grid;

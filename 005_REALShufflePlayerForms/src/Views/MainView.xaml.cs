@@ -1,6 +1,4 @@
 using Acr.UserDialogs;
-using Plugin.Media;
-using Plugin.Media.Abstractions;
 using REALShufflePlayer.Forms.Extensions;
 using REALShufflePlayer.Forms.Helpers;
 using REALShufflePlayer.Forms.Interfaces;
@@ -9,7 +7,6 @@ using REALShufflePlayer.Forms.MarkupExtensions;
 using REALShufflePlayer.Forms.Models;
 using REALShufflePlayer.Forms.Services;
 using REALShufflePlayer.Forms.ViewModels;
-using REALShufflePlayer.Shared.Enums;
 using REALShufflePlayer.Shared.Helpers;
 using REALShufflePlayer.Shared.Models;
 using Newtonsoft.Json;
