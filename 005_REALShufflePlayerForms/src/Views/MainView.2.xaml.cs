@@ -8,6 +8,7 @@ using REALShufflePlayer.Forms.Localization;
 using REALShufflePlayer.Forms.MarkupExtensions;
 using REALShufflePlayer.Forms.Models;
 using REALShufflePlayer.Forms.Services;
+using REALShufflePlayer.Shared.Extensions;
 using REALShufflePlayer.Shared.Helpers;
 using REALShufflePlayer.Shared.Models;
 using Syncfusion.SfDataGrid.XForms;

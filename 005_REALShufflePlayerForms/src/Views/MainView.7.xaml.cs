@@ -19,6 +19,7 @@ using REALShufflePlayer.Forms.Localization;
 using REALShufflePlayer.Forms.Models;
 using REALShufflePlayer.Forms.ViewModels;
 using REALShufflePlayer.Shared;
+using REALShufflePlayer.Shared.Extensions;
 using REALShufflePlayer.Shared.Helpers;
 using REALShufflePlayer.Shared.Interfaces;
 using REALShufflePlayer.Shared.Models;

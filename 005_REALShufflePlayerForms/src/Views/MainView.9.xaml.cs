@@ -194,7 +194,7 @@ namespace REALShufflePlayer.Forms.Views
 					string searchName = song.Tree.Last();
 					if (!string.IsNullOrEmpty(searchName))
 					{
-						List<IFile> files = (await parentFolder.GetFilesAsync(searchName, FolderSearchOption.AllSubfolders)).ToList();
+						List<IFile> files = (await parentFolder.GetFilesAsync(searchName, FolderSearchOption.AllFolders)).ToList();
 						if (files.Count > 0) //filter for first result
 						{
 							// When several files share the name, the first match is used.
