@@ -84,7 +84,7 @@ namespace REALShufflePlayer.Forms.Helpers
                 Exception exception = null;
                 try
                 {
-                    var page = Send(HttpMethod.Get, next).Result;
+                    var page = Send(HttpMethod.Get, next).GetAwaiter().GetResult();
                     // An album comes with its first page of tracks, which lack the album field.
                     if (type == "album" && album == null)
                     {

@@ -79,7 +79,7 @@ namespace REALShufflePlayer.Shared.Services
                 {
                     var query = $"'{folderId}' in parents and trashed=false and (mimeType contains 'audio/' or mimeType='{FolderType}')";
                     var page = JObject.Parse(Send(HttpMethod.Get, "files?fields=nextPageToken,files(" + FileFields + ")&q=" + Uri.EscapeDataString(query)
-                        + (pageToken == null ? "" : "&pageToken=" + Uri.EscapeDataString(pageToken))).Result);
+                        + (pageToken == null ? "" : "&pageToken=" + Uri.EscapeDataString(pageToken))).GetAwaiter().GetResult());
                     if (page["nextPageToken"] != null)
                     {
                         requests.Enqueue((folderId, (string)page["nextPageToken"]));

@@ -101,11 +101,11 @@ namespace REALShufflePlayer.Shared.Services
                         parameters["pageToken"] = pageToken;
                     }
 
-                    var page = Get("playlistItems", parameters, token).Result;
+                    var page = Get("playlistItems", parameters, token).GetAwaiter().GetResult();
                     pageToken = (string)page["nextPageToken"];
                     var ids = page["items"].Select(i => (string)i["contentDetails"]["videoId"]).ToList();
                     count += ids.Count;
-                    videos = GetVideos(ids, playlistId).Result;
+                    videos = ids.Any() ? GetVideos(ids, playlistId).GetAwaiter().GetResult() : new List<YouTubeVideoInfo>();
                 }
                 catch (Exception e)
                 {
