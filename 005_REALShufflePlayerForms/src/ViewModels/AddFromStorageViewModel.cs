@@ -5,8 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using PCLExt.FileStorage;
-using PCLExt.FileStorage.Extensions;
-using PCLExt.FileStorage.Folder;
 using Plugin.Permissions.Abstractions;
 using REALShufflePlayer.Forms.Dependencies;
 using REALShufflePlayer.Forms.Helpers;
@@ -265,7 +263,7 @@ namespace REALShufflePlayer.Forms.ViewModels
                 if (SelectedModeIndex > 0)
                 {
                     var extensions = SongListF.SupportedAudio;
-                    var files = treeViewItem.Container.GetFiles("*", FolderSearchOption.Top);
+                    var files = treeViewItem.Container.GetFiles("*", FolderSearchOption.TopFolderOnly);
                     foreach (var file in files)
                     {
                         // The extension includes the leading dot, as Path.GetExtension returns it,
