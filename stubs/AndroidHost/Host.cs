@@ -117,18 +117,26 @@ namespace AndroidHost
                 _uiThread.Start();
                 prepared.Wait();
             }
-            OnUi(() =>
+            try
             {
-                var head = Assembly.Load("REALShufflePlayer.Forms.Droid");
-                var application = (Application)Activator.CreateInstance(head.GetType("REALShufflePlayer.Forms.Droid.MainApplication", true), IntPtr.Zero, JniHandleOwnership.DoNotTransfer);
-                application.OnCreate();
-                _activity = (Activity)Activator.CreateInstance(head.GetType("REALShufflePlayer.Forms.Droid.MainActivity", true));
-                _activity.Intent = share == null ? new Intent(Intent.ActionMain) : ShareIntent(share);
-                _activity.PerformCreate(null);
-                _activity.PerformStart();
-                _activity.PerformResume();
-            });
-            return Settle();
+                OnUi(() =>
+                {
+                    var head = Assembly.Load("REALShufflePlayer.Forms.Droid");
+                    var application = (Application)Activator.CreateInstance(head.GetType("REALShufflePlayer.Forms.Droid.MainApplication", true), IntPtr.Zero, JniHandleOwnership.DoNotTransfer);
+                    application.OnCreate();
+                    _activity = (Activity)Activator.CreateInstance(head.GetType("REALShufflePlayer.Forms.Droid.MainActivity", true));
+                    _activity.Intent = share == null ? new Intent(Intent.ActionMain) : ShareIntent(share);
+                    _activity.PerformCreate(null);
+                    _activity.PerformStart();
+                    _activity.PerformResume();
+                });
+                return Settle();
+            }
+            catch
+            {
+                Stop();
+                throw;
+            }
         }
 
         /// <summary>Runs one command line (see README) on the UI thread and returns the screen once the app is idle.</summary>
