@@ -27,10 +27,14 @@ namespace AndroidX.MediaRouter.Media
         internal static readonly RouteInfo CastRoute = new RouteInfo("com.google.android.gms/.cast.media.CastMediaRouteProviderService:4f1c2a9d", "Living Room TV", "com.google.android.gms");
 
         readonly List<Callback> _callbacks = new List<Callback>();
+        bool _discovered;
 
         MediaRouter()
         {
         }
+
+        /// <summary>The routes found so far: the Cast route once a scan has found it.</summary>
+        public IList<RouteInfo> Routes => _discovered ? new[] { CastRoute } : Array.Empty<RouteInfo>();
 
         public static MediaRouter GetInstance(Context context)
         {
@@ -42,10 +46,11 @@ namespace AndroidX.MediaRouter.Media
         {
             lock (_callbacks)
                 _callbacks.Add(callback);
-            if (!selector.ControlCategories.Any(c => c.StartsWith(CastMediaControlIntent.CategoryCast, StringComparison.Ordinal)))
+            if (!CastRoute.MatchesSelector(selector))
                 return;
             Task.Delay(500).ContinueWith(_ => Looper.MainLooper.Post(() =>
             {
+                _discovered = true;
                 bool registered;
                 lock (_callbacks)
                     registered = _callbacks.Contains(callback);
@@ -92,6 +97,12 @@ namespace AndroidX.MediaRouter.Media
             public string Name { get; }
 
             public ProviderInfo Provider { get; }
+
+            /// <summary>A Cast route matches a selector asking for Cast devices.</summary>
+            public bool MatchesSelector(MediaRouteSelector selector)
+            {
+                return selector.ControlCategories.Any(c => c.StartsWith(CastMediaControlIntent.CategoryCast, StringComparison.Ordinal));
+            }
         }
 
         public sealed class ProviderInfo : Java.Lang.Object
@@ -138,10 +149,7 @@ namespace Android.Gms.Common.Images
     {
         public WebImage(Android.Net.Uri url)
         {
-            Url = url;
         }
-
-        public Android.Net.Uri Url { get; }
     }
 }
 

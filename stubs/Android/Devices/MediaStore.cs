@@ -28,61 +28,26 @@ namespace Android.Database
 {
     public interface ICursor : IDisposable
     {
-        int Count { get; }
-
-        bool MoveToFirst();
-
         bool MoveToNext();
-
-        int GetColumnIndex(string columnName);
-
-        int GetColumnIndexOrThrow(string columnName);
 
         string GetString(int columnIndex);
 
         long GetLong(int columnIndex);
-
-        int GetInt(int columnIndex);
-
-        bool IsNull(int columnIndex);
-
-        void Close();
     }
 
     sealed class ListCursor : Java.Lang.Object, ICursor
     {
-        readonly string[] _columns;
         readonly List<object[]> _rows;
         int _position = -1;
 
-        public ListCursor(string[] columns, List<object[]> rows)
+        public ListCursor(List<object[]> rows)
         {
-            _columns = columns;
             _rows = rows;
-        }
-
-        public int Count => _rows.Count;
-
-        public bool MoveToFirst()
-        {
-            _position = 0;
-            return _rows.Count > 0;
         }
 
         public bool MoveToNext()
         {
             return ++_position < _rows.Count;
-        }
-
-        public int GetColumnIndex(string columnName)
-        {
-            return Array.IndexOf(_columns, columnName);
-        }
-
-        public int GetColumnIndexOrThrow(string columnName)
-        {
-            var index = GetColumnIndex(columnName);
-            return index >= 0 ? index : throw new ArgumentException("column '" + columnName + "' does not exist");
         }
 
         public string GetString(int columnIndex)
@@ -94,30 +59,11 @@ namespace Android.Database
         {
             return Convert.ToInt64(_rows[_position][columnIndex] ?? 0L, CultureInfo.InvariantCulture);
         }
-
-        public int GetInt(int columnIndex)
-        {
-            return (int)GetLong(columnIndex);
-        }
-
-        public bool IsNull(int columnIndex)
-        {
-            return _rows[_position][columnIndex] == null;
-        }
-
-        public void Close()
-        {
-        }
     }
 }
 
 namespace Android.Provider
 {
-    public static class BaseColumns
-    {
-        public const string Id = "_id";
-    }
-
     public static class MediaStore
     {
         const string AudioUri = "content://media/external/audio/media";
@@ -126,40 +72,37 @@ namespace Android.Provider
         static readonly string[] AudioExtensions = { ".mp3", ".m4a", ".aac", ".flac", ".ogg", ".opus", ".wav", ".wma" };
         static readonly ConcurrentDictionary<string, (DateTime Written, Dictionary<string, object> Row)> Scanned = new();
 
-        public static class MediaColumns
-        {
-            public const string Data = "_data";
-            public const string DisplayName = "_display_name";
-            public const string Title = "title";
-            public const string Duration = "duration";
-        }
-
         public static class Audio
         {
-            public static class AudioColumns
-            {
-                public const string Artist = "artist";
-                public const string Album = "album";
-                public const string IsMusic = "is_music";
-            }
-
             public static class Media
             {
                 public static Android.Net.Uri ExternalContentUri { get; } = Android.Net.Uri.Parse(AudioUri);
+
+                public static class InterfaceConsts
+                {
+                    public const string Id = "_id";
+                    public const string Data = "_data";
+                    public const string Title = "title";
+                    public const string Artist = "artist";
+                    public const string Album = "album";
+                    public const string Duration = "duration";
+                    public const string DateAdded = "date_added";
+                    public const string IsMusic = "is_music";
+                }
             }
 
             public static class Playlists
             {
-                public const string Name = "name";
-
                 public static Android.Net.Uri ExternalContentUri { get; } = Android.Net.Uri.Parse(PlaylistsUri);
+
+                public static class InterfaceConsts
+                {
+                    public const string Id = "_id";
+                    public const string Name = "name";
+                }
 
                 public static class Members
                 {
-                    public const string AudioId = "audio_id";
-                    public const string PlaylistId = "playlist_id";
-                    public const string PlayOrder = "play_order";
-
                     public static Android.Net.Uri GetContentUri(string volumeName, long playlistId)
                     {
                         return Android.Net.Uri.Parse($"content://media/{volumeName}/audio/playlists/{playlistId}/members");
@@ -168,30 +111,20 @@ namespace Android.Provider
             }
         }
 
-        /// <summary>Rows of the audio table, the playlists table or one playlist's members; null for other URIs.</summary>
+        /// <summary>Rows of the audio table, the playlists table or one playlist's members (its audio rows in order); null for other URIs.</summary>
         internal static ICursor Query(Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder)
         {
             var text = uri.ToString();
-            List<Dictionary<string, object>> rows;
+            IEnumerable<Dictionary<string, object>> rows;
             if (text == AudioUri)
-                rows = AudioFiles().Select(AudioRow).Where(r => r != null).ToList();
+                rows = AudioFiles().Select(AudioRow).Where(r => r != null);
             else if (text == PlaylistsUri)
-                rows = PlaylistFiles().Select(p => new Dictionary<string, object> { [BaseColumns.Id] = IdOf(p), [Audio.Playlists.Name] = Path.GetFileNameWithoutExtension(p), [MediaColumns.Data] = p }).ToList();
-            else if (Regex.Match(text, @"^content://media/external/audio/playlists/(-?\d+)/members$") is { Success: true } match)
+                rows = PlaylistFiles().Select(p => new Dictionary<string, object> { [Audio.Playlists.InterfaceConsts.Id] = IdOf(p), [Audio.Playlists.InterfaceConsts.Name] = Path.GetFileNameWithoutExtension(p) });
+            else if (Regex.Match(text, @"^content://media/external/audio/playlists/(\d+)/members$") is { Success: true } match)
                 rows = Members(long.Parse(match.Groups[1].Value, CultureInfo.InvariantCulture));
             else
                 return null;
-
-            rows = rows.Where(Filter(selection, selectionArgs)).ToList();
-            if (!string.IsNullOrEmpty(sortOrder))
-            {
-                var order = sortOrder.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-                var key = (Func<Dictionary<string, object>, string>)(r => Convert.ToString(r.GetValueOrDefault(order[0]), CultureInfo.InvariantCulture));
-                rows = (order.Length > 1 && order[1].Equals("DESC", StringComparison.OrdinalIgnoreCase)
-                    ? rows.OrderByDescending(key, StringComparer.OrdinalIgnoreCase) : rows.OrderBy(key, StringComparer.OrdinalIgnoreCase)).ToList();
-            }
-            var columns = projection ?? rows.SelectMany(r => r.Keys).Distinct().ToArray();
-            return new ListCursor(columns, rows.Select(r => columns.Select(c => r.GetValueOrDefault(c)).ToArray()).ToList());
+            return new ListCursor(rows.Where(Filter(selection, selectionArgs)).Select(r => projection.Select(c => r.GetValueOrDefault(c)).ToArray()).ToList());
         }
 
         static IEnumerable<string> Files(params string[] extensions)
@@ -230,14 +163,14 @@ namespace Android.Provider
                 using var file = TagLib.File.Create(path);
                 row = new Dictionary<string, object>
                 {
-                    [BaseColumns.Id] = IdOf(path),
-                    [MediaColumns.Data] = path,
-                    [MediaColumns.DisplayName] = Path.GetFileName(path),
-                    [MediaColumns.Title] = string.IsNullOrEmpty(file.Tag.Title) ? Path.GetFileNameWithoutExtension(path) : file.Tag.Title,
-                    [Audio.AudioColumns.Artist] = file.Tag.JoinedPerformers ?? "<unknown>",
-                    [Audio.AudioColumns.Album] = file.Tag.Album,
-                    [MediaColumns.Duration] = (long)file.Properties.Duration.TotalMilliseconds,
-                    [Audio.AudioColumns.IsMusic] = 1,
+                    [Audio.Media.InterfaceConsts.Id] = IdOf(path),
+                    [Audio.Media.InterfaceConsts.Data] = path,
+                    [Audio.Media.InterfaceConsts.Title] = string.IsNullOrEmpty(file.Tag.Title) ? Path.GetFileNameWithoutExtension(path) : file.Tag.Title,
+                    [Audio.Media.InterfaceConsts.Artist] = file.Tag.JoinedPerformers ?? "<unknown>",
+                    [Audio.Media.InterfaceConsts.Album] = file.Tag.Album,
+                    [Audio.Media.InterfaceConsts.Duration] = (long)file.Properties.Duration.TotalMilliseconds,
+                    [Audio.Media.InterfaceConsts.DateAdded] = new DateTimeOffset(File.GetCreationTimeUtc(path)).ToUnixTimeSeconds(),
+                    [Audio.Media.InterfaceConsts.IsMusic] = 1,
                 };
             }
             catch (Exception)
@@ -247,29 +180,16 @@ namespace Android.Provider
             return row;
         }
 
-        /// <summary>The playlist's entries that name scanned audio files, in order, with the audio columns.</summary>
-        static List<Dictionary<string, object>> Members(long playlistId)
+        /// <summary>The scanned audio files the playlist's entries name, in order.</summary>
+        static IEnumerable<Dictionary<string, object>> Members(long playlistId)
         {
             var playlist = PlaylistFiles().FirstOrDefault(p => IdOf(p) == playlistId);
-            var rows = new List<Dictionary<string, object>>();
             if (playlist == null)
-                return rows;
-            foreach (var line in File.ReadAllLines(playlist).Select(l => l.Trim()).Where(l => l.Length > 0 && !l.StartsWith("#")))
-            {
-                var path = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(playlist), line.Replace('\\', '/')));
-                var audio = File.Exists(path) && AudioExtensions.Contains(Path.GetExtension(path).ToLowerInvariant()) ? AudioRow(path) : null;
-                if (audio == null)
-                    continue;
-                var row = new Dictionary<string, object>(audio)
-                {
-                    [BaseColumns.Id] = (long)rows.Count + 1,
-                    [Audio.Playlists.Members.AudioId] = audio[BaseColumns.Id],
-                    [Audio.Playlists.Members.PlaylistId] = playlistId,
-                    [Audio.Playlists.Members.PlayOrder] = rows.Count,
-                };
-                rows.Add(row);
-            }
-            return rows;
+                return Enumerable.Empty<Dictionary<string, object>>();
+            return File.ReadAllLines(playlist).Select(l => l.Trim()).Where(l => l.Length > 0 && !l.StartsWith("#"))
+                .Select(l => Path.GetFullPath(Path.Combine(Path.GetDirectoryName(playlist), l.Replace('\\', '/'))))
+                .Where(p => File.Exists(p) && AudioExtensions.Contains(Path.GetExtension(p).ToLowerInvariant()))
+                .Select(AudioRow).Where(r => r != null).ToList();
         }
 
         /// <summary>A row test for "column op value [AND ...]"; op is =, ==, !=, &lt;&gt;, &lt;, &lt;=, &gt; or &gt;=; value is ?, a number or a quoted text.</summary>
