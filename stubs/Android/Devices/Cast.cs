@@ -169,7 +169,6 @@ namespace Android.Gms.Cast
 
     public sealed class MediaStatus : Java.Lang.Object
     {
-        public const int PlayerStateUnknown = 0;
         public const int PlayerStateIdle = 1;
         public const int PlayerStatePlaying = 2;
         public const int PlayerStatePaused = 3;

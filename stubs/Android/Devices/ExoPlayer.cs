@@ -33,8 +33,6 @@ namespace Com.Google.Android.Exoplayer2
 
         void Stop();
 
-        void Release();
-
         void AddListener(IPlayerEventListener listener);
     }
 
@@ -257,13 +255,6 @@ namespace Com.Google.Android.Exoplayer2
                 _clock.Reset();
             }
             Change(() => IPlayer.StateIdle);
-        }
-
-        public void Release()
-        {
-            Stop();
-            lock (_lock)
-                _listeners.Clear();
         }
 
         /// <summary>Applies a change under the lock, runs the clock while ready and wanted, and tells the listeners what changed.</summary>

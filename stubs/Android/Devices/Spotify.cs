@@ -3,7 +3,6 @@
 // is 3 minutes long. Player states reach the subscribers on the UI looper.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Reflection;
 using System.Text.Json;
 using System.Text.Json.Nodes;
@@ -411,7 +410,7 @@ namespace Com.Spotify.Protocol.Mappers.Gson
             foreach (var property in p0.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
             {
                 var value = property.GetValue(p0);
-                json[property.Name] = value is Java.Lang.Object inner ? JsonNode.Parse(ToJson(inner)) : JsonValue.Create(value?.ToString());
+                json[property.Name] = value is Java.Lang.Object inner ? JsonNode.Parse(ToJson(inner)) : JsonSerializer.SerializeToNode(value);
             }
             return json.ToJsonString();
         }
@@ -423,12 +422,17 @@ namespace Com.Spotify.Protocol.Mappers.Gson
 
         sealed class JsonArrayPeer : Java.Lang.Object, IJsonArray
         {
+            readonly JsonArray _array;
+
             internal JsonArrayPeer(JsonArray array)
             {
-                Array = array;
+                _array = array;
             }
 
-            JsonArray Array { get; }
+            public override string ToString()
+            {
+                return _array.ToJsonString();
+            }
         }
     }
 }
