@@ -7,19 +7,14 @@ using System.Threading.Tasks;
 using System.Timers;
 using Acr.UserDialogs;
 using FFImageLoading.Forms;
-using REALShufflePlayer.Forms.Assets;
 using REALShufflePlayer.Forms.Helpers;
 using REALShufflePlayer.Forms.Interfaces;
 using REALShufflePlayer.Forms.Localization;
 using REALShufflePlayer.Forms.Models;
 using REALShufflePlayer.Forms.Models.Api;
-using REALShufflePlayer.Forms.Models.Api.SoundCloud;
-using REALShufflePlayer.Forms.Models.Persisted;
-using REALShufflePlayer.Forms.Styles;
 using REALShufflePlayer.Forms.ViewModels;
 using REALShufflePlayer.Shared.Helpers;
 using REALShufflePlayer.Shared.Models;
-using Syncfusion.SfAutoComplete.XForms;
 using Xamarin.Forms;
 
 namespace REALShufflePlayer.Forms.Views
