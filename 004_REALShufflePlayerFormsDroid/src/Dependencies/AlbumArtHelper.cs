@@ -1,7 +1,6 @@
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
-using Android.App;
 using Android.Graphics;
 using REALShufflePlayer.Forms.Interfaces;
 using REALShufflePlayer.Forms.Models;
@@ -71,7 +70,7 @@ namespace REALShufflePlayer.Forms.Droid.Dependencies
 
         public Task<object> GetPlatformSpecificPlaceholderCover()
         {
-            return Task.FromResult<object>(BitmapFactory.DecodeResource(Application.Context.Resources, Resource.Drawable.ic_launcher));
+            return Task.FromResult<object>(BitmapFactory.DecodeResource(Android.App.Application.Context.Resources, Resource.Drawable.ic_launcher));
         }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
-using Android.App;
 using Android.Gms.Cast;
 using AndroidX.MediaRouter.Media;
 using Com.Amazon.Whisperplay.Fling.Media.Controller;
@@ -27,10 +26,13 @@ namespace REALShufflePlayer.Forms.Droid.Dependencies
 
         public Task DiscoverCastDevices(ObservableCollection<IRemoteDevice> castDevices)
         {
+            // Searching again replaces the running search.
+            StopDiscoverCastDevices();
+
             var category = CastMediaControlIntent.CategoryForCast(CastMediaControlIntent.DefaultMediaReceiverApplicationId);
             var selector = new MediaRouteSelector.Builder().AddControlCategory(category).Build();
 
-            _mediaRouter = MediaRouter.GetInstance(Application.Context);
+            _mediaRouter = MediaRouter.GetInstance(Android.App.Application.Context);
             _mediaRouterCallback = new MediaRouterCallback(castDevices, category);
             _mediaRouter.AddCallback(selector, _mediaRouterCallback, MediaRouter.CallbackFlagPerformActiveScan);
 
@@ -38,7 +40,7 @@ namespace REALShufflePlayer.Forms.Droid.Dependencies
             foreach (var route in _mediaRouter.Routes.Where(r => r.MatchesSelector(selector)))
                 _mediaRouterCallback.OnRouteAdded(_mediaRouter, route);
 
-            _discoveryController = new DiscoveryController(Application.Context);
+            _discoveryController = new DiscoveryController(Android.App.Application.Context);
             _discoveryController.Start(new FlingDiscoveryListener(castDevices));
 
             return Task.CompletedTask;
@@ -65,7 +67,7 @@ namespace REALShufflePlayer.Forms.Droid.Dependencies
             switch (device)
             {
                 case CastDevice castDevice:
-                    MediaRouter.GetInstance(Application.Context).SelectRoute(castDevice.Chromecast);
+                    MediaRouter.GetInstance(Android.App.Application.Context).SelectRoute(castDevice.Chromecast);
                     var castPlayer = new HybridCastPlayer();
                     if (!await castPlayer.WaitForSession())
                         throw new Exception("No cast session: " + device.Name);

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
-using Android.App;
 using Android.Database;
 using Android.Provider;
 using REALShufflePlayer.Forms.Interfaces;
@@ -43,7 +42,7 @@ namespace REALShufflePlayer.Forms.Droid.Dependencies
         {
             var playlists = new List<SystemPlaylist>();
 
-            using (var cursor = Application.Context.ContentResolver.Query(MediaStore.Audio.Playlists.ExternalContentUri,
+            using (var cursor = Android.App.Application.Context.ContentResolver.Query(MediaStore.Audio.Playlists.ExternalContentUri,
                 new[] { MediaStore.Audio.Playlists.InterfaceConsts.Id, MediaStore.Audio.Playlists.InterfaceConsts.Name }, null, null, null))
             {
                 while (cursor != null && cursor.MoveToNext())
@@ -55,7 +54,7 @@ namespace REALShufflePlayer.Forms.Droid.Dependencies
 
         private static IEnumerable<Song> ReadSongs(Android.Net.Uri uri, CancellationToken token)
         {
-            using (var cursor = Application.Context.ContentResolver.Query(uri, s_songColumns,
+            using (var cursor = Android.App.Application.Context.ContentResolver.Query(uri, s_songColumns,
                 MediaStore.Audio.Media.InterfaceConsts.IsMusic + " != 0", null, null))
             {
                 while (cursor != null && cursor.MoveToNext() && !token.IsCancellationRequested)

@@ -38,9 +38,7 @@ namespace REALShufflePlayer.Forms.Droid.Dependencies
         /// </summary>
         public async Task<AuthenticationResult> GetGraphAuthentication(string[] scopes)
         {
-            return await OneDriveService.IdentityClientApp.AcquireTokenInteractive(scopes)
-                .WithParentActivityOrWindow(CrossCurrentActivity.Current.Activity)
-                .ExecuteAsync();
+            return await OneDriveService.IdentityClientApp.AcquireTokenInteractive(scopes).ExecuteAsync();
         }
 
         public TranslateLanguage GetLanguage()
@@ -75,7 +73,7 @@ namespace REALShufflePlayer.Forms.Droid.Dependencies
             var result = await UserDialogs.Instance.PromptAsync(new PromptConfig
             {
                 Title = Strings.ChangeColorButton_Content,
-                Text = initialColor.ToHex(),
+                Placeholder = initialColor.ToHex(),
                 OkText = Strings.OK,
                 CancelText = Strings.Cancel
             });

@@ -16,6 +16,7 @@ namespace REALShufflePlayer.Forms.Droid.Effects
         /// Detaching restores nothing, so any change made to the native slider remains in place.
         /// </summary>
         protected override void OnDetached() { }
+        protected override void OnAttached() { }
         public SliderEffect() : base() { }
     }
 }

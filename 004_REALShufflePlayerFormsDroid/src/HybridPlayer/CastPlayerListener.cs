@@ -1,4 +1,5 @@
 using System;
+using Android.Gms.Cast;
 using Android.Gms.Cast.Framework.Media;
 using Com.Google.Android.Exoplayer2;
 using Com.Google.Android.Exoplayer2.Source;

@@ -41,8 +41,6 @@ namespace REALShufflePlayer.Forms.Droid.HybridPlayer
 
         public TimeSpan Duration => _player.Duration;
 
-        public TimeSpan Buffered => _player.Buffered;
-
         public void BindMediaPlayerService()
         {
             var intent = new Intent(Application.Context, typeof(HybridPlayerService));
@@ -59,7 +57,7 @@ namespace REALShufflePlayer.Forms.Droid.HybridPlayer
         {
             var hybridService = ((HybridPlayerServiceBinder)service).Service;
             hybridService.SessionManager = _sessionManager;
-            await _player.InitializePlayer(hybridService);
+            await InitializePlayer(_player, hybridService);
             _service.TrySetResult(hybridService);
         }
 
@@ -68,22 +66,19 @@ namespace REALShufflePlayer.Forms.Droid.HybridPlayer
         }
 
         /// <summary>
-        /// Without a file this resumes the current one.
-        /// </summary>
-        public Task Play(IMediaFile mediaFile = null)
-        {
-            return mediaFile == null ? _player.Play(true, TimeSpan.Zero) : Play(true, false, TimeSpan.Zero, mediaFile);
-        }
-
-        /// <summary>
         /// Hands the file to the service and lets the engine load it, crossfading when smooth, then
-        /// starts it at position when autoPlay.
+        /// starts it at position when autoPlay. Without a file the current one resumes.
         /// </summary>
-        public async Task Play(bool autoPlay, bool smooth, TimeSpan position, IMediaFile mediaFile)
+        public async Task Play(bool autoPlay, bool smooth, TimeSpan position, IMediaFile mediaFile = null)
         {
             var service = await _service.Task;
-            service.CurrentFile = mediaFile;
-            await _player.SetMediaPlayerDataSource(autoPlay, smooth, position);
+
+            if (mediaFile != null)
+            {
+                service.CurrentFile = mediaFile;
+                await _player.SetMediaPlayerDataSource(autoPlay, smooth, position);
+            }
+
             await _player.Play(autoPlay, position, mediaFile);
         }
 
@@ -92,8 +87,6 @@ namespace REALShufflePlayer.Forms.Droid.HybridPlayer
         public Task Stop() => _player.Stop();
 
         public Task Seek(TimeSpan position) => _player.Seek(position);
-
-        public Task SetVolume(float leftVolume, float rightVolume) => _player.SetVolume(leftVolume, rightVolume);
 
         public Task<IHybridPlayerPlayer> GetCurrentPlayer()
         {
@@ -114,10 +107,19 @@ namespace REALShufflePlayer.Forms.Droid.HybridPlayer
             var timerRunning = StopTimer();
             await _player.Stop();
             _player = next;
-            await _player.InitializePlayer(await _service.Task);
+            await InitializePlayer(_player, await _service.Task);
 
             if (timerRunning)
                 StartTimer();
+        }
+
+        /// <summary>
+        /// Not every engine keeps the service InitializePlayer is given, so it is set here too.
+        /// </summary>
+        private static Task InitializePlayer(IHybridPlayerPlayerDroid player, HybridPlayerService service)
+        {
+            player.Service = service;
+            return player.InitializePlayer(service);
         }
 
         public bool StartTimer()

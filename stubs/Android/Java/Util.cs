@@ -29,6 +29,25 @@ namespace Java.IO
             return System.IO.File.Exists(AbsolutePath) || Directory.Exists(AbsolutePath);
         }
 
+        public bool IsDirectory => Directory.Exists(AbsolutePath);
+
+        /// <summary>Whether this process may read the file or list the folder.</summary>
+        public bool CanRead()
+        {
+            try
+            {
+                if (IsDirectory)
+                    Directory.EnumerateFileSystemEntries(AbsolutePath).Any();
+                else
+                    System.IO.File.OpenRead(AbsolutePath).Dispose();
+                return true;
+            }
+            catch (System.Exception e) when (e is IOException || e is UnauthorizedAccessException)
+            {
+                return false;
+            }
+        }
+
         /// <summary>The entries of this folder the filter accepts; null when it is not a readable folder.</summary>
         public File[] ListFiles(IFileFilter filter)
         {
