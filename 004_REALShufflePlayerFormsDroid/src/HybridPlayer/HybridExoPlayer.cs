@@ -306,6 +306,7 @@ namespace REALShufflePlayer.Forms.Droid.HybridPlayer
 
         public void StopTimer()
         {
+            _timer?.Stop();
         }
 
         /// <summary>
