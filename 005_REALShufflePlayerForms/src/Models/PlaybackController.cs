@@ -478,22 +478,20 @@ namespace REALShufflePlayer.Forms.Models
             }
 
             var smart = IsSmartShuffle(list);
-            var candidates = (await GetDisplayedSongs(false, shown, smart)).Where(s => s != from).ToList();
-            if (candidates.Count == 0)
+            var candidates = await GetDisplayedSongs(false, shown, smart);
+            if (smart && candidates.All(s => s == from))
             {
-                if (smart)
+                list.ResetPlayedSongs();
+                OnView(v =>
                 {
-                    list.ResetPlayedSongs();
-                    OnView(v =>
-                    {
-                        v.RefreshLayout();
-                        return Task.CompletedTask;
-                    });
-                }
-
+                    v.RefreshLayout();
+                    return Task.CompletedTask;
+                });
                 candidates = await GetDisplayedSongs(false, shown);
             }
 
+            if (candidates.Count > 1)
+                candidates.Remove(from);
             return candidates.Count == 0 ? null : candidates[await GetRandomNumber(candidates.Count - 1)];
         }
 
