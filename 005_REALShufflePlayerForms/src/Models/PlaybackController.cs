@@ -405,9 +405,14 @@ namespace REALShufflePlayer.Forms.Models
             OnView(v => v.UpdateTransportControls(status));
         }
 
+        /// <summary>
+        /// An end reported for another file than the current song's (one already skipped) is
+        /// ignored.
+        /// </summary>
         public async void MediaFinished(IMediaFile file, bool playNextSmooth)
         {
-            await PlayNext(playNextSmooth, false);
+            if (file?.Id == null || file.Id == CurrentSong?.UniqueId)
+                await PlayNext(playNextSmooth, false);
         }
 
         /// <summary>
