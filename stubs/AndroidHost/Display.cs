@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Text;
 using Acr.UserDialogs;
 using Syncfusion.SfDataGrid.XForms;
@@ -20,6 +21,7 @@ namespace AndroidHost
     static class Display
     {
         const int GridRows = 25;
+        static readonly ConditionalWeakTable<DataTemplate, string> Headers = new ConditionalWeakTable<DataTemplate, string>();
 
         /// <summary>The visible elements in tree order (later ones lie on top).</summary>
         public static List<Element> Visible(Element root)
@@ -112,8 +114,8 @@ namespace AndroidHost
             switch (element)
             {
                 case Button button:
-                    value = (string.IsNullOrEmpty(button.Text) ? button.ClassId == null ? "" : $"({button.ClassId})" : Quote(button.Text))
-                        + Image(button.ImageSource) + (button.IsEnabled ? "" : " disabled");
+                    value = ((string.IsNullOrEmpty(button.Text) ? button.ClassId == null ? "" : $"({Flat(button.ClassId)})" : Quote(button.Text))
+                        + Image(button.ImageSource) + (button.IsEnabled ? "" : " disabled")).Trim();
                     named = true;
                     break;
                 case Label label:
@@ -161,7 +163,7 @@ namespace AndroidHost
                     named = busy.IsRunning;
                     break;
                 case SfDataGrid grid:
-                    value = $"({grid.View?.Records.Count ?? 0}) " + string.Join(" | ", Columns(grid).Select(c => c.HeaderText ?? c.MappingName));
+                    value = $"({grid.View?.Records.Count ?? 0}) " + string.Join(" | ", Columns(grid).Select(c => c.HeaderText ?? Header(c)));
                     named = true;
                     break;
                 case SfTreeView _:
@@ -187,12 +189,35 @@ namespace AndroidHost
             {
                 text.Append(' ', depth * 2).Append(i + 1).Append(grid.SelectedItems.Contains(elements[i]) ? " * " : " ");
                 if (elements[i] is Syncfusion.Data.Group group)
-                    text.Append('[').Append(Flat(group.Key)).Append(" (").Append(group.Records.Count).AppendLine(")]");
+                    text.Append('[').Append(Flat(group.Key).Trim()).Append(" (").Append(group.Records.Count).AppendLine(")]");
                 else
-                    text.AppendLine(string.Join(" | ", columns.Select(c => Flat(Property(elements[i], c.MappingName)))));
+                    text.AppendLine(string.Join(" | ", columns.Select(c => c is GridTemplateColumn template && template.CellTemplate != null
+                        ? TemplateText(template.CellTemplate, elements[i]) : Flat(Property(elements[i], c.MappingName)))));
             }
             if (elements.Count > GridRows)
                 text.Append(' ', depth * 2).AppendLine($"(rows {first + 1}-{Math.Min(elements.Count, first + GridRows)} of {elements.Count})");
+        }
+
+        /// <summary>The texts a template shows for the item (cells are made, read and dropped; headers are read once).</summary>
+        static string TemplateText(DataTemplate template, object item)
+        {
+            var content = template.CreateContent();
+            var view = content as View ?? (content as ViewCell)?.View;
+            if (view == null)
+                return "";
+            view.BindingContext = item;
+            var text = string.Join(" ", Visible(view).Select(Text).Where(t => !string.IsNullOrEmpty(t)).Select(Flat));
+            view.BindingContext = null;
+            return text;
+        }
+
+        static string Header(GridColumn column)
+        {
+            if (column.HeaderTemplate == null)
+                return column.MappingName;
+            if (!Headers.TryGetValue(column.HeaderTemplate, out var header))
+                Headers.Add(column.HeaderTemplate, header = TemplateText(column.HeaderTemplate, null));
+            return header;
         }
 
         static IEnumerable<GridColumn> Columns(SfDataGrid grid)

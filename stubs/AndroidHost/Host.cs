@@ -8,6 +8,8 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
+using System.Runtime.Loader;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Acr.UserDialogs;
 using Android.App;
@@ -36,14 +38,19 @@ namespace AndroidHost
         static string _note;
         static readonly List<string> _toasts = new List<string>();
 
+        // Called from the default load context, Host forwards to its copy in the app's process (see AppProcess).
+        static readonly bool Facade = AssemblyLoadContext.GetLoadContext(typeof(Host).Assembly) == AssemblyLoadContext.Default;
+        static Type _process;
+
         static Host()
         {
             // The folder picker: the app starts it for a result, the user answers with `pick PATH` or `cancel`.
-            Activity.ActivityForResultStarted += (activity, intent, requestCode) => _picker = (activity, requestCode);
+            if (!Facade)
+                Activity.ActivityForResultStarted += (activity, intent, requestCode) => _picker = (activity, requestCode);
         }
 
         /// <summary>True from Start until quit (or the activity finishing on back).</summary>
-        public static bool Running => _activity != null;
+        public static bool Running => Facade ? _process != null && (bool)Forward(nameof(Running)) : _activity != null;
 
         public static int Main(string[] args)
         {
@@ -80,6 +87,11 @@ namespace AndroidHost
         {
             if (Running)
                 Command("quit");
+            if (Facade)
+            {
+                _process = new AppProcess().LoadFromAssemblyPath(typeof(Host).Assembly.Location).GetType(typeof(Host).FullName, true);
+                return (string)Forward(nameof(Start), new object[] { args });
+            }
             string data = "data", storage = "storage", share = null;
             for (var i = 0; i < args.Length; i++)
             {
@@ -142,6 +154,8 @@ namespace AndroidHost
         /// <summary>Runs one command line (see README) on the UI thread and returns the screen once the app is idle.</summary>
         public static string Command(string line)
         {
+            if (Facade)
+                return (string)Forward(nameof(Command), line);
             if (!Running)
                 throw new InvalidOperationException("The app is not running.");
             var words = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
@@ -181,17 +195,36 @@ namespace AndroidHost
         /// <summary>The current screen (toasts shown since the last screen included).</summary>
         public static string Screen()
         {
+            if (Facade)
+                return (string)Forward(nameof(Screen));
             return Render(true);
         }
 
         /// <summary>Lets the app run until the screen shows the text (or the time is up); returns the screen.</summary>
         public static string WaitFor(string text, double seconds = 10)
         {
+            if (Facade)
+                return (string)Forward(nameof(WaitFor), text, seconds);
             var deadline = DateTime.UtcNow.AddSeconds(seconds);
             string screen;
             while (!(screen = Render(false)).Contains(text) && !_toasts.Any(t => t.Contains(text)) && DateTime.UtcNow < deadline)
                 Thread.Sleep(100);
             return Render(true);
+        }
+
+        static object Forward(string member, params object[] args)
+        {
+            try
+            {
+                return args.Length == 0 && _process.GetProperty(member) is PropertyInfo property
+                    ? property.GetValue(null)
+                    : _process.GetMethod(member).Invoke(null, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                throw;
+            }
         }
 
         static void Stop()
@@ -417,7 +450,8 @@ namespace AndroidHost
             for (var stable = 0; stable < 3 && DateTime.UtcNow < deadline;)
             {
                 Thread.Sleep(100);
-                var screen = Render(false);
+                // Numbers that tick (time, position) do not keep the screen from settling.
+                var screen = Regex.Replace(Render(false), "[0-9]", "");
                 stable = screen == last && ThreadPool.PendingWorkItemCount == 0 ? stable + 1 : 0;
                 last = screen;
             }
@@ -454,6 +488,25 @@ namespace AndroidHost
     {
         public CrashException(string message, Exception inner) : base(message, inner)
         {
+        }
+    }
+
+    /// <summary>
+    /// A fresh process for each start: the app and its libraries load anew from the host's folder, so no static state of an
+    /// earlier run (in tests, of another device's data) is left, as when Android starts the app's process.
+    /// </summary>
+    sealed class AppProcess : AssemblyLoadContext
+    {
+        readonly string _folder = Path.GetDirectoryName(typeof(Host).Assembly.Location);
+
+        public AppProcess() : base("app")
+        {
+        }
+
+        protected override Assembly Load(AssemblyName name)
+        {
+            var path = Path.Combine(_folder, name.CultureName ?? "", name.Name + ".dll");
+            return File.Exists(path) ? LoadFromAssemblyPath(path) : null;
         }
     }
 }

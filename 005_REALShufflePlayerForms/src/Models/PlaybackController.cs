@@ -29,7 +29,7 @@ namespace REALShufflePlayer.Forms.Models
         private readonly SemaphoreSlim _saveLock = new SemaphoreSlim(1, 1);
         private MainView _view;
         private SettingsF _settings;
-        private SongListF _songs;
+        private SongListF _songs = new SongListF();
         private SongListF _currentPlayingSongs;
         private SongF _currentSong;
         private bool _replay;
