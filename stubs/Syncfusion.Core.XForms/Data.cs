@@ -11,6 +11,15 @@ namespace Syncfusion.Data
     }
 
     /// <summary>
+    /// AllowDataShaping sorts, groups and filters a record again when one of its properties changes.
+    /// </summary>
+    public enum LiveDataUpdateMode
+    {
+        Default,
+        AllowDataShaping
+    }
+
+    /// <summary>
     /// A comparer with this interface is told the column's direction and orders by it itself.
     /// </summary>
     public interface ISortDirection

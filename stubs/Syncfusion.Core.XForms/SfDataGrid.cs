@@ -76,6 +76,8 @@ namespace Syncfusion.SfDataGrid.XForms
 
         public bool AllowSwiping { get; set; }
 
+        public LiveDataUpdateMode LiveDataUpdateMode { get; set; }
+
         public SelectionMode SelectionMode { get; set; }
 
         /// <summary>
@@ -417,6 +419,14 @@ namespace Syncfusion.SfDataGrid.XForms
             _dirty = false;
             var filter = Filter;
             IEnumerable<object> items = _source.Cast<object>().Where(i => filter == null || filter(i)).ToList();
+            if (_grid.LiveDataUpdateMode == LiveDataUpdateMode.AllowDataShaping)
+            {
+                foreach (var item in _source.OfType<System.ComponentModel.INotifyPropertyChanged>())
+                {
+                    item.PropertyChanged -= OnItemChanged;
+                    item.PropertyChanged += OnItemChanged;
+                }
+            }
             var sorts = _grid.SortColumnDescriptions.ToList();
             if (sorts.Count > 0)
             {
@@ -461,6 +471,11 @@ namespace Syncfusion.SfDataGrid.XForms
         }
 
         private void OnSourceChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            _dirty = true;
+        }
+
+        private void OnItemChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
             _dirty = true;
         }

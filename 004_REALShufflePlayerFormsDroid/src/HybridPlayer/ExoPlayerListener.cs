@@ -15,6 +15,7 @@ namespace REALShufflePlayer.Forms.Droid.HybridPlayer
     public class ExoPlayerListener : Java.Lang.Object, IPlayerEventListener
     {
         private readonly HybridExoPlayer _hybridExoPlayer;
+        private bool _lastPlayWhenReady;
 
         public ExoPlayerListener(HybridExoPlayer hybridExoPlayer, bool isTransitionPlayer)
         {
@@ -59,12 +60,14 @@ namespace REALShufflePlayer.Forms.Droid.HybridPlayer
         {
             if (!IsTransitionPlayer)
             {
-                // Only the state is compared, so a playWhenReady change with an unchanged state is
-                // ignored, and a repeated state never re-sends MediaFinished.
-                if (state == _hybridExoPlayer.LastPlayState)
+                // A repeated state is ignored, so MediaFinished is never re-sent; only while ready
+                // (3) a playWhenReady change (pause, resume) is passed on.
+                if (state == _hybridExoPlayer.LastPlayState && (state != 3 || playWhenReady == _lastPlayWhenReady))
                 {
                     return;
                 }
+
+                _lastPlayWhenReady = playWhenReady;
 
                 _hybridExoPlayer.LastPlayState = state;
                 var status = _hybridExoPlayer.GetStatusByIntValue(state);

@@ -399,6 +399,7 @@ namespace REALShufflePlayer.Forms.Views
 		{
 			DebugHelper.Track(nameof(ShuffleBox_OnClicked));
 			PlaybackController.Instance.ToggleShuffle();
+			RefreshLayout();
 			await PlaybackController.Instance.Save();
 		}
 
