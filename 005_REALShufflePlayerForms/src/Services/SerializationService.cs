@@ -3,6 +3,7 @@ using REALShufflePlayer.Forms.Models;
 using REALShufflePlayer.Shared.Helpers;
 using REALShufflePlayer.Shared.Services;
 using System.Collections.Generic;
+using System.Linq;
 using System.IO;
 using System.Threading.Tasks;
 
@@ -95,6 +96,8 @@ namespace REALShufflePlayer.Forms.Services
                         return null;
                     }
 
+                    // The queue holds the list's own songs, so a queued song that plays is marked in the list.
+                    deserializedList.QueuedSongs = deserializedList.QueuedSongs.Select(q => deserializedList.Songs.FirstOrDefault(s => s.UniqueId == q.UniqueId) ?? q).ToList();
                     return deserializedList;
                 }
             }
