@@ -59,7 +59,7 @@ namespace AndroidHost
             });
             foreach (var dialog in UserDialogs.Pending)
             {
-                text.Append("dialog ").Append(dialog.Kind).Append(": ").AppendLine(Flat(string.Join(" - ", new[] { dialog.Title, dialog.Message }.Where(s => !string.IsNullOrEmpty(s)))));
+                text.Append("dialog ").Append(dialog.Kind).AppendLine(Flat(string.Concat(new[] { dialog.Title, dialog.Message }.Where(s => !string.IsNullOrEmpty(s)).Select(s => ": " + s))));
                 for (var i = 0; i < dialog.Choices.Count; i++)
                     text.Append("  ").Append(i + 1).Append(' ').AppendLine(Flat(dialog.Choices[i]));
             }
@@ -103,6 +103,9 @@ namespace AndroidHost
             if (element == null || element is VisualElement visual && !visual.IsVisible)
                 return;
             var childDepth = visit(element, depth);
+            // A radio button's children are the parts of its template, drawn as one control.
+            if (element is RadioButton)
+                return;
             foreach (var child in ((IElementController)element).LogicalChildren.ToList())
                 Walk(child, childDepth, visit);
         }
@@ -135,6 +138,10 @@ namespace AndroidHost
                     value = box.IsChecked ? "[x]" : "[ ]";
                     named = true;
                     break;
+                case RadioButton radio:
+                    value = (radio.IsChecked ? "(o) " : "( ) ") + Flat(radio.Content);
+                    named = true;
+                    break;
                 case Slider slider:
                     value = Number(slider.Value) + "/" + Number(slider.Maximum);
                     break;
@@ -152,7 +159,7 @@ namespace AndroidHost
                     named = true;
                     break;
                 case Image image:
-                    value = Image(image.Source);
+                    value = Image(image.Source).Trim();
                     named |= image.GestureRecognizers.Count > 0;
                     break;
                 case ProgressBar bar:

@@ -319,6 +319,9 @@ namespace AndroidHost
                 case Switch _:
                     Toggle(element);
                     return;
+                case RadioButton radio:
+                    radio.IsChecked = true;
+                    return;
             }
             for (var view = element as View; view != null; view = view.Parent as View)
             {
