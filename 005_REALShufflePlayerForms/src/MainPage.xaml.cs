@@ -15,17 +15,16 @@ namespace REALShufflePlayer.Forms
         internal MainView InternalMainView => MainView;
 
         /// <summary>
-        /// Raises only the base appearing event and skips the override below, so MainView.OnResume
-        /// does not run.
+        /// Runs the overrides below, so MainView resumes and saves with the app.
         /// </summary>
         internal void InternalOnAppearing()
         {
-            base.OnAppearing();
+            OnAppearing();
         }
 
         internal void InternalOnDisappearing()
         {
-            base.OnDisappearing();
+            OnDisappearing();
         }
         
         /// <summary>

@@ -149,7 +149,7 @@ namespace AndroidHost
                     value = Number(range.Value) + "/" + Number(range.Maximum);
                     break;
                 case Picker picker:
-                    value = Choices(picker.SelectedIndex >= 0 && picker.SelectedIndex < picker.Items.Count ? picker.Items[picker.SelectedIndex] : null, picker.Items);
+                    value = Choices(picker.SelectedIndex >= 0 && picker.SelectedIndex < picker.Items.Count ? picker.Items[picker.SelectedIndex] : null, picker.Items) + (picker.IsEnabled ? "" : " disabled");
                     named = true;
                     break;
                 case SfComboBox combo:
@@ -160,7 +160,7 @@ namespace AndroidHost
                     break;
                 case Image image:
                     value = Image(image.Source).Trim();
-                    named |= image.GestureRecognizers.Count > 0;
+                    named |= image.GestureRecognizers.Count > 0 || image.Source != null;
                     break;
                 case ProgressBar bar:
                     value = Number(bar.Progress * 100) + "%";

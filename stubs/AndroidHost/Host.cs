@@ -249,6 +249,7 @@ namespace AndroidHost
                 case "long": LongPress(Find(rest)); break;
                 case "row": Last<SfDataGrid>().TapRow(Number(rest)); break;
                 case "longrow": Last<SfDataGrid>().LongPressRow(Number(rest)); break;
+                case "swipe": Last<SfDataGrid>().SwipeRow(Number(rest), SwipeDirection.Left, 100); break;
                 case "type": Type(rest, out var text).Text = text; break;
                 case "enter": ((IEntryController)Find(rest)).SendCompleted(); break;
                 case "toggle": Toggle(Find(rest)); break;
@@ -294,6 +295,16 @@ namespace AndroidHost
                     });
                     break;
                 case "share": _activity.PerformNewIntent(ShareIntent(rest)); break;
+                case "rotate":
+                    // The activity handles orientation changes itself: the screen's sides swap, the page is laid out anew.
+                    var metrics = _activity.Resources.DisplayMetrics;
+                    (metrics.WidthPixels, metrics.HeightPixels) = (metrics.HeightPixels, metrics.WidthPixels);
+                    Forms.Init(_activity, null);
+                    // Layout stops at the page here (no renderers), so the turned page's content is sized to the screen.
+                    var size = Device.Info.ScaledScreenSize;
+                    Xamarin.Forms.Application.Current.MainPage.Layout(new Rectangle(Point.Zero, size));
+                    (Xamarin.Forms.Application.Current.MainPage as ContentPage)?.Content?.Layout(new Rectangle(Point.Zero, size));
+                    break;
                 case "sleep":
                     _activity.PerformPause();
                     _activity.PerformStop();
@@ -383,7 +394,11 @@ namespace AndroidHost
         static (Element, double) NameAndValue(string rest)
         {
             var space = rest.LastIndexOf(' ');
-            return (Find(rest.Substring(0, Math.Max(space, 0))), double.Parse(rest.Substring(space + 1), CultureInfo.InvariantCulture));
+            var element = Find(rest.Substring(0, Math.Max(space, 0)));
+            // A disabled picker or slider does not answer to touch.
+            if (!((VisualElement)element).IsEnabled)
+                throw new InvalidOperationException(element.StyleId + " is disabled");
+            return (element, double.Parse(rest.Substring(space + 1), CultureInfo.InvariantCulture));
         }
 
         static int Number(string text)

@@ -42,7 +42,7 @@ namespace REALShufflePlayer.Forms.Views
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class MainView : Grid
     {
-        private readonly AutoResetEvent _migratedSongs = new AutoResetEvent(false);
+        private readonly ManualResetEvent _migratedSongs = new ManualResetEvent(false);
         private readonly Stack<CancellationTokenSource> _customPopupCtsStack = new Stack<CancellationTokenSource>();
         private readonly List<SongFilter> _searchFilterQueue = new List<SongFilter>();
         private readonly TimeConverter _timeConverter = new TimeConverter();
