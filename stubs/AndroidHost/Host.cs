@@ -50,7 +50,7 @@ namespace AndroidHost
         }
 
         /// <summary>True from Start until quit (or the activity finishing on back).</summary>
-        public static bool Running => Facade ? _process != null && (bool)Forward(nameof(Running)) : _activity != null;
+        public static bool Running => Facade ? _process != null && (bool)Forward(nameof(Running)) : _activity != null && _crash == null;
 
         public static int Main(string[] args)
         {
