@@ -1,0 +1,75 @@
+using System.IO;
+using AndroidHost;
+using Xunit;
+using YouTubeStandIn;
+
+namespace REALShufflePlayer.Tests
+{
+    /// <summary>Refreshing playlists from the start: a device folder and a shared YouTube playlist link.</summary>
+    [Collection("host")]
+    public class SyncTests
+    {
+        private const string Skip = "waits for the Android head (004) to compile whole";
+
+        [Fact(Skip = Skip)]
+        public void RefreshingAFolderPlaylistPicksUpAddedAndDropsDeletedFiles()
+        {
+            var root = TestAudio.TempFolder();
+            var storage = Path.Combine(root, "storage");
+            var music = Path.Combine(storage, "emulated", "0", "Music");
+            var alpha = TestAudio.Wav(music, "Alpha", "Ann");
+            TestAudio.Wav(music, "Beta", "Bob");
+            try
+            {
+                // First start: the setup checks the Music folder, which becomes a playlist.
+                Host.Start("--data", Path.Combine(root, "data"), "--storage", storage);
+                Host.Command("expand 1");
+                Host.Command("node 2");
+                Host.Command("tap NEXT");
+                Host.Command("tap NEXT");
+                Assert.Contains("Beta", Host.WaitFor("Beta", 20));
+
+                TestAudio.Wav(music, "Gamma", "Gil");
+                File.Delete(alpha);
+                Host.Command("tap RefreshBox");
+                var screen = Host.WaitFor("Gamma", 20);
+                Assert.Contains("Beta", screen);
+                Assert.DoesNotContain("Alpha", screen);
+            }
+            finally
+            {
+                if (Host.Running)
+                    Host.Command("quit");
+            }
+        }
+
+        [Fact(Skip = Skip)]
+        public void SharingAYouTubePlaylistLinkAddsThePlaylistWithItsSongs()
+        {
+            var root = TestAudio.TempFolder();
+            var media = Path.Combine(root, "youtube");
+            TestAudio.Wav(Path.Combine(media, "PLshared"), "Gamma", "Gil");
+            TestAudio.Wav(Path.Combine(media, "PLshared"), "Delta", "Dee");
+            var server = YouTubeServer.Start(media, "0").Result;
+            var args = new[] { "--data", Path.Combine(root, "data"), "--storage", Path.Combine(root, "storage"), "--youtube", YouTubeServer.ApiAddress(server) };
+            try
+            {
+                // The first start's setup is left; the second start shows the main screen.
+                Host.Start(args);
+                Host.Command("quit");
+                Host.Start(args);
+                Host.Command("share https://www.youtube.com/playlist?list=PLshared");
+                var screen = Host.WaitFor("Delta", 70);
+                Assert.Contains("PLshared", screen);
+                Assert.Contains("Gamma", screen);
+                Assert.Contains("Gil", screen);
+            }
+            finally
+            {
+                if (Host.Running)
+                    Host.Command("quit");
+                server.StopAsync().Wait();
+            }
+        }
+    }
+}
