@@ -29,7 +29,8 @@ namespace REALShufflePlayer.Forms.Models
         private readonly SemaphoreSlim _saveLock = new SemaphoreSlim(1, 1);
         private MainView _view;
         private SettingsF _settings;
-        private SongListF _songs;
+        // Empty until the first playlist is loaded; MainView only switches lists from a loaded one.
+        private SongListF _songs = new SongListF();
         private SongListF _currentPlayingSongs;
         private SongF _currentSong;
         private bool _replay;
@@ -405,9 +406,14 @@ namespace REALShufflePlayer.Forms.Models
             OnView(v => v.UpdateTransportControls(status));
         }
 
+        /// <summary>
+        /// An end reported for another file than the current song's (one already skipped) is
+        /// ignored.
+        /// </summary>
         public async void MediaFinished(IMediaFile file, bool playNextSmooth)
         {
-            await PlayNext(playNextSmooth, false);
+            if (file?.Id == null || file.Id == CurrentSong?.UniqueId)
+                await PlayNext(playNextSmooth, false);
         }
 
         /// <summary>
@@ -478,22 +484,20 @@ namespace REALShufflePlayer.Forms.Models
             }
 
             var smart = IsSmartShuffle(list);
-            var candidates = (await GetDisplayedSongs(false, shown, smart)).Where(s => s != from).ToList();
-            if (candidates.Count == 0)
+            var candidates = await GetDisplayedSongs(false, shown, smart);
+            if (smart && candidates.All(s => s == from))
             {
-                if (smart)
+                list.ResetPlayedSongs();
+                OnView(v =>
                 {
-                    list.ResetPlayedSongs();
-                    OnView(v =>
-                    {
-                        v.RefreshLayout();
-                        return Task.CompletedTask;
-                    });
-                }
-
+                    v.RefreshLayout();
+                    return Task.CompletedTask;
+                });
                 candidates = await GetDisplayedSongs(false, shown);
             }
 
+            if (candidates.Count > 1)
+                candidates.Remove(from);
             return candidates.Count == 0 ? null : candidates[await GetRandomNumber(candidates.Count - 1)];
         }
 
