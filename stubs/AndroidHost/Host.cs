@@ -249,6 +249,7 @@ namespace AndroidHost
                 case "long": LongPress(Find(rest)); break;
                 case "row": Last<SfDataGrid>().TapRow(Number(rest)); break;
                 case "longrow": Last<SfDataGrid>().LongPressRow(Number(rest)); break;
+                case "swipe": Last<SfDataGrid>().SwipeRow(Number(rest), SwipeDirection.Left, 100); break;
                 case "type": Type(rest, out var text).Text = text; break;
                 case "enter": ((IEntryController)Find(rest)).SendCompleted(); break;
                 case "toggle": Toggle(Find(rest)); break;
