@@ -54,6 +54,7 @@ namespace REALShufflePlayer.Forms.Views
         private bool _blockTimeSlider;
         private bool _favoriteDirty;
         private bool _firstStart;
+        private Task _appDataCreated = Task.CompletedTask;
         private bool _hidden;
         private bool _isProcessingSearch;
         private bool _layoutDirty;
@@ -138,7 +139,8 @@ namespace REALShufflePlayer.Forms.Views
 
                 // App data must exist before settings and playlists are read, so these steps run
                 // in this order.
-                await CreateAppDataIfNeeded();
+                _appDataCreated = CreateAppDataIfNeeded();
+                await _appDataCreated;
                 await InitializeSettings();
                 await InitalizeHew();
                 RefreshColors();
@@ -192,6 +194,8 @@ namespace REALShufflePlayer.Forms.Views
                 await SetAlbumImage(_albumArtDirtySong);
             }
 
+            // The page can appear before the app data is created, which decides the first start.
+            await _appDataCreated;
             if (_firstStart)
             {
                 _firstStart = false;
@@ -326,8 +330,8 @@ namespace REALShufflePlayer.Forms.Views
                         new SongListF("library.jrsp") {UnknownString = Strings.Unknown, FolderToken = "library"});
                 }
 
-                // Only a missing config.json marks a first start; the setup walkthrough then runs
-                // on the next OnResume.
+                // Only a missing config.json marks a first start; OnResume waits for this work and
+                // then runs the setup walkthrough.
                 if (filesArray.All(file => file.Name != "config.json"))
                 {
                     _firstStart = true;
