@@ -426,7 +426,7 @@ namespace REALShufflePlayer.Forms.Views
 
         private bool ShouldShowSaveBox()
         {
-            return Context?.SelectedPlaylist != null && Context.SelectedPlaylist.DisplayName == "tmp.jrsp";
+            return Context?.SelectedPlaylist != null && Context.SelectedPlaylist.Filename == "tmp.jrsp";
         }
 
         private bool ShouldShowExportBox()

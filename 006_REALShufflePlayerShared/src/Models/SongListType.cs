@@ -14,7 +14,6 @@ namespace REALShufflePlayer.Shared.Models
         Local = LocalDevice,
         LocalFilelist = LocalDevice,
         Folder = LocalDevice,
-        MusicPlaylist = LocalDevice,
         Downloads = LocalDevice,
         IpodLibrary = 1,
         AudioBookLibrary = 2,
@@ -39,6 +38,7 @@ namespace REALShufflePlayer.Shared.Models
         /// </summary>
         UserList = 9,
         USER_DEF_PLAYLIST = UserList,
+        MusicPlaylist = UserList,
         MUSIC_LIBRARY = 10,
         System = 11,
         Linked = 12,
