@@ -139,5 +139,78 @@ namespace REALShufflePlayer.Tests
                 Quit();
             }
         }
+
+        [Fact]
+        public void TrashDeletesAndRemovesSongsAndClearsAndDeletesPlaylists()
+        {
+            try
+            {
+                var screen = Play(Playlist(Start(true), "/Music"), "Alpha");
+                screen = Choose(Host.Command("tap TrashBox"), "Delete current song from drive");
+                Assert.False(File.Exists(Path.Combine(_music, "Alpha.wav")));
+                Assert.DoesNotContain("Alpha | Ann", screen);
+                Assert.Contains("* Beta | Bob", screen);
+
+                screen = Choose(Host.Command("tap TrashBox"), "Remove current song from playlist");
+                Assert.Contains("SongsListView SfDataGrid (0)", screen);
+                Assert.True(File.Exists(Path.Combine(_music, "Beta.wav")));
+
+                screen = Playlist(screen, "/Other");
+                Assert.Contains("Gamma | Gus", screen);
+                screen = Choose(Host.Command("tap TrashBox"), "Clear playlist");
+                Assert.Contains("SongsListView SfDataGrid (0)", screen);
+                screen = Choose(Host.Command("tap TrashBox"), "Delete playlist");
+                Assert.DoesNotContain("/Other", screen);
+                Assert.DoesNotContain(Directory.GetFiles(_data, "*.meta"), f => File.ReadAllText(f).Contains("/Other\""));
+                Assert.True(File.Exists(Path.Combine(_other, "Gamma.wav")));
+            }
+            finally
+            {
+                Quit();
+            }
+        }
+
+        [Fact]
+        public void SaveTheTemporaryPlaylistUnderAValidName()
+        {
+            try
+            {
+                Start(false);
+                AddMusicFolder(true);
+                Host.Command("tap DoneButton");
+                foreach (var refused in new[] { "1", "tmp.jrsp" })
+                {
+                    Host.Command("tap SaveBox");
+                    Assert.Contains("PlaylistBox SfComboBox = Temporary Playlist", Host.Command("answer " + refused));
+                }
+                Host.Command("tap SaveBox");
+                var screen = Host.Command("answer Road Trip");
+                Assert.Contains("PlaylistBox SfComboBox = Road Trip", screen);
+                Assert.Contains("Alpha | Ann", screen);
+                Assert.DoesNotContain("Alpha | Ann", Playlist(screen, "Temporary Playlist"));
+            }
+            finally
+            {
+                Quit();
+            }
+        }
+
+        [Fact]
+        public void TheLibraryListsTheDevicesAudioFiles()
+        {
+            try
+            {
+                var screen = Playlist(Start(false), "Music library");
+                Assert.Contains("Alpha | Ann", screen);
+                Assert.Contains("Gamma | Gus", screen);
+                TestAudio.Wav(_other, "Delta", "Dan");
+                Playlist(screen, "Temporary Playlist");
+                Assert.Contains("Delta | Dan", Playlist(screen, "Music library"));
+            }
+            finally
+            {
+                Quit();
+            }
+        }
     }
 }
