@@ -50,7 +50,7 @@ namespace AndroidHost
         }
 
         /// <summary>True from Start until quit (or the activity finishing on back).</summary>
-        public static bool Running => Facade ? _process != null && (bool)Forward(nameof(Running)) : _activity != null;
+        public static bool Running => Facade ? _process != null && (bool)Forward(nameof(Running)) : _activity != null && _crash == null;
 
         public static int Main(string[] args)
         {
@@ -249,6 +249,7 @@ namespace AndroidHost
                 case "long": LongPress(Find(rest)); break;
                 case "row": Last<SfDataGrid>().TapRow(Number(rest)); break;
                 case "longrow": Last<SfDataGrid>().LongPressRow(Number(rest)); break;
+                case "swipe": Last<SfDataGrid>().SwipeRow(Number(rest), SwipeDirection.Left, 100); break;
                 case "type": Type(rest, out var text).Text = text; break;
                 case "enter": ((IEntryController)Find(rest)).SendCompleted(); break;
                 case "toggle": Toggle(Find(rest)); break;
@@ -318,6 +319,9 @@ namespace AndroidHost
                 case CheckBox _:
                 case Switch _:
                     Toggle(element);
+                    return;
+                case RadioButton radio:
+                    radio.IsChecked = true;
                     return;
             }
             for (var view = element as View; view != null; view = view.Parent as View)
