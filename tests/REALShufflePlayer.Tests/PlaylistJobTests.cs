@@ -74,7 +74,7 @@ namespace REALShufflePlayer.Tests
             Host.Command("answer 1");
             if (toPlaylist)
                 Host.Command("select AddModePicker 2");
-            Assert.Contains("2 [ ]   Music", Host.Command("expand 1").Replace("+ Music", "  Music"));
+            Assert.Matches(@"2 \[ \] [+ ] Music", Host.Command("expand 1"));
             return Host.Command("node 2");
         }
 
@@ -205,7 +205,8 @@ namespace REALShufflePlayer.Tests
                 Assert.Contains("Gamma | Gus", screen);
                 TestAudio.Wav(_other, "Delta", "Dan");
                 Playlist(screen, "Temporary Playlist");
-                Assert.Contains("Delta | Dan", Playlist(screen, "Music library"));
+                Playlist(screen, "Music library");
+                Assert.Contains("Delta | Dan", Host.WaitFor("Delta | Dan"));
             }
             finally
             {
