@@ -27,9 +27,9 @@ namespace REALShufflePlayer.Tests
         }
 
         /// <summary>First start with the Music folder chosen in the setup; its playlist is picked.</summary>
-        private string Start(params string[] args)
+        private string Start()
         {
-            Host.Start(new[] { "--data", Data, "--storage", Path.Combine(_root, "storage") }.Concat(args).ToArray());
+            Host.Start("--data", Data, "--storage", Path.Combine(_root, "storage"));
             Host.Command("expand 1");
             Host.Command("node 2");
             Host.Command("tap NEXT");
