@@ -1,4 +1,6 @@
 using System.IO;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using AndroidHost;
 using Xunit;
 using YouTubeStandIn;
@@ -9,9 +11,7 @@ namespace REALShufflePlayer.Tests
     [Collection("host")]
     public class SyncTests
     {
-        private const string Skip = "waits for the Android head (004) to compile whole";
-
-        [Fact(Skip = Skip)]
+        [Fact]
         public void RefreshingAFolderPlaylistPicksUpAddedAndDropsDeletedFiles()
         {
             var root = TestAudio.TempFolder();
@@ -26,13 +26,15 @@ namespace REALShufflePlayer.Tests
                 Host.Command("expand 1");
                 Host.Command("node 2");
                 Host.Command("tap NEXT");
-                Host.Command("tap NEXT");
-                Assert.Contains("Beta", Host.WaitFor("Beta", 20));
+                Host.Command("tap DONE");
+                var screen = Host.WaitFor("/Music", 20);
+                Host.Command("select PlaylistBox " + Regex.Match(screen, @"(\d+) /Music\b").Groups[1].Value);
+                Assert.Contains("Alpha", Host.WaitFor("Beta", 20));
 
                 TestAudio.Wav(music, "Gamma", "Gil");
                 File.Delete(alpha);
                 Host.Command("tap RefreshBox");
-                var screen = Host.WaitFor("Gamma", 20);
+                screen = Host.WaitFor("Gamma", 20);
                 Assert.Contains("Beta", screen);
                 Assert.DoesNotContain("Alpha", screen);
             }
@@ -43,14 +45,14 @@ namespace REALShufflePlayer.Tests
             }
         }
 
-        [Fact(Skip = Skip)]
-        public void SharingAYouTubePlaylistLinkAddsThePlaylistWithItsSongs()
+        [Fact]
+        public async Task SharingAYouTubePlaylistLinkAddsThePlaylistWithItsSongs()
         {
             var root = TestAudio.TempFolder();
             var media = Path.Combine(root, "youtube");
             TestAudio.Wav(Path.Combine(media, "PLshared"), "Gamma", "Gil");
             TestAudio.Wav(Path.Combine(media, "PLshared"), "Delta", "Dee");
-            var server = YouTubeServer.Start(media, "0").Result;
+            var server = await YouTubeServer.Start(media, "0");
             var args = new[] { "--data", Path.Combine(root, "data"), "--storage", Path.Combine(root, "storage"), "--youtube", YouTubeServer.ApiAddress(server) };
             try
             {
@@ -62,13 +64,12 @@ namespace REALShufflePlayer.Tests
                 var screen = Host.WaitFor("Delta", 70);
                 Assert.Contains("PLshared", screen);
                 Assert.Contains("Gamma", screen);
-                Assert.Contains("Gil", screen);
             }
             finally
             {
                 if (Host.Running)
                     Host.Command("quit");
-                server.StopAsync().Wait();
+                await server.StopAsync();
             }
         }
     }

@@ -78,10 +78,11 @@ namespace REALShufflePlayer.Shared.Services
         }
 
         /// <summary>
-        /// The playlist's first <paramref name="limit"/> videos, one result per page.
+        /// The playlist's first <paramref name="limit"/> videos (0: all), one result per page.
         /// </summary>
         public static IEnumerable<ValueOrException<List<YouTubeVideoInfo>>> GetPlaylistItems(string playlistId, int limit, CancellationToken token)
         {
+            limit = limit > 0 ? limit : int.MaxValue;
             string pageToken = null;
             var count = 0;
             do
