@@ -20,7 +20,7 @@ namespace REALShufflePlayer.Shared.Services
     [Localizable(false)]
     public static class YouTubeService
     {
-        public const string DefaultApiBaseAddress = "https://www.googleapis.com/youtube/v3/";
+        private const string DefaultApiBaseAddress = "https://www.googleapis.com/youtube/v3/";
 
         /// <summary>
         /// Base address of the Data API. Any other address is a server of the same API that also
