@@ -59,7 +59,7 @@ namespace AndroidHost
             });
             foreach (var dialog in UserDialogs.Pending)
             {
-                text.Append("dialog ").Append(dialog.Kind).Append(": ").AppendLine(Flat(string.Join(" - ", new[] { dialog.Title, dialog.Message }.Where(s => !string.IsNullOrEmpty(s)))));
+                text.Append("dialog ").Append(dialog.Kind).AppendLine(Flat(string.Concat(new[] { dialog.Title, dialog.Message }.Where(s => !string.IsNullOrEmpty(s)).Select(s => ": " + s))));
                 for (var i = 0; i < dialog.Choices.Count; i++)
                     text.Append("  ").Append(i + 1).Append(' ').AppendLine(Flat(dialog.Choices[i]));
             }
@@ -103,6 +103,9 @@ namespace AndroidHost
             if (element == null || element is VisualElement visual && !visual.IsVisible)
                 return;
             var childDepth = visit(element, depth);
+            // A radio button's children are the parts of its template, drawn as one control.
+            if (element is RadioButton)
+                return;
             foreach (var child in ((IElementController)element).LogicalChildren.ToList())
                 Walk(child, childDepth, visit);
         }
@@ -135,6 +138,10 @@ namespace AndroidHost
                     value = box.IsChecked ? "[x]" : "[ ]";
                     named = true;
                     break;
+                case RadioButton radio:
+                    value = (radio.IsChecked ? "(o) " : "( ) ") + Flat(radio.Content);
+                    named = true;
+                    break;
                 case Slider slider:
                     value = Number(slider.Value) + "/" + Number(slider.Maximum);
                     break;
@@ -142,7 +149,7 @@ namespace AndroidHost
                     value = Number(range.Value) + "/" + Number(range.Maximum);
                     break;
                 case Picker picker:
-                    value = Choices(picker.SelectedIndex >= 0 && picker.SelectedIndex < picker.Items.Count ? picker.Items[picker.SelectedIndex] : null, picker.Items);
+                    value = Choices(picker.SelectedIndex >= 0 && picker.SelectedIndex < picker.Items.Count ? picker.Items[picker.SelectedIndex] : null, picker.Items) + (picker.IsEnabled ? "" : " disabled");
                     named = true;
                     break;
                 case SfComboBox combo:
@@ -152,8 +159,8 @@ namespace AndroidHost
                     named = true;
                     break;
                 case Image image:
-                    value = Image(image.Source);
-                    named |= image.GestureRecognizers.Count > 0;
+                    value = Image(image.Source).Trim();
+                    named |= image.GestureRecognizers.Count > 0 || image.Source != null;
                     break;
                 case ProgressBar bar:
                     value = Number(bar.Progress * 100) + "%";
