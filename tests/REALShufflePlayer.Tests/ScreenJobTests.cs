@@ -77,11 +77,12 @@ namespace REALShufflePlayer.Tests
             TestAudio.Wav(Music, "Alpha", "Ann", 20);
             for (var i = 0; i < 29; i++)
                 TestAudio.Wav(Music, "Song" + i.ToString("00"), "Art", 20);
-            var screen = Start();
+            Start();
             Host.Command("tap SettingsBox");
             Host.Command("toggle FastScrollSwitch");
             Host.Command("tap CloseButton");
-            Host.Command("row " + Row(screen, "Alpha"));
+            // Without shuffle the played song stays in place (no played group).
+            Host.Command("row " + Row(Host.Command("tap ShuffleBox"), "Alpha"));
             Assert.Contains("ScrollSlider SfRangeSlider", Host.Command("swipe 3"));
             Assert.Matches(@"\(rows \d+-(\d+) of \1\)", Host.Command("tap JumpDownBox"));
             Assert.Contains("(rows 1-25 of", Host.Command("tap JumpUpBox"));
