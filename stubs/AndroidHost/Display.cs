@@ -163,7 +163,7 @@ namespace AndroidHost
                     named = busy.IsRunning;
                     break;
                 case SfDataGrid grid:
-                    value = $"({grid.View?.Records.Count ?? 0}) " + string.Join(" | ", Columns(grid).Select(c => c.HeaderText ?? Header(c)));
+                    value = $"({grid.View?.Records.Count ?? 0}) " + string.Join(" | ", Columns(grid).Select(Header));
                     named = true;
                     break;
                 case SfTreeView _:
@@ -211,10 +211,11 @@ namespace AndroidHost
             return text;
         }
 
-        static string Header(GridColumn column)
+        /// <summary>The column's header as shown.</summary>
+        public static string Header(GridColumn column)
         {
-            if (column.HeaderTemplate == null)
-                return column.MappingName;
+            if (column.HeaderText != null || column.HeaderTemplate == null)
+                return column.HeaderText ?? column.MappingName;
             if (!Headers.TryGetValue(column.HeaderTemplate, out var header))
                 Headers.Add(column.HeaderTemplate, header = TemplateText(column.HeaderTemplate, null));
             return header;

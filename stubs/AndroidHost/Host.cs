@@ -249,6 +249,11 @@ namespace AndroidHost
                 case "long": LongPress(Find(rest)); break;
                 case "row": Last<SfDataGrid>().TapRow(Number(rest)); break;
                 case "longrow": Last<SfDataGrid>().LongPressRow(Number(rest)); break;
+                case "header":
+                    var grid = Last<SfDataGrid>();
+                    grid.TapHeader((grid.Columns.FirstOrDefault(c => !c.IsHidden && Display.Header(c) == rest)
+                        ?? throw new InvalidOperationException("no column " + rest)).MappingName);
+                    break;
                 case "type": Type(rest, out var text).Text = text; break;
                 case "enter": ((IEntryController)Find(rest)).SendCompleted(); break;
                 case "toggle": Toggle(Find(rest)); break;
