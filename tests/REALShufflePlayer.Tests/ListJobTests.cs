@@ -142,9 +142,10 @@ namespace REALShufflePlayer.Tests
             Host.Command("tap SortBox");
             Assert.Equal("Gamma,Alpha,Beta,Delta", Titles(Host.Command("answer Invert direction")));
             Assert.Equal("Delta,Gamma,Beta,Alpha", Titles(Host.Command("header Artist")));
-            Assert.Equal("Alpha,Beta,Gamma,Delta", Titles(Host.Command("header Artist")));
+            var screen = Host.Command("header Artist");
+            Assert.Equal("Alpha,Beta,Gamma,Delta", Titles(screen));
             // The song played last is restored in the played group, after the others.
-            Host.Command("row 2");
+            Host.Command("row " + Row(screen, "Alpha"));
             Host.Command("quit");
 
             Assert.Equal("Beta,Gamma,Delta,Alpha", Titles(Host.Start(_args)));
