@@ -6,7 +6,7 @@ namespace REALShufflePlayer.Tests
     public class FileNameParserTests
     {
         [Theory]
-        [InlineData("Daft Punk - One More Time.mp3", true, "Daft Punk", "One More Time")]
+        [InlineData("Ann Arbor - Evening Song.mp3", true, "Ann Arbor", "Evening Song")]
         [InlineData("A - B - C", false, "A", "B - C")]
         [InlineData("Just A Title.flac", true, null, null)]
         public void SplitsArtistAndTitle(string name, bool hasExtension, string artist, string title)

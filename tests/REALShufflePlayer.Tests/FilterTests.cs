@@ -11,7 +11,7 @@ namespace REALShufflePlayer.Tests
             return new Song
             {
                 Title = title,
-                Artist = "Queen",
+                Artist = "Lakeside",
                 Rating = rating,
                 Date = DateTime.Now.AddDays(-daysOld),
                 Duration = TimeSpan.FromMinutes(minutes)
@@ -21,9 +21,9 @@ namespace REALShufflePlayer.Tests
         [Fact]
         public void SearchTextMatchesTitleArtistOrAlbumIgnoringCase()
         {
-            var filter = new SongFilter("QUEEN", LikeFilter.All, TimeFilter.None, DurationFilter.None);
-            Assert.True(filter.Matches(Song("Bohemian Rhapsody", LikeFilter.All, 0, 6)));
-            Assert.False(new SongFilter("under", LikeFilter.All, TimeFilter.None, DurationFilter.None).Matches(Song("Bohemian Rhapsody", LikeFilter.All, 0, 6)));
+            var filter = new SongFilter("LAKESIDE", LikeFilter.All, TimeFilter.None, DurationFilter.None);
+            Assert.True(filter.Matches(Song("Long Road", LikeFilter.All, 0, 6)));
+            Assert.False(new SongFilter("under", LikeFilter.All, TimeFilter.None, DurationFilter.None).Matches(Song("Long Road", LikeFilter.All, 0, 6)));
         }
 
         [Theory]

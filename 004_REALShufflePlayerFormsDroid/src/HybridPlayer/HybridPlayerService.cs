@@ -9,8 +9,8 @@ using Plugin.MediaManager.MediaSession;
 namespace REALShufflePlayer.Forms.Droid.HybridPlayer
 {
     /// <summary>
-    /// The media service every engine reports to. It holds the file being played and the pause
-    /// state, keeps the media session (lock screen and notification) up to date and raises the
+    /// The media service every engine reports to. It holds the file being played, the pause state
+    /// and the media session (lock screen and notification) the engines update, and raises the
     /// player events; the app hears the engines through the static Callback.
     /// </summary>
     [Service(Exported = false)]

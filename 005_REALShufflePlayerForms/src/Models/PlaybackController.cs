@@ -123,7 +123,7 @@ namespace REALShufflePlayer.Forms.Models
             return Task.Run(() =>
             {
                 var shown = songs.Where(s => (!unplayedOnly || !s.Played) && (filter == null || filter.Matches(s)));
-                return (sorted ? shown.OrderBy(s => (object) s, new SongComparer(list?.SortingMode ?? SortingMode.None)) : shown).ToList();
+                return (sorted ? shown.OrderBy(s => (object) s, new SongComparer(list?.SortingMode ?? SortingMode.None, list)) : shown).ToList();
             });
         }
 

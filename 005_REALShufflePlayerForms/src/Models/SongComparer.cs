@@ -6,16 +6,19 @@ namespace REALShufflePlayer.Forms.Models
 {
     /// <summary>
     /// Orders songs and their played/unplayed groups in the grid; sorting state is read from the
-    /// current playback list at each comparison.
+    /// given list, else from the current playback list, at each comparison.
     /// </summary>
     public class SongComparer : BaseSongComparer, IComparer<object>, ISortDirection
     {
-        public SongComparer(SortingMode sortingMode)
+        private readonly SongListF _list;
+
+        public SongComparer(SortingMode sortingMode, SongListF list = null)
         {
             SortingMode = sortingMode;
+            _list = list;
         }
 
-        private SongListF Songs => PlaybackController.Instance.Songs;
+        private SongListF Songs => _list ?? PlaybackController.Instance.Songs;
 
         public int Compare(object x, object y)
         {

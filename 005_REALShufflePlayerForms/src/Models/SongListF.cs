@@ -95,7 +95,7 @@ namespace REALShufflePlayer.Forms.Models
                 return;
             }
 
-            await Helper.RunUiAndWait(() => Songs.AddSorted(song, new ListComparer(this)));
+            await Helper.RunUiAndWait(() => Songs.AddSorted(song, new SongComparer(SortingMode, this)));
         }
 
         /// <summary>
@@ -201,28 +201,6 @@ namespace REALShufflePlayer.Forms.Models
         public void RemoveSongsFromQueue(IList<SongF> songs)
         {
             QueuedSongs.RemoveAll(songs.Contains);
-        }
-
-        /// <summary>
-        /// The list's own order: its sorting mode and inversion, played songs first while it
-        /// shuffles smartly.
-        /// </summary>
-        private sealed class ListComparer : BaseSongComparer, IComparer<object>
-        {
-            private readonly SongListF _list;
-
-            public ListComparer(SongListF list)
-            {
-                _list = list;
-            }
-
-            public int Compare(object x, object y)
-            {
-                var songX = (SongF)x;
-                var songY = (SongF)y;
-                return BaseCompare(songX, songY, songX.DisplayArtist, songY.DisplayArtist, songX.DisplayAlbum, songY.DisplayAlbum,
-                    _list.Shuffle && _list.SmartShuffle, _list.SortingMode, _list.InvertSorting);
-            }
         }
     }
 }
