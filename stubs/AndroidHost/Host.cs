@@ -250,6 +250,11 @@ namespace AndroidHost
                 case "row": Last<SfDataGrid>().TapRow(Number(rest)); break;
                 case "longrow": Last<SfDataGrid>().LongPressRow(Number(rest)); break;
                 case "swipe": Last<SfDataGrid>().SwipeRow(Number(rest), SwipeDirection.Left, 100); break;
+                case "header":
+                    var grid = Last<SfDataGrid>();
+                    grid.TapHeader((grid.Columns.FirstOrDefault(c => !c.IsHidden && Display.Header(c) == rest)
+                        ?? throw new InvalidOperationException("no column " + rest)).MappingName);
+                    break;
                 case "type": Type(rest, out var text).Text = text; break;
                 case "enter": ((IEntryController)Find(rest)).SendCompleted(); break;
                 case "toggle": Toggle(Find(rest)); break;
