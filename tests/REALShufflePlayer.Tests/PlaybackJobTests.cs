@@ -146,6 +146,7 @@ namespace REALShufflePlayer.Tests
 
                 // All played: the marks reset and the next song starts the new round.
                 Assert.Contains("[Playing songs (3)]", Host.Command("tap NextBox"));
+                // The button's info text, refreshed by switching smart shuffle off and on, counts the played songs.
                 Assert.Contains("Played: 1 / 4", Host.Command("tap SmartShuffleBox") + Host.Command("tap SmartShuffleBox"));
 
                 Host.Command("tap SettingsBox");
