@@ -33,7 +33,8 @@ namespace REALShufflePlayer.Tests
             Host.Command("expand 1");
             Host.Command("node 2");
             Host.Command("tap NEXT");
-            var item = Regex.Match(Host.Command("tap DONE"), @"(\d+) /Music").Groups[1].Value;
+            Host.Command("tap DONE");
+            var item = Regex.Match(Host.WaitFor(" /Music"), @"(\d+) /Music").Groups[1].Value;
             Host.Command("select PlaylistBox " + item);
             return Host.WaitFor("Alpha |");
         }

@@ -34,8 +34,8 @@ namespace REALShufflePlayer.Tests
             Assert.Contains("2 [ ]   Music", Host.Command("expand 1"));
             Host.Command("node 2");
             Assert.Contains("Step 2/2", Host.Command("tap NEXT"));
-            var screen = Host.Command("tap DONE");
-            var item = Regex.Match(screen, @"(\d+) /Music").Groups[1].Value;
+            Host.Command("tap DONE");
+            var item = Regex.Match(Host.WaitFor(" /Music"), @"(\d+) /Music").Groups[1].Value;
             Host.Command("select PlaylistBox " + item);
             return Host.WaitFor("Beta | Bob");
         }
