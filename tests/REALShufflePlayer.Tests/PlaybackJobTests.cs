@@ -25,8 +25,8 @@ namespace REALShufflePlayer.Tests
             Host.Command("expand 1");
             Host.Command("node 2");
             Host.Command("tap NEXT");
-            var screen = Host.Command("tap DONE");
-            Host.Command("select PlaylistBox " + Regex.Match(screen, @"(\d+) /Music").Groups[1].Value);
+            Host.Command("tap DONE");
+            Host.Command("select PlaylistBox " + Regex.Match(Host.WaitFor(" /Music", 30), @"(\d+) /Music").Groups[1].Value);
             Host.WaitFor("Delta | Dnn", 30);
             return args;
         }
