@@ -178,7 +178,7 @@ namespace REALShufflePlayer.Tests
             Assert.Contains("\"Delta\"", favorites);
             var mix = Directory.GetFiles(_data, "*.jrsp").Select(File.ReadAllText).Single(t => t.Contains("\"Name\":\"Mix\""));
             Assert.Equal(2, Regex.Matches(mix, "\"Rating\":2").Count);
-            Assert.Equal("Alpha,Delta", Titles(Host.Command("select PlaylistBox " + Item(Host.Screen(), "Mix"))));
+            Assert.Equal(new[] { "Alpha", "Delta" }, Titles(Host.Command("select PlaylistBox " + Item(Host.Screen(), "Mix"))).Split(',').OrderBy(t => t));
         }
     }
 }

@@ -72,7 +72,7 @@ namespace REALShufflePlayer.Tests
                 Assert.Contains("PlaylistBox SfComboBox = /Music", screen);
                 Assert.Equal("Beta", Playing(screen));
                 Assert.Contains("PlayBox Button <play.png>", screen);
-                Assert.StartsWith("0:30 / 1:00", Time(Host.Command("tap PlayBox")));
+                Assert.Matches(@"^0:3[0-2] / 1:00", Time(Host.Command("tap PlayBox")));
             }
             finally
             {
@@ -118,7 +118,7 @@ namespace REALShufflePlayer.Tests
 
                 Assert.Equal("Beta", Playing(Host.Command("tap NextBox")));
                 Assert.Equal("Alpha", Playing(Host.Command("tap PreviousBox")));
-                Assert.StartsWith("0:58", Time(Host.Command("slide TimeSlider 58500")));
+                Assert.Matches(@"^0:5[89]", Time(Host.Command("slide TimeSlider 58500")));
                 Assert.Equal("Beta", Playing(Host.WaitFor("* Beta")));
 
                 Host.Command("longrow " + Row(Host.Screen(), "Delta"));

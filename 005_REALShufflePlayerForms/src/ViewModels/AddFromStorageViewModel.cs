@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using PCLExt.FileStorage;
-using Plugin.Permissions.Abstractions;
 using REALShufflePlayer.Forms.Dependencies;
 using REALShufflePlayer.Forms.Helpers;
 using REALShufflePlayer.Forms.Interfaces;
@@ -76,26 +75,6 @@ namespace REALShufflePlayer.Forms.ViewModels
         }
 
         public bool IsFolderPlaylistMode => SelectedModeIndex == 0;
-
-        protected override async void GrantAccess()
-        {
-            try
-            {
-                var permissionStatus = await FileSystemHelper.RequestAccessToExternalStorageIfNeeded();
-                StorageAccessGranted = permissionStatus == PermissionStatus.Granted;
-                if (StorageAccessGranted)
-                {
-                    RootFolders = await GetRootFolders();
-                }
-            }
-            catch (Exception e)
-            {
-                DebugHelper.Log(e);
-            }
-            // IsLoaded is set even when permission is denied or the request throws, so the view
-            // stops waiting in every case.
-            IsLoaded = true;
-        }
 
         private async void ResetRootFolders()
         {

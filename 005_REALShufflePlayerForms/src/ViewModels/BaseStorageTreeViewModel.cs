@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Windows.Input;
+using Plugin.Permissions.Abstractions;
 using REALShufflePlayer.Forms.Helpers;
 using REALShufflePlayer.Forms.Localization;
 using REALShufflePlayer.Forms.Models;
@@ -98,7 +99,28 @@ namespace REALShufflePlayer.Forms.ViewModels
 
         public ICommand CancelCommand { get; }
 
-        protected abstract void GrantAccess();
+        /// <summary>
+        /// Asks for the device storage permission and, once granted, loads the root folders.
+        /// </summary>
+        protected virtual async void GrantAccess()
+        {
+            try
+            {
+                var permissionStatus = await FileSystemHelper.RequestAccessToExternalStorageIfNeeded();
+                StorageAccessGranted = permissionStatus == PermissionStatus.Granted;
+                if (StorageAccessGranted)
+                {
+                    RootFolders = await GetRootFolders();
+                }
+            }
+            catch (Exception e)
+            {
+                DebugHelper.Log(e);
+            }
+            // IsLoaded is set even when permission is denied or the request throws, so the view
+            // stops waiting in every case.
+            IsLoaded = true;
+        }
 
         protected abstract Task<ObservableCollection<TreeViewItem<TFolder, TFile>>> GetRootFolders();
 

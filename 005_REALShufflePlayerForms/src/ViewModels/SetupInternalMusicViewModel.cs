@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
 using PCLExt.FileStorage;
-using Plugin.Permissions.Abstractions;
 using REALShufflePlayer.Forms.Helpers;
 using REALShufflePlayer.Forms.Interfaces;
 using REALShufflePlayer.Forms.Localization;
@@ -27,24 +26,6 @@ namespace REALShufflePlayer.Forms.ViewModels
         }
 
         public string StepText { get; }
-
-        protected override async void GrantAccess()
-        {
-            try
-            {
-                var permissionStatus = await FileSystemHelper.RequestAccessToExternalStorageIfNeeded();
-                StorageAccessGranted = permissionStatus == PermissionStatus.Granted;
-                if (StorageAccessGranted)
-                {
-                    RootFolders = await GetRootFolders();
-                }
-            }
-            catch (Exception e)
-            {
-                DebugHelper.Log(e);
-            }
-            IsLoaded = true;
-        }
 
         protected override Task<ObservableCollection<TreeViewItem<IFolder, IFile>>> GetRootFolders()
         {
