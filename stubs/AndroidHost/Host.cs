@@ -350,9 +350,17 @@ namespace AndroidHost
             _note = "nothing handles a tap on " + element.StyleId;
         }
 
-        /// <summary>Nothing in the app's views subscribes a long press outside the grid rows (longrow).</summary>
+        /// <summary>As on Android, a long press starts the drag of the nearest view with a drag recognizer.</summary>
         static void LongPress(Element element)
         {
+            for (var view = element as View; view != null; view = view.Parent as View)
+            {
+                var drags = view.GestureRecognizers.OfType<DragGestureRecognizer>().Where(d => d.CanDrag).ToList();
+                foreach (var drag in drags)
+                    drag.SendDragStarting(view);
+                if (drags.Count > 0)
+                    return;
+            }
             _note = "nothing handles a long press on " + element.StyleId;
         }
 

@@ -130,6 +130,9 @@ namespace REALShufflePlayer.Tests
             Assert.Contains("SongsListView SfDataGrid (4)", screen);
             Assert.Contains("FilterDurationComboBox SfComboBox = All songs", screen);
             Assert.Contains("FilterNewMusicComboBox SfComboBox = All songs", screen);
+            // A long press on the filter button resets the filters too.
+            Host.Command("select FilterDurationComboBox 11");
+            Assert.Contains("SongsListView SfDataGrid (4)", Host.Command("long FilterBox"));
         }
 
         [Fact]

@@ -146,8 +146,8 @@ namespace REALShufflePlayer.Tests
 
                 // All played: the marks reset and the next song starts the new round.
                 Assert.Contains("[Playing songs (3)]", Host.Command("tap NextBox"));
-                // The button's info text, refreshed by switching smart shuffle off and on, counts the played songs.
-                Assert.Contains("Played: 1 / 4", Host.Command("tap SmartShuffleBox") + Host.Command("tap SmartShuffleBox"));
+                // A long press on the button shows the info toast with the played count.
+                Assert.Matches(@"toast: [^\n]*\nPlayed: 1 / 4", Host.Command("long SmartShuffleBox"));
 
                 Host.Command("tap SettingsBox");
                 Host.Command("tap ResetPlayedSongsButton");

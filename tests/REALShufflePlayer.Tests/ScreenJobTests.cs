@@ -82,8 +82,8 @@ namespace REALShufflePlayer.Tests
             Host.Command("tap SettingsBox");
             Host.Command("toggle FastScrollSwitch");
             Host.Command("tap CloseButton");
-            // Without shuffle the played song stays in place (no played group).
-            Host.Command("row " + Row(Host.Command("tap ShuffleBox"), "Alpha"));
+            // The playing song moves into the played group below the others.
+            Host.Command("row " + Row(Host.Screen(), "Alpha"));
             Assert.Contains("ScrollSlider SfRangeSlider", Host.Command("swipe 3"));
             Assert.Matches(@"\(rows \d+-(\d+) of \1\)", Host.Command("tap JumpDownBox"));
             Assert.Contains("(rows 1-25 of", Host.Command("tap JumpUpBox"));

@@ -80,10 +80,10 @@ namespace REALShufflePlayer.Forms.Views
             e.Cancel = true;
             ScrollSlider.Minimum = 0;
             // The slider is inverted relative to the list: its maximum is the top record and zero
-            // the last. With 50 records, itemCount is 49 and a selected row 10 sets the slider to
+            // the last. With 50 records, itemCount is 49 and a selected record 10 sets the slider to
             // 39.
             var itemCount = SongsListView.View.Records.Count - 1;
-            var rowIndex = SongsListView.ResolveToRowIndex(SongsListView.SelectedItem);
+            var rowIndex = SongsListView.View.Records.IndexOf(SongsListView.SelectedItem);
             var valueInverted = itemCount - rowIndex;
 
             // Fewer than two records, or a selection that cannot be mapped into range, leaves the
