@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Text;
 using Acr.UserDialogs;
@@ -53,7 +52,7 @@ namespace AndroidHost
                         text.Append(' ', depth * 2 + 2 + nodes[i].Level * 2).Append(i + 1).Append(' ')
                             .Append(nodes[i].IsChecked == true ? "[x]" : nodes[i].IsChecked == false ? "[ ]" : "[-]")
                             .Append(nodes[i].IsExpanded ? " - " : nodes[i].HasChildNodes ? " + " : "   ")
-                            .AppendLine(Flat(Property(nodes[i].Content, "DisplayName") ?? nodes[i].Content));
+                            .AppendLine(Flat(SfDataGrid.GetPropertyValue(nodes[i].Content, "DisplayName") ?? nodes[i].Content));
                 }
                 return depth + 1;
             });
@@ -154,7 +153,7 @@ namespace AndroidHost
                     break;
                 case SfComboBox combo:
                     var path = combo.DisplayMemberPath;
-                    object Show(object item) => string.IsNullOrEmpty(path) ? item : Property(item, path);
+                    object Show(object item) => string.IsNullOrEmpty(path) ? item : SfDataGrid.GetPropertyValue(item, path);
                     value = Choices(Show(combo.SelectedItem), (combo.DataSource ?? new object[0]).Cast<object>().Select(Show));
                     named = true;
                     break;
@@ -199,7 +198,7 @@ namespace AndroidHost
                     text.Append('[').Append(Flat(group.Key).Trim()).Append(" (").Append(group.Records.Count).AppendLine(")]");
                 else
                     text.AppendLine(string.Join(" | ", columns.Select(c => c is GridTemplateColumn template && template.CellTemplate != null
-                        ? TemplateText(template.CellTemplate, elements[i]) : Flat(Property(elements[i], c.MappingName)))));
+                        ? TemplateText(template.CellTemplate, elements[i]) : Flat(SfDataGrid.GetPropertyValue(elements[i], c.MappingName)))));
             }
             if (elements.Count > GridRows)
                 text.Append(' ', depth * 2).AppendLine($"(rows {first + 1}-{Math.Min(elements.Count, first + GridRows)} of {elements.Count})");
@@ -243,18 +242,6 @@ namespace AndroidHost
         {
             var file = (source as FileImageSource)?.File ?? (source as UriImageSource)?.Uri?.ToString() ?? (source == null ? null : "image");
             return file == null ? "" : " <" + file + ">";
-        }
-
-        /// <summary>A public property, looked up from the most derived type (a property hidden by a subclass is not ambiguous).</summary>
-        static object Property(object item, string name)
-        {
-            for (var type = item?.GetType(); type != null; type = type.BaseType)
-            {
-                var property = type.GetProperty(name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-                if (property != null)
-                    return property.GetValue(item);
-            }
-            return null;
         }
 
         static string Quote(string text)

@@ -260,13 +260,17 @@ namespace AndroidHost
                 case "toggle": Toggle(Find(rest)); break;
                 case "select": Select(rest); break;
                 case "slide": Slide(rest); break;
-                case "node": Last<SfTreeView>().TapNode(Node(rest)); break;
+                case "node":
+                    var tapped = Last<SfTreeView>();
+                    tapped.TapNode(Node(tapped, rest));
+                    break;
                 case "expand":
-                    var node = Node(rest);
+                    var tree = Last<SfTreeView>();
+                    var node = Node(tree, rest);
                     if (node.IsExpanded)
-                        Last<SfTreeView>().CollapseNode(node);
+                        tree.CollapseNode(node);
                     else
-                        Last<SfTreeView>().ExpandNode(node);
+                        tree.ExpandNode(node);
                     break;
                 case "answer":
                     var open = dialog ?? throw new InvalidOperationException("no dialog is open");
@@ -339,29 +343,29 @@ namespace AndroidHost
                     radio.IsChecked = true;
                     return;
             }
-            for (var view = element as View; view != null; view = view.Parent as View)
-            {
-                var taps = view.GestureRecognizers.OfType<TapGestureRecognizer>().ToList();
-                foreach (var tap in taps)
-                    tap.SendTapped(view);
-                if (taps.Count > 0)
-                    return;
-            }
-            _note = "nothing handles a tap on " + element.StyleId;
+            if (!RaiseNearest<TapGestureRecognizer>(element, tap => true, (tap, view) => tap.SendTapped(view)))
+                _note = "nothing handles a tap on " + element.StyleId;
         }
 
         /// <summary>As on Android, a long press starts the drag of the nearest view with a drag recognizer.</summary>
         static void LongPress(Element element)
         {
+            if (!RaiseNearest<DragGestureRecognizer>(element, drag => drag.CanDrag, (drag, view) => drag.SendDragStarting(view)))
+                _note = "nothing handles a long press on " + element.StyleId;
+        }
+
+        /// <summary>Raises the accepted recognizers of the element, else of its nearest parent that has any; false when none.</summary>
+        static bool RaiseNearest<T>(Element element, Func<T, bool> accept, Action<T, View> send) where T : IGestureRecognizer
+        {
             for (var view = element as View; view != null; view = view.Parent as View)
             {
-                var drags = view.GestureRecognizers.OfType<DragGestureRecognizer>().Where(d => d.CanDrag).ToList();
-                foreach (var drag in drags)
-                    drag.SendDragStarting(view);
-                if (drags.Count > 0)
-                    return;
+                var recognizers = view.GestureRecognizers.OfType<T>().Where(accept).ToList();
+                foreach (var recognizer in recognizers)
+                    send(recognizer, view);
+                if (recognizers.Count > 0)
+                    return true;
             }
-            _note = "nothing handles a long press on " + element.StyleId;
+            return false;
         }
 
         static void Toggle(Element element)
@@ -419,9 +423,9 @@ namespace AndroidHost
             return int.Parse(text, CultureInfo.InvariantCulture);
         }
 
-        static TreeViewNode Node(string rest)
+        static TreeViewNode Node(SfTreeView tree, string rest)
         {
-            var nodes = Display.VisibleNodes(Last<SfTreeView>());
+            var nodes = Display.VisibleNodes(tree);
             var n = Number(rest);
             return n >= 1 && n <= nodes.Count ? nodes[n - 1] : throw new InvalidOperationException("no node " + n);
         }

@@ -1,17 +1,15 @@
-// Stand-in for Syncfusion.Licensing.SyncfusionLicenseProvider: keeps the key it is given and refuses
-// it, with one warning in the log; the controls go on working unlicensed.
+// Stand-in for Syncfusion.Licensing.SyncfusionLicenseProvider: refuses the key it is given, with one
+// warning in the log; the controls go on working unlicensed.
 using System;
 
 namespace Syncfusion.Licensing
 {
     public static class SyncfusionLicenseProvider
     {
-        private static string _licenseKey;
         private static bool _warned;
 
         public static void RegisterLicense(string licenseKey)
         {
-            _licenseKey = licenseKey;
             if (!_warned)
             {
                 _warned = true;

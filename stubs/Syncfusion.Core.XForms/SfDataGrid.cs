@@ -255,7 +255,8 @@ namespace Syncfusion.SfDataGrid.XForms
             return direction == ListSortDirection.Descending ? -result : result;
         }
 
-        internal static object GetPropertyValue(object item, string name)
+        /// <summary>Also the host's: a row's value for a column or a display path.</summary>
+        public static object GetPropertyValue(object item, string name)
         {
             // Walks from the most derived type, so a property hidden by a subclass is not ambiguous.
             for (var type = item?.GetType(); type != null; type = type.BaseType)

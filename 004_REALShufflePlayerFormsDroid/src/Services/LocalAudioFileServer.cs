@@ -88,15 +88,17 @@ namespace REALShufflePlayer.Forms.Droid.Services
                     }
 
                     var path = requestLine.Split(' ').ElementAtOrDefault(1) ?? string.Empty;
-                    var body = GetBody(path, out var contentType);
-                    var header = body == null
-                        ? "HTTP/1.1 404 Not Found\r\nContent-Length: 0\r\nConnection: close\r\n\r\n"
-                        : $"HTTP/1.1 200 OK\r\nContent-Type: {contentType}\r\nContent-Length: {body.Length}\r\nConnection: close\r\n\r\n";
+                    using (var body = OpenBody(path, out var contentType))
+                    {
+                        var header = body == null
+                            ? "HTTP/1.1 404 Not Found\r\nContent-Length: 0\r\nConnection: close\r\n\r\n"
+                            : $"HTTP/1.1 200 OK\r\nContent-Type: {contentType}\r\nContent-Length: {body.Length}\r\nConnection: close\r\n\r\n";
 
-                    var headerBytes = Encoding.ASCII.GetBytes(header);
-                    await stream.WriteAsync(headerBytes, 0, headerBytes.Length);
-                    if (body != null && !requestLine.StartsWith("HEAD"))
-                        await stream.WriteAsync(body, 0, body.Length);
+                        var headerBytes = Encoding.ASCII.GetBytes(header);
+                        await stream.WriteAsync(headerBytes, 0, headerBytes.Length);
+                        if (body != null && !requestLine.StartsWith("HEAD"))
+                            await body.CopyToAsync(stream);
+                    }
                 }
                 catch (Exception e)
                 {
@@ -105,7 +107,7 @@ namespace REALShufflePlayer.Forms.Droid.Services
             }
         }
 
-        private static byte[] GetBody(string path, out string contentType)
+        private static Stream OpenBody(string path, out string contentType)
         {
             contentType = FileNameParser.GetContentType(Path.GetExtension(s_filePath ?? string.Empty));
 
@@ -113,7 +115,7 @@ namespace REALShufflePlayer.Forms.Droid.Services
                 return null;
 
             if (path.StartsWith("/audio/"))
-                return File.ReadAllBytes(s_filePath);
+                return File.OpenRead(s_filePath);
 
             if (path.StartsWith("/cover/"))
             {
@@ -121,7 +123,7 @@ namespace REALShufflePlayer.Forms.Droid.Services
                 {
                     var picture = tagFile.Tag.Pictures.FirstOrDefault();
                     contentType = picture?.MimeType;
-                    return picture?.Data.Data;
+                    return picture == null ? null : new MemoryStream(picture.Data.Data);
                 }
             }
 

@@ -8,6 +8,7 @@ using System.Text;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using REALShufflePlayer.Forms.Extensions;
 using REALShufflePlayer.Forms.Models;
 using REALShufflePlayer.Forms.Models.Api;
 using REALShufflePlayer.Shared.Helpers;
@@ -144,18 +145,18 @@ namespace REALShufflePlayer.Forms.Helpers
         public static async Task AddTracksToPlaylist(string playlistId, IList<SongF> songs)
         {
             var uris = songs.Where(s => s.Type == SongListType.Spotify).Select(s => s.Path).ToList();
-            for (var i = 0; i < uris.Count; i += 100)
+            foreach (var chunk in uris.InChunks(100))
             {
-                await Send(HttpMethod.Post, $"playlists/{playlistId}/tracks", new { uris = uris.Skip(i).Take(100) });
+                await Send(HttpMethod.Post, $"playlists/{playlistId}/tracks", new { uris = chunk });
             }
         }
 
         public static async Task AddTracksToSavedTracks(IList<SongF> songs)
         {
             var ids = songs.Where(s => s.Type == SongListType.Spotify).Select(s => s.Token).ToList();
-            for (var i = 0; i < ids.Count; i += 50)
+            foreach (var chunk in ids.InChunks(50))
             {
-                await Send(HttpMethod.Put, "me/tracks?ids=" + string.Join(",", ids.Skip(i).Take(50)));
+                await Send(HttpMethod.Put, "me/tracks?ids=" + string.Join(",", chunk));
             }
         }
 

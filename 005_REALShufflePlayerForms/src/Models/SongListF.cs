@@ -16,7 +16,8 @@ namespace REALShufflePlayer.Forms.Models
     /// </summary>
     public class SongListF : SongList
     {
-        private static readonly string[] s_builtInNames = { "tmp.jrsp", "favorites.jrsp", "library.jrsp" };
+        /// <summary>The built-in lists' names, which are also their file names.</summary>
+        internal static readonly string[] BuiltInNames = { "tmp.jrsp", "favorites.jrsp", "library.jrsp" };
 
         public SongListF()
         {
@@ -121,7 +122,7 @@ namespace REALShufflePlayer.Forms.Models
 
         public SongListMeta GetMeta()
         {
-            string filename = s_builtInNames.Contains(Name) ? Name : SaveFilename + ".jrsp";
+            string filename = BuiltInNames.Contains(Name) ? Name : SaveFilename + ".jrsp";
             string id = FolderToken
                         ?? OneDrivePath?.ToStringPath()
                         ?? GoogleDriveParentId

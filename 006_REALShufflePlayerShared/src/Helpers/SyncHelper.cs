@@ -116,6 +116,8 @@ namespace REALShufflePlayer.Shared.Helpers
             Func<T, Song, bool> setSong, List<Song> existingSongs, CancellationToken token)
         {
             var ids = new HashSet<string>();
+            var existingIds = new HashSet<string>(existingSongs.Select(s => s.UniqueId));
+            var songHelper = DependencyManager.Get<ISongHelper>();
             var isValid = true;
             foreach (var page in pages)
             {
@@ -127,10 +129,10 @@ namespace REALShufflePlayer.Shared.Helpers
                 foreach (var item in page.Value ?? new List<T>())
                 {
                     var id = getId(item);
-                    if (!ids.Add(id) || existingSongs.Any(s => s.UniqueId == id))
+                    if (!ids.Add(id) || existingIds.Contains(id))
                         continue;
 
-                    var song = DependencyManager.Get<ISongHelper>().CreateSong();
+                    var song = songHelper.CreateSong();
                     using (song.PreventPropertyUpdates())
                     {
                         if (setSong(item, song))

@@ -340,7 +340,6 @@ namespace Android.Gms.Cast.Framework.Media
     {
         readonly object _lock = new object();
         readonly PlaybackClock _clock;
-        int _load;
 
         internal RemoteMediaClient()
         {
@@ -360,30 +359,20 @@ namespace Android.Gms.Cast.Framework.Media
 
         internal void Load(MediaInfo media, bool autoplay, long positionMs)
         {
-            int load;
-            lock (_lock)
-            {
-                load = ++_load;
-                _clock.Reset();
-                _clock.Seek(positionMs);
-            }
+            var load = _clock.NewTrack();
+            _clock.Seek(positionMs);
             Set(MediaStatus.PlayerStateBuffering, MediaStatus.IdleReasonNone);
             Task.Run(() =>
             {
                 try
                 {
-                    var duration = MediaProbe.DurationMs(media.ContentId);
-                    lock (_lock)
-                    {
-                        if (load != _load)
-                            return;
-                        _clock.SetDuration(duration);
-                    }
+                    if (!_clock.SetDuration(load, MediaProbe.DurationMs(media.ContentId)))
+                        return;
                     Set(autoplay ? MediaStatus.PlayerStatePlaying : MediaStatus.PlayerStatePaused, MediaStatus.IdleReasonNone);
                 }
                 catch (Exception)
                 {
-                    if (load == _load)
+                    if (_clock.IsTrack(load))
                         Set(MediaStatus.PlayerStateIdle, MediaStatus.IdleReasonError);
                 }
             });
@@ -409,11 +398,7 @@ namespace Android.Gms.Cast.Framework.Media
 
         internal void Stop()
         {
-            lock (_lock)
-            {
-                _load++;
-                _clock.Reset();
-            }
+            _clock.NewTrack();
             Set(MediaStatus.PlayerStateIdle, MediaStatus.IdleReasonCanceled);
         }
 
@@ -423,10 +408,7 @@ namespace Android.Gms.Cast.Framework.Media
             {
                 PlayerState = state;
                 IdleReason = idleReason;
-                if (state == MediaStatus.PlayerStatePlaying)
-                    _clock.Start();
-                else
-                    _clock.Pause();
+                _clock.Run(state == MediaStatus.PlayerStatePlaying);
             }
             StatusUpdated?.Invoke();
         }

@@ -166,7 +166,6 @@ namespace Com.Google.Android.Exoplayer2
         readonly PlaybackClock _clock;
         bool _playWhenReady;
         int _state = IPlayer.StateIdle;
-        int _load;
 
         internal ClockExoPlayer(Handler handler)
         {
@@ -211,30 +210,20 @@ namespace Com.Google.Android.Exoplayer2
         public void Prepare(IMediaSource mediaSource)
         {
             var source = (ProgressiveMediaSource)mediaSource;
-            int load;
-            lock (_lock)
-            {
-                load = ++_load;
-                _clock.Reset();
-            }
+            var load = _clock.NewTrack();
             Change(() => IPlayer.StateBuffering);
             Task.Run(() =>
             {
                 try
                 {
-                    var duration = source.ReadDurationMs();
-                    lock (_lock)
-                    {
-                        if (load != _load)
-                            return;
-                        _clock.SetDuration(duration);
-                    }
-                    Change(() => load == _load ? IPlayer.StateReady : _state);
+                    if (!_clock.SetDuration(load, source.ReadDurationMs()))
+                        return;
+                    Change(() => _clock.IsTrack(load) ? IPlayer.StateReady : _state);
                 }
                 catch (Exception e)
                 {
                     var error = new ExoPlaybackException("Source error: " + e.Message);
-                    Change(() => load == _load ? IPlayer.StateIdle : _state);
+                    Change(() => _clock.IsTrack(load) ? IPlayer.StateIdle : _state);
                     Notify(listener => listener.OnPlayerError(error));
                 }
             });
@@ -249,11 +238,7 @@ namespace Com.Google.Android.Exoplayer2
 
         public void Stop()
         {
-            lock (_lock)
-            {
-                _load++;
-                _clock.Reset();
-            }
+            _clock.NewTrack();
             Change(() => IPlayer.StateIdle);
         }
 
@@ -270,10 +255,7 @@ namespace Com.Google.Android.Exoplayer2
                 state = _state = change();
                 playWhenReady = _playWhenReady;
                 var playing = playWhenReady && state == IPlayer.StateReady;
-                if (playing)
-                    _clock.Start();
-                else
-                    _clock.Pause();
+                _clock.Run(playing);
                 if (oldState == state && oldPlayWhenReady == playWhenReady)
                     return;
                 if (oldPlaying != playing)

@@ -132,7 +132,6 @@ namespace Android.Devices
         Timer _updates;
         string _state = "NoSource";
         double _volume = 1;
-        int _load;
 
         FireTv() : base(Fling.Controller + "RemoteMediaPlayer", Fling.Service + "CustomMediaPlayer")
         {
@@ -192,11 +191,7 @@ namespace Android.Devices
                     Notify();
                     break;
                 case "stop":
-                    lock (_lock)
-                    {
-                        _load++;
-                        _clock.Reset();
-                    }
+                    _clock.NewTrack();
                     SetState("NoSource");
                     break;
                 default:
@@ -207,29 +202,19 @@ namespace Android.Devices
 
         void Load(string url, bool autoPlay)
         {
-            int load;
-            lock (_lock)
-            {
-                load = ++_load;
-                _clock.Reset();
-            }
+            var load = _clock.NewTrack();
             SetState("PreparingMedia");
             Task.Run(() =>
             {
                 try
                 {
-                    var duration = MediaProbe.DurationMs(url);
-                    lock (_lock)
-                    {
-                        if (load != _load)
-                            return;
-                        _clock.SetDuration(duration);
-                    }
+                    if (!_clock.SetDuration(load, MediaProbe.DurationMs(url)))
+                        return;
                     SetState(autoPlay ? "Playing" : "ReadyToPlay");
                 }
                 catch (Exception)
                 {
-                    if (load == _load)
+                    if (_clock.IsTrack(load))
                         SetState("Error");
                 }
             });
@@ -240,10 +225,7 @@ namespace Android.Devices
             lock (_lock)
             {
                 _state = state;
-                if (state == "Playing")
-                    _clock.Start();
-                else
-                    _clock.Pause();
+                _clock.Run(state == "Playing");
             }
             Notify();
         }

@@ -131,8 +131,13 @@ namespace Android.Provider
         {
             var root = Android.OS.Environment.StorageRoot;
             return Directory.Exists(root)
-                ? Directory.EnumerateFiles(root, "*", SearchOption.AllDirectories).Where(f => extensions.Contains(Path.GetExtension(f).ToLowerInvariant())).OrderBy(f => f, StringComparer.Ordinal)
+                ? Directory.EnumerateFiles(root, "*", SearchOption.AllDirectories).Where(f => HasExtension(f, extensions)).OrderBy(f => f, StringComparer.Ordinal)
                 : Enumerable.Empty<string>();
+        }
+
+        static bool HasExtension(string path, string[] extensions)
+        {
+            return extensions.Contains(Path.GetExtension(path).ToLowerInvariant());
         }
 
         static IEnumerable<string> AudioFiles()
@@ -188,7 +193,7 @@ namespace Android.Provider
                 return Enumerable.Empty<Dictionary<string, object>>();
             return File.ReadAllLines(playlist).Select(l => l.Trim()).Where(l => l.Length > 0 && !l.StartsWith("#"))
                 .Select(l => Path.GetFullPath(Path.Combine(Path.GetDirectoryName(playlist), l.Replace('\\', '/'))))
-                .Where(p => File.Exists(p) && AudioExtensions.Contains(Path.GetExtension(p).ToLowerInvariant()))
+                .Where(p => File.Exists(p) && HasExtension(p, AudioExtensions))
                 .Select(AudioRow).Where(r => r != null).ToList();
         }
 

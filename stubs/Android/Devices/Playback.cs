@@ -17,6 +17,7 @@ namespace Android.Devices
         readonly Action _ended;
         long _baseMs;
         int _generation;
+        int _track;
         Timer _endTimer;
 
         /// <param name="ended">Called on a pool thread when a running clock reaches the duration.</param>
@@ -59,6 +60,44 @@ namespace Android.Devices
                 DurationMs = 0;
                 Arm();
             }
+        }
+
+        /// <summary>Forgets the track (as Reset) for a new one or none; returns the new track's number.</summary>
+        public int NewTrack()
+        {
+            lock (_lock)
+            {
+                Reset();
+                return ++_track;
+            }
+        }
+
+        /// <summary>Whether no other track has started since that one.</summary>
+        public bool IsTrack(int track)
+        {
+            lock (_lock)
+                return track == _track;
+        }
+
+        /// <summary>Sets the track's length; false (and nothing changes) when another track has started.</summary>
+        public bool SetDuration(int track, long durationMs)
+        {
+            lock (_lock)
+            {
+                if (track != _track)
+                    return false;
+                SetDuration(durationMs);
+                return true;
+            }
+        }
+
+        /// <summary>Runs while playing, else holds the position.</summary>
+        public void Run(bool playing)
+        {
+            if (playing)
+                Start();
+            else
+                Pause();
         }
 
         public void SetDuration(long durationMs)
@@ -134,7 +173,7 @@ namespace Android.Devices
 
         public static TagLib.File Open(string location, IDictionary<string, string> headers = null)
         {
-            if (!location.StartsWith("http://", StringComparison.OrdinalIgnoreCase) && !location.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
+            if (!Webkit.URLUtil.IsHttpUrl(location) && !Webkit.URLUtil.IsHttpsUrl(location))
                 return TagLib.File.Create(location.StartsWith("file:", StringComparison.OrdinalIgnoreCase) ? new Uri(location).LocalPath : location);
 
             using var request = new HttpRequestMessage(HttpMethod.Get, location);

@@ -77,14 +77,11 @@ namespace Plugin.MediaManager
 
 namespace Plugin.MediaManager.MediaSession
 {
-    /// <summary>The media session: the playback state the lock screen and notification show, and their controls.</summary>
+    /// <summary>The media session: the playback state the lock screen and notification show.</summary>
     public class MediaSessionManager
     {
-        readonly IMediaManager _mediaManager;
-
         public MediaSessionManager(Context appContext, IMediaManager mediaManager)
         {
-            _mediaManager = mediaManager;
         }
 
         /// <summary>A PlaybackStateCode value.</summary>
@@ -100,12 +97,6 @@ namespace Plugin.MediaManager.MediaSession
             Position = position;
             ErrorMessage = errorMessage;
         }
-
-        public Task PlayPause() => _mediaManager.PlaybackController.PlayPause();
-
-        public Task PlayNext() => _mediaManager.PlaybackController.PlayNext();
-
-        public Task PlayPrevious() => _mediaManager.PlaybackController.PlayPrevious();
     }
 }
 

@@ -91,9 +91,15 @@ namespace Android.Provider
 
         internal static Android.Net.Uri BuildDocumentUriUsingTree(Android.Net.Uri treeUri, string documentId)
         {
-            var text = treeUri.ToString();
+            return Android.Net.Uri.Parse(TreeOf(treeUri) + "/document/" + System.Uri.EscapeDataString(documentId));
+        }
+
+        /// <summary>The tree part of a tree or document URI.</summary>
+        internal static string TreeOf(Android.Net.Uri uri)
+        {
+            var text = uri.ToString();
             var document = text.IndexOf("/document/", StringComparison.Ordinal);
-            return Android.Net.Uri.Parse((document < 0 ? text : text.Substring(0, document)) + "/document/" + System.Uri.EscapeDataString(documentId));
+            return document < 0 ? text : text.Substring(0, document);
         }
 
         /// <summary>The document id of a document URI (or of the tree's root for a tree URI).</summary>
@@ -160,12 +166,10 @@ namespace Android.Content
         /// <summary>The file of a document whose tree the app holds a grant for.</summary>
         string GrantedPath(Android.Net.Uri uri)
         {
-            var text = uri.ToString();
-            var document = text.IndexOf("/document/", StringComparison.Ordinal);
             lock (_persistedGrants)
             {
-                if (!_persistedGrants.Contains(document < 0 ? text : text.Substring(0, document)))
-                    throw new Java.Lang.SecurityException("Permission Denial: no grant for " + text);
+                if (!_persistedGrants.Contains(Provider.DocumentsContract.TreeOf(uri)))
+                    throw new Java.Lang.SecurityException("Permission Denial: no grant for " + uri);
             }
             return Provider.DocumentsContract.GetPath(Provider.DocumentsContract.GetDocumentId(uri));
         }
