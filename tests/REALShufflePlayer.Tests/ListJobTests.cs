@@ -33,21 +33,12 @@ namespace REALShufflePlayer.Tests
 
         public void Dispose()
         {
-            if (Host.Running)
-                Host.Command("quit");
+            TestHost.Quit();
         }
 
-        /// <summary>First start: the setup picks the Music folder, then its playlist is chosen.</summary>
         private string Start()
         {
-            Host.Start(_args);
-            Host.Command("expand 1");
-            Host.Command("node 2");
-            Host.Command("tap NEXT");
-            Host.Command("tap DONE");
-            // The folder playlist is added while the setup closes.
-            Host.Command("select PlaylistBox " + Item(Host.WaitFor(" /Music]"), "/Music"));
-            return Host.WaitFor("Gamma | Bob");
+            return TestHost.StartOnMusic(_args, "Gamma | Bob");
         }
 
         private static string Item(string screen, string playlist)

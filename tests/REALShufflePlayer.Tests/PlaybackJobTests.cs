@@ -20,14 +20,7 @@ namespace REALShufflePlayer.Tests
             foreach (var title in Titles)
                 TestAudio.Wav(Path.Combine(storage, "emulated", "0", "Music"), title, title[0] + "nn", 60);
             var args = new[] { "--data", Path.Combine(root, "data"), "--storage", storage };
-            Host.Start(args);
-            Host.WaitFor("Step 1/2", 30);
-            Host.Command("expand 1");
-            Host.Command("node 2");
-            Host.Command("tap NEXT");
-            Host.Command("tap DONE");
-            Host.Command("select PlaylistBox " + Regex.Match(Host.WaitFor(" /Music", 30), @"(\d+) /Music").Groups[1].Value);
-            Host.WaitFor("Delta | Dnn", 30);
+            TestHost.StartOnMusic(args, "Delta | Dnn");
             return args;
         }
 
@@ -44,12 +37,6 @@ namespace REALShufflePlayer.Tests
         private static string Time(string screen)
         {
             return Regex.Match(screen, "TimeText Label \"(.*)\"").Groups[1].Value;
-        }
-
-        private static void Quit()
-        {
-            if (Host.Running)
-                Host.Command("quit");
         }
 
         [Fact]
@@ -76,7 +63,7 @@ namespace REALShufflePlayer.Tests
             }
             finally
             {
-                Quit();
+                TestHost.Quit();
             }
         }
 
@@ -96,7 +83,7 @@ namespace REALShufflePlayer.Tests
             }
             finally
             {
-                Quit();
+                TestHost.Quit();
             }
         }
 
@@ -127,7 +114,7 @@ namespace REALShufflePlayer.Tests
             }
             finally
             {
-                Quit();
+                TestHost.Quit();
             }
         }
 
@@ -157,7 +144,7 @@ namespace REALShufflePlayer.Tests
             }
             finally
             {
-                Quit();
+                TestHost.Quit();
             }
         }
 
@@ -185,7 +172,7 @@ namespace REALShufflePlayer.Tests
             }
             finally
             {
-                Quit();
+                TestHost.Quit();
             }
         }
     }

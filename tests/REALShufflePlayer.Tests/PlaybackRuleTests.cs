@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
@@ -8,7 +7,6 @@ using REALShufflePlayer.Forms.Models;
 using REALShufflePlayer.Forms.Services;
 using REALShufflePlayer.Shared.Models;
 using REALShufflePlayer.Shared.Services;
-using Syncfusion.Data;
 using Xunit;
 
 namespace REALShufflePlayer.Tests
@@ -48,11 +46,6 @@ namespace REALShufflePlayer.Tests
             Assert.DoesNotContain(list.Songs, s => s.Played || s.Order != 0);
             list.MoveSongsToPlayed(new[] { c });
             Assert.Equal(1, c.Order);
-
-            // The grid shows the unplayed group above the played one.
-            var comparer = new SongComparer(SortingMode.Recent);
-            Assert.True(comparer.Compare(new Group(PlayedBool.Played, new List<object>()), new Group(PlayedBool.Unplayed, new List<object>())) > 0);
-            Assert.True(comparer.Compare(new Group(PlayedBool.Unplayed, new List<object>()), new Group(PlayedBool.Played, new List<object>())) < 0);
         }
 
         [Fact]

@@ -61,12 +61,6 @@ namespace REALShufflePlayer.Tests
             return Host.Command("row " + Number(screen, title + " |"));
         }
 
-        private static void Quit()
-        {
-            if (Host.Running)
-                Host.Command("quit");
-        }
-
         /// <summary>Opens "Add songs", From Storage, and checks the Music folder in the tree.</summary>
         private static string AddMusicFolder(bool toPlaylist)
         {
@@ -104,7 +98,7 @@ namespace REALShufflePlayer.Tests
             }
             finally
             {
-                Quit();
+                TestHost.Quit();
             }
         }
 
@@ -136,7 +130,7 @@ namespace REALShufflePlayer.Tests
             }
             finally
             {
-                Quit();
+                TestHost.Quit();
             }
         }
 
@@ -166,7 +160,7 @@ namespace REALShufflePlayer.Tests
             }
             finally
             {
-                Quit();
+                TestHost.Quit();
             }
         }
 
@@ -191,7 +185,7 @@ namespace REALShufflePlayer.Tests
             }
             finally
             {
-                Quit();
+                TestHost.Quit();
             }
         }
 
@@ -210,7 +204,7 @@ namespace REALShufflePlayer.Tests
             }
             finally
             {
-                Quit();
+                TestHost.Quit();
             }
         }
     }

@@ -22,21 +22,12 @@ namespace REALShufflePlayer.Tests
 
         public void Dispose()
         {
-            if (Host.Running)
-                Host.Command("quit");
+            TestHost.Quit();
         }
 
-        /// <summary>First start with the Music folder chosen in the setup; its playlist is picked.</summary>
         private string Start()
         {
-            Host.Start("--data", Data, "--storage", Path.Combine(_root, "storage"));
-            Host.Command("expand 1");
-            Host.Command("node 2");
-            Host.Command("tap NEXT");
-            Host.Command("tap DONE");
-            var item = Regex.Match(Host.WaitFor(" /Music"), @"(\d+) /Music").Groups[1].Value;
-            Host.Command("select PlaylistBox " + item);
-            return Host.WaitFor("Alpha |");
+            return TestHost.StartOnMusic(new[] { "--data", Data, "--storage", Path.Combine(_root, "storage") }, "Alpha |");
         }
 
         private static string Row(string screen, string title)

@@ -68,8 +68,7 @@ namespace REALShufflePlayer.Tests
             }
             finally
             {
-                if (Host.Running)
-                    Host.Command("quit");
+                TestHost.Quit();
             }
         }
 
@@ -93,8 +92,7 @@ namespace REALShufflePlayer.Tests
             }
             finally
             {
-                if (Host.Running)
-                    Host.Command("quit");
+                TestHost.Quit();
             }
         }
     }

@@ -21,27 +21,18 @@ namespace REALShufflePlayer.Tests
             TestAudio.Wav(music, "Beta", "Bob");
             try
             {
-                // First start: the setup checks the Music folder, which becomes a playlist.
-                Host.Start("--data", Path.Combine(root, "data"), "--storage", storage);
-                Host.Command("expand 1");
-                Host.Command("node 2");
-                Host.Command("tap NEXT");
-                Host.Command("tap DONE");
-                var screen = Host.WaitFor("/Music", 20);
-                Host.Command("select PlaylistBox " + Regex.Match(screen, @"(\d+) /Music\b").Groups[1].Value);
-                Assert.Contains("Alpha", Host.WaitFor("Beta", 20));
+                Assert.Contains("Alpha", TestHost.StartOnMusic(new[] { "--data", Path.Combine(root, "data"), "--storage", storage }, "Beta"));
 
                 TestAudio.Wav(music, "Gamma", "Gil");
                 File.Delete(alpha);
                 Host.Command("tap RefreshBox");
-                screen = Host.WaitFor("Gamma", 20);
+                var screen = Host.WaitFor("Gamma", 20);
                 Assert.Contains("Beta", screen);
                 Assert.DoesNotContain("Alpha", screen);
             }
             finally
             {
-                if (Host.Running)
-                    Host.Command("quit");
+                TestHost.Quit();
             }
         }
 
@@ -67,8 +58,7 @@ namespace REALShufflePlayer.Tests
             }
             finally
             {
-                if (Host.Running)
-                    Host.Command("quit");
+                TestHost.Quit();
                 await server.StopAsync();
             }
         }
