@@ -1,8 +1,14 @@
+using System;
 using System.IO;
+using System.Linq;
+using System.Net.Http;
 using System.Threading.Tasks;
 using PCLExt.FileStorage.Files;
+using REALShufflePlayer.Forms.Extensions;
 using REALShufflePlayer.Forms.Helpers;
+using REALShufflePlayer.Forms.Models;
 using Xunit;
+using YouTubeStandIn;
 
 namespace REALShufflePlayer.Tests
 {
@@ -33,6 +39,37 @@ namespace REALShufflePlayer.Tests
             await FileSystemHelper.DeleteFile(new FileFromPath(alpha));
 
             Assert.Equal(new[] { beta }, Directory.GetFiles(folder));
+        }
+
+        [Fact]
+        public async Task WritingShorterTextToAFileLeavesNoneOfTheOldText()
+        {
+            var path = Path.Combine(TestAudio.TempFolder(), "config.json");
+            File.WriteAllText(path, "{\"FastScroll\":true}");
+
+            await new FileFromPath(path).WriteTextAsync("{}");
+
+            Assert.Equal("{}", File.ReadAllText(path));
+        }
+
+        [Fact]
+        public async Task SavingTagsWithAnAlbumArtAddressThatAnswersAnErrorAddsNoCover()
+        {
+            var root = TestAudio.TempFolder();
+            var song = TestAudio.Wav(Path.Combine(root, "Music"), "Alpha", "Ann");
+            var server = await YouTubeServer.Start(root, "0");
+            try
+            {
+                var missing = new Uri(server.Urls.First() + "/media/missing");
+                await Assert.ThrowsAsync<HttpRequestException>(() => new Forms.Droid.Dependencies.TagHelper().SaveTagInfo(new FileFromPath(song), new TagInfo { Title = "Alpha" }, true, missing, null, false));
+            }
+            finally
+            {
+                await server.StopAsync();
+            }
+
+            using (var file = TagLib.File.Create(song))
+                Assert.Empty(file.Tag.Pictures);
         }
 
         [Theory]

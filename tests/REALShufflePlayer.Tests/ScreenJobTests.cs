@@ -102,6 +102,7 @@ namespace REALShufflePlayer.Tests
             Assert.Contains("RadioButtonDark RadioButton (o)", screen);
             Assert.Contains("FastScrollSwitch Switch on", screen);
             Assert.Contains("YoutubeMaxLimitTextBox Entry \"40\"", screen);
+            Assert.Contains("VORHERIGES LIED: Lied nicht mögen", Host.Command("tap HotNotInfoBox"));
         }
 
         [Fact]

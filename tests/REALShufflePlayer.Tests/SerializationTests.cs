@@ -9,6 +9,7 @@ using REALShufflePlayer.Forms.Models;
 using REALShufflePlayer.Forms.Services;
 using Newtonsoft.Json;
 using REALShufflePlayer.Shared.Models;
+using REALShufflePlayer.Shared.Services;
 using Xunit;
 
 namespace REALShufflePlayer.Tests
@@ -94,6 +95,12 @@ namespace REALShufflePlayer.Tests
             Assert.Equal((first.Path, first.Date, first.Type, first.Played, first.Order), (song.Path, song.Date, song.Type, song.Played, song.Order));
             Assert.Equal(LikeFilter.Dislike, back.Songs[1].Rating);
             Assert.Equal(second.UniqueId, Assert.Single(back.QueuedSongs).UniqueId);
+
+            // A list's order is a known property, so the list reader reports it as read.
+            var reader = new JsonTextReader(new StringReader("{\"Order\":3}"));
+            reader.Read();
+            reader.Read();
+            Assert.True(BaseSerializationService.DeserializeSongListProperty(reader, new SerializableSongListF(true), "Order"));
         }
 
         [Fact]

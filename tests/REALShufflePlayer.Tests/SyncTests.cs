@@ -1,7 +1,11 @@
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using AndroidHost;
+using Microsoft.Identity.Client;
+using REALShufflePlayer.Shared.Services;
 using Xunit;
 using YouTubeStandIn;
 
@@ -34,6 +38,17 @@ namespace REALShufflePlayer.Tests
             {
                 TestHost.Quit();
             }
+        }
+
+        [Fact]
+        public async Task AfterALogoutTheDefaultOneDriveIsNoLongerRead()
+        {
+            OneDriveService.IdentityClientApp = PublicClientApplicationBuilder.Create("00000000-0000-0000-0000-000000000000").Build();
+            OneDriveService.DefaultDriveId = "drive";
+
+            await OneDriveService.Logout();
+
+            Assert.True(OneDriveService.GetItems(new List<string>()).Single().HasException);
         }
 
         [Fact]

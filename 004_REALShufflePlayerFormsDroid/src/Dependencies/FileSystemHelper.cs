@@ -114,11 +114,14 @@ namespace REALShufflePlayer.Forms.Droid.Dependencies
                 if (parentDoc != null && parentDoc.IsDirectory)
                 {
                     var fileType = Shared.Helpers.FileNameParser.GetContentType(System.IO.Path.GetExtension(fileName));
-                    parentDoc.CreateFile(fileType, fileName);
+                    // The provider gives a taken name a " (n)" suffix, so an existing file is removed
+                    // first when the collision option replaces it.
+                    if (collisionOption == CreationCollisionOption.ReplaceExisting && parentDoc.FindFile(fileName) is DocumentFile existing && existing.IsFile)
+                        existing.Delete();
+                    var fileDoc = parentDoc.CreateFile(fileType, fileName);
 
-                    // The returned path is built from the requested name and is not read back from
-                    // the created document.
-                    return new FileFromPath(System.IO.Path.Combine(folder.Path, fileName));
+                    // A failed creation gives null; the path is read back from the created document.
+                    return fileDoc != null ? new FileFromPath(System.IO.Path.Combine(folder.Path, fileDoc.Name)) : null;
                 }
             }
             catch (System.Exception ex)
@@ -255,8 +258,11 @@ namespace REALShufflePlayer.Forms.Droid.Dependencies
 
                     if (targetDoc != null && targetDoc.IsDirectory)
                     {
-                        // A null Uri from MoveDocument falls through to return false.
+                        // A null Uri from MoveDocument falls through to return false. The moved
+                        // document keeps its name, so it is renamed when the target names another.
                         var newUri = Android.Provider.DocumentsContract.MoveDocument(activityt.ContentResolver, fileToMove.Uri, fileToMove.ParentFile.Uri, targetDoc.Uri);
+                        if (newUri != null && fileToMove.Name != System.IO.Path.GetFileName(target))
+                            newUri = Android.Provider.DocumentsContract.RenameDocument(activityt.ContentResolver, newUri, System.IO.Path.GetFileName(target));
 
                         if (newUri != null)
                             return true;

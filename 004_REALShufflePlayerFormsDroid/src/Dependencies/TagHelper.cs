@@ -19,6 +19,8 @@ namespace REALShufflePlayer.Forms.Droid.Dependencies
     [Preserve(AllMembers = true)]
     public class TagHelper : ITagHelper
     {
+        private static readonly HttpClient s_http = new HttpClient();
+
         public async Task<TagInfo> GetTagInfo(IFile file, bool includeAlbumArt)
         {
             var tagInfo = new TagInfo();
@@ -129,8 +131,9 @@ namespace REALShufflePlayer.Forms.Droid.Dependencies
                         {
                             byte[] data;
 
-                            using (var imageResponse = await new HttpClient().GetAsync(albumArtUri))
-                                data = await imageResponse.Content.ReadAsByteArrayAsync();
+                            // An error status throws, so an error page never becomes the cover.
+                            using (var imageResponse = await s_http.GetAsync(albumArtUri))
+                                data = await imageResponse.EnsureSuccessStatusCode().Content.ReadAsByteArrayAsync();
 
                             var picture = new Picture(new ByteVector(data));
                             var frame = new TagLib.Id3v2.AttachmentFrame(picture)

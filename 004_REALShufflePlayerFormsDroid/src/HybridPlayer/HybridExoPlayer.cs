@@ -370,7 +370,7 @@ namespace REALShufflePlayer.Forms.Droid.HybridPlayer
             var bandwidthMeter = new DefaultBandwidthMeter();
             var dataSourceFactory = new DefaultHttpDataSourceFactory(Com.Google.Android.Exoplayer2.Util.Util.GetUserAgent(Service, Service.ApplicationInfo.Name), bandwidthMeter);
 
-            // The service headers are copied into a new dictionary, so adding Authorization does
+            // The service headers are copied into a new dictionary, so setting Authorization does
             // not change the shared set.
             var requestHeaders = Service?.RequestHeaders != null
                 ? new System.Collections.Generic.Dictionary<string, string>(Service.RequestHeaders)
@@ -378,8 +378,8 @@ namespace REALShufflePlayer.Forms.Droid.HybridPlayer
 
             if (!string.IsNullOrEmpty(authToken))
             {
-                // This Add throws if the service headers already contain an Authorization key.
-                requestHeaders.Add("Authorization", "Bearer " + authToken);
+                // The track's token replaces an Authorization entry of the service headers.
+                requestHeaders["Authorization"] = "Bearer " + authToken;
             }
 
             return new HttpSourceFactory(dataSourceFactory, requestHeaders);
@@ -421,12 +421,12 @@ namespace REALShufflePlayer.Forms.Droid.HybridPlayer
         {
             // Very large buffered values are ignored, so the later conversion to a TimeSpan cannot
             // overflow.
-            if (_mediaPlayer == null || _mediaPlayer.BufferedPosition > TimeSpan.MaxValue.TotalMilliseconds - 100)
+            if (Player == null || Player.BufferedPosition > TimeSpan.MaxValue.TotalMilliseconds - 100)
                 return;
 
-            Service?.OnBufferingChanged(new BufferingChangedEventArgs(_mediaPlayer.BufferedPercentage,
+            Service?.OnBufferingChanged(new BufferingChangedEventArgs(Player.BufferedPercentage,
                 TimeSpan.FromMilliseconds(
-                    Convert.ToInt64(_mediaPlayer.BufferedPosition))));
+                    Convert.ToInt64(Player.BufferedPosition))));
         }
 
         private void OnStatusChangedHandler(StatusChangedEventArgs args)

@@ -5,6 +5,7 @@ using REALShufflePlayer.Shared.Interfaces;
 using REALShufflePlayer.Shared.Models;
 using System;
 using System.Collections;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using Syncfusion.SfDataGrid.XForms;
@@ -43,9 +44,8 @@ namespace REALShufflePlayer.Forms.Dependencies
                 var observable = REALShufflePlayer.Shared.Helpers.SyncHelper
                     .SyncSongs(songList, addedSongs, youtubeLimit, onlineSync, token)
                     .ToObservable(Scheduler.Default);
-                // Plain Queue shared by two tasks without a lock; producer enqueues and consumer
-                // dequeues concurrently.
-                var buffer = new Queue<SyncResult<Song>>();
+                // Shared by two tasks: the producer enqueues while the consumer dequeues.
+                var buffer = new ConcurrentQueue<SyncResult<Song>>();
                 // Cancelled by the producer when the observable completes; this token means "no
                 // more results", not "abort".
                 var producerCts = new CancellationTokenSource();
@@ -61,26 +61,30 @@ namespace REALShufflePlayer.Forms.Dependencies
             }
         }
 
-        static async Task ProduceSyncResults(IObservable<SyncResult<Song>> observable, Queue<SyncResult<Song>> buffer, CancellationTokenSource producerCts, CancellationToken token) 
+        static async Task ProduceSyncResults(IObservable<SyncResult<Song>> observable, ConcurrentQueue<SyncResult<Song>> buffer, CancellationTokenSource producerCts, CancellationToken token) 
         {
-            // Results arriving after cancellation are dropped instead of queued.
-            await observable.ForEachAsync(syncResult =>
-                {
-                    if (!token.IsCancellationRequested)
-                        buffer.Enqueue(syncResult);
-                }, 
-                token);
-            
-            // Signals the consumer to finish draining the buffer and stop. Skipped if ForEachAsync
-            // throws, in which case the consumer exits only through cancellation of the main
-            // token.
-            producerCts.Cancel();
+            try
+            {
+                // Results arriving after cancellation are dropped instead of queued.
+                await observable.ForEachAsync(syncResult =>
+                    {
+                        if (!token.IsCancellationRequested)
+                            buffer.Enqueue(syncResult);
+                    }, 
+                    token);
+            }
+            finally
+            {
+                // Signals the consumer to finish draining the buffer and stop, also when
+                // ForEachAsync throws.
+                producerCts.Cancel();
+            }
         }
 
         static Task ConsumeSyncResult(
             SongListF songList,
             SfDataGrid dataGrid,
-            Queue<SyncResult<Song>> buffer,
+            ConcurrentQueue<SyncResult<Song>> buffer,
             CancellationToken producerToken, CancellationToken token) =>
             Task.Run(async () =>
             {
@@ -94,10 +98,8 @@ namespace REALShufflePlayer.Forms.Dependencies
                     // additions waits 125 ms, giving the UI time to catch up.
                     var delay = 25;
 
-                    while (buffer.Count > 0)
+                    while (buffer.TryDequeue(out var syncResult))
                     {
-                        var syncResult = buffer.Dequeue();
-
                         if (syncResult.Exception != null)
                             DebugHelper.Log("Partial sync failed with:" + syncResult.Exception);
 

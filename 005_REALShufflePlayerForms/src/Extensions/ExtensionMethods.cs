@@ -71,11 +71,11 @@ namespace REALShufflePlayer.Forms.Extensions
 
 		public static async Task WriteTextAsync(this IFile file, string content)
 		{
-			// Opening for read/write does not truncate, so shorter content leaves the tail of
-			// older, longer file content in place.
+			// Opening for read/write does not truncate, so the old content is cut off first.
 			using (var fileStream = await file.OpenReadWriteAsync())
 			using (var streamWriter = new StreamWriter(fileStream))
 			{
+				fileStream.SetLength(0);
 				await streamWriter.WriteAsync(content);
 			}
 		}

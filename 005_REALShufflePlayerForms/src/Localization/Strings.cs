@@ -213,10 +213,7 @@ namespace REALShufflePlayer.Forms.Localization
                 switch (CurrentLanguage)
                 {
                     case TranslateLanguage.English: return @"Copy songs";
-                    // This verbatim string spans two lines, so the German text ends with a line
-                    // break that the other languages do not have.
-                    case TranslateLanguage.German: return @"Lieder kopieren
-";
+                    case TranslateLanguage.German: return @"Lieder kopieren";
                     case TranslateLanguage.Turkish: return @"Şarkıları kopyala";
                     case TranslateLanguage.Spanish: return @"Copiar canciones";
                     case TranslateLanguage.French: return @"Copier des chansons";
@@ -1210,9 +1207,7 @@ namespace REALShufflePlayer.Forms.Localization
                     case TranslateLanguage.Turkish: return @"Oynandı: ";
                     case TranslateLanguage.Spanish: return @"Escuchado: ";
                     case TranslateLanguage.French: return @"Joué : ";
-                    // The Italian prefix has no trailing space, so an appended value follows the
-                    // colon directly.
-                    case TranslateLanguage.Italian: return @"Riprodotto:";
+                    case TranslateLanguage.Italian: return @"Riprodotto: ";
                     default: return @"Played: ";
                 }
             }
@@ -1560,9 +1555,7 @@ For Youtube: Delete is not supported.";
                     case TranslateLanguage.Turkish: return @"OneDrive-sunucusuna bildirmekten hata oluştu: ";
                     case TranslateLanguage.Spanish: return @"Error durante la comunicación con OneDrive-Server: ";
                     case TranslateLanguage.French: return @"Erreur lors de la communication avec le serveur OneDrive : ";
-                    // The Italian text has no colon or trailing space, so the appended error text
-                    // follows it directly.
-                    case TranslateLanguage.Italian: return @"Errore durante la comunicazione con il server OneDrive";
+                    case TranslateLanguage.Italian: return @"Errore durante la comunicazione con il server OneDrive: ";
                     default: return @"Error while communicating to OneDrive-Server: ";
                 }
             }
@@ -1596,9 +1589,7 @@ For Youtube: Delete is not supported.";
                 switch (CurrentLanguage)
                 {
                     case TranslateLanguage.English: return @"Couldn't play ""{0}"", check if the item is valid and check your internet connection: ";
-                    // The German text has no space before the opening quote, so the title follows
-                    // "Konnte" directly.
-                    case TranslateLanguage.German: return @"Konnte""{0}"" nicht spielen, überprüfe, ob das Element gültig ist und überprüfe die Internetverbindung: ";
+                    case TranslateLanguage.German: return @"Konnte ""{0}"" nicht spielen, überprüfe, ob das Element gültig ist und überprüfe die Internetverbindung: ";
                     case TranslateLanguage.Turkish: return @"""{0}"" oynamadı, şarkı geçerli mi diye kontrol edin ve internet bağlantınızı kontrol edin :";
                     case TranslateLanguage.Spanish: return @"No se puede reproducir ""{0}"", compruebe si el elemento es válido y compruebe su conexión a Internet: ";
                     case TranslateLanguage.French: return @"Impossible de jouer ""{0}"", vérifiez si l'élément est valide et vérifiez votre connexion internet : ";
@@ -2431,13 +2422,11 @@ For Youtube: Delete is not supported.";
 SKIP PREVIOUS: Unlike and skip to next song
 PLAY/PAUSE: Replay the song
 SKIP NEXT: Like and skip to next song";
-                    // In the German text the first control is labelled with the next-song name and
-                    // the third with the previous-song name, the opposite order to English.
                     case TranslateLanguage.German: return @"Wenn aktiviert, wird die Wiedergabe nach jedem Lied unterbrochen, sodass man die folgenden Steuerelemente verwenden kann um zu entscheiden, ob das Lied einem gefallen hat:
 
-NÄCHSTES LIED: Lied nicht mögen und zum nächsten Lied springen
+VORHERIGES LIED: Lied nicht mögen und zum nächsten Lied springen
 WIEDERGABE/PAUSE: Lied erneut abspielen
-VORHERIGES LIED: Lied mögen und zum nächsten Lied springen";
+NÄCHSTES LIED: Lied mögen und zum nächsten Lied springen";
                     case TranslateLanguage.Turkish: return @"Eğer aktif, şarkı bittikten sonra oynatmaya devam etmez. Bunun yerine şarkı denetimleri kullanarak karar verebilirsiniz:
 
 ÖNCEKI SARKI: Sevme ve atla

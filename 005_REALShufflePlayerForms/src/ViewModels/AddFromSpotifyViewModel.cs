@@ -53,6 +53,7 @@ namespace REALShufflePlayer.Forms.ViewModels
         public List<string> AddModes { get; set; } = new List<string> { Localization.Strings.YourLibrary, Localization.Strings.SearchWithSymbol };
 
         private readonly List<SpotifyContent> _currentSearchResult = new List<SpotifyContent>();
+        private string _searchingTerm;
 
         public AddFromSpotifyViewModel() { }
 
@@ -159,14 +160,16 @@ namespace REALShufflePlayer.Forms.ViewModels
 
         /// <summary>
         /// Order matters: the view is detached and the awaiting caller is released before any
-        /// import starts, so a second Done or Cancel finds _mainView null and TrySetResult makes
-        /// the extra completion a no-op.
+        /// import starts, so a Done after Done or Cancel finds _mainView null and returns, and
+        /// TrySetResult makes the extra completion a no-op.
         /// </summary>
         protected override async void Done()
         {
             var mainView = _mainView;
             _mainView = null;
             TaskCompletionSource.TrySetResult(true);
+            if (mainView == null)
+                return;
             IList<SpotifyContent> selectedSpotifyContent = new List<SpotifyContent>();
             IList<SongF> selectedSongs = new List<SongF>();
 
@@ -198,8 +201,8 @@ namespace REALShufflePlayer.Forms.ViewModels
             if (selectedSongs.Count > 0)
             {
                 // Picking the "new playlist" entry means single songs need a playlist created
-                // first; if that yields null the whole operation is cancelled, even though
-                // whole-content playlists above may already have been added.
+                // first; if that yields null the songs are not added, but whole-content
+                // playlists added above still reach the combo box.
                 if (selectedPlayList.Id == NewPlaylistMeta.Id)
                 {
                     var songList = await mainView.CreateNewSpotifyPlaylist();
@@ -210,6 +213,8 @@ namespace REALShufflePlayer.Forms.ViewModels
                     }
                     else
                     {
+                        if (createdNewPlaylist)
+                            await mainView.RefreshPlaylistComboBox();
                         Cancel();
                         return;
                     }
@@ -457,17 +462,20 @@ namespace REALShufflePlayer.Forms.ViewModels
 
         /// <summary>
         /// Results are cleared before the request, so a failed search leaves an empty tree rather
-        /// than stale results; the failure is only logged. Overlapping searches are not ordered, so
-        /// a slower earlier response can add its items after a later one.
+        /// than stale results; the failure is only logged. Of overlapping searches, only the response
+        /// for the latest term is kept.
         /// </summary>
         private async Task ProcessSearch(string searchTerm)
         {
             if (!string.IsNullOrEmpty(searchTerm))
             {
                 _currentSearchResult.Clear();
+                _searchingTerm = searchTerm;
                 try
                 {
                     var searchResult = await SpotifyHelper.GetSearchResult(searchTerm);
+                    if (searchTerm != _searchingTerm)
+                        return;
                     _currentSearchResult.AddRange(searchResult);
                 }
                 catch (Exception e)

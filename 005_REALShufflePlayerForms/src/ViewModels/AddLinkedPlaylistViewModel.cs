@@ -231,8 +231,7 @@ namespace REALShufflePlayer.Forms.ViewModels
                         linkedData.SystemPlaylistsIds.AddIfNotExists(songs.SystemPlaylistId);
                         break;
                     // A linked source contributes its own recorded sources instead of itself, so
-                    // merging a merged list keeps the sources flat. Its system playlist ids are
-                    // not carried over.
+                    // merging a merged list keeps the sources flat.
                     case SongListType.Linked:
                         foreach (string id in songs.LinkedData.YoutubePlaylistsIds)
                         {
@@ -253,6 +252,10 @@ namespace REALShufflePlayer.Forms.ViewModels
                         foreach (string folderToken in songs.LinkedData.FolderTokens)
                         {
                             linkedData.FolderTokens.AddIfNotExists(folderToken);
+                        }
+                        foreach (string systemPlaylistId in songs.LinkedData.SystemPlaylistsIds)
+                        {
+                            linkedData.SystemPlaylistsIds.AddIfNotExists(systemPlaylistId);
                         }
                         break;
                 }

@@ -78,8 +78,8 @@ public partial class MainView : Grid
         }
         else
         {
-            CastBox.ImageSource = Helpers.Shapes.Cast(false);
             await SwitchPlaybackDevice(null);
+            CastBox.ImageSource = Helpers.Shapes.Cast(_isCasting);
         }
     }
 

@@ -534,9 +534,8 @@ namespace REALShufflePlayer.Forms.Views
                 if (SongsListView?.View == null)
                 {
                     // The grid view may not exist yet; polling checks every 100 ms, up to 100
-                    // times, about 10 seconds. With LongRunning and an async lambda, StartNew
-                    // returns once the first await is reached, so the wait measured here can be
-                    // shorter than the loop.
+                    // times, about 10 seconds. StartNew with an async lambda returns the inner task,
+                    // so it is unwrapped and the poll is awaited to its end.
                     int waitedTime = 0;
                     await Task.Factory.StartNew(async () =>
                     {
@@ -550,7 +549,7 @@ namespace REALShufflePlayer.Forms.Views
                                 break;
                             }
                         }
-                    }, TaskCreationOptions.LongRunning);
+                    }, TaskCreationOptions.LongRunning).Unwrap();
                     if (waitedTime > 0)
                     {
                         DebugHelper.Track("WaitedForDataGridView", new Dictionary<string, string>

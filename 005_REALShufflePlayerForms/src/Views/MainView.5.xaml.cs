@@ -518,8 +518,6 @@ namespace REALShufflePlayer.Forms.Views
 
                         await RefreshSelection();
 
-                        // Only the Like action saves through the playback controller. Dislike and
-                        // Not rated do not call Save.
                         await PlaybackController.Instance.Save();
                     },
                 };
@@ -555,6 +553,8 @@ namespace REALShufflePlayer.Forms.Views
                         RefreshLikeBox();
 
                         await RefreshSelection();
+
+                        await PlaybackController.Instance.Save();
                     },
                 };
 
@@ -591,6 +591,8 @@ namespace REALShufflePlayer.Forms.Views
                         RefreshLikeBox();
 
                         await RefreshSelection();
+
+                        await PlaybackController.Instance.Save();
                     },
                 };
 

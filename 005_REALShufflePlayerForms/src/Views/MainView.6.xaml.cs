@@ -168,13 +168,12 @@ namespace REALShufflePlayer.Forms.Views
         {
             DebugHelper.Track(nameof(TryAddFromStorage));
 
-            // Only user lists are offered as targets. The fallback below takes the first playlist
-            // of any type, which may not be a user list.
+            // Only user lists are offered as targets, and the fallback is the first of them.
             var playlists = Playlists.Where(p => p.Type == SongListType.UserList).ToList();
             var curPl = Context.SelectedPlaylist;
             if (curPl?.Type != SongListType.UserList)
             {
-                curPl = Playlists.FirstOrDefault();
+                curPl = playlists.FirstOrDefault();
             }
             await ShowCustomViewPopup<bool>(new AddFromStorageView(), new AddFromStorageViewModel(this, playlists, curPl));
         }

@@ -310,8 +310,8 @@ namespace REALShufflePlayer.Forms.Views
                 // not replaced by an empty default.
                 await RestoreBackups(filesArray);
 
-                // Every check uses the listing taken before the restore, so a file restored by
-                // RestoreBackups still counts as missing here.
+                // Every check uses the listing taken before the restore; RestoreBackups renames
+                // those same file objects, so a restored file counts as present here.
                 if (filesArray.All(file => file.Name != "tmp.jrsp"))
                 {
                     await FileSystemHelper.WritePlaylistToAppData(

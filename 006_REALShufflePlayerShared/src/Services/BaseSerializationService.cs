@@ -67,7 +67,7 @@ namespace REALShufflePlayer.Shared.Services
                 case "Order":
                     // Read as decimal and then cast, so any fraction is dropped: 3.9 becomes 3.
                     list.Order = (long)reader.ReadAsDecimal().GetValueOrDefault();
-                    return false;
+                    break;
                 case "HotNotMode":
                     list.HotNotMode = reader.ReadAsBoolean().GetValueOrDefault();
                     break;
@@ -195,10 +195,10 @@ namespace REALShufflePlayer.Shared.Services
                     break;
                 case "Played":
                     song.Played = reader.ReadAsBoolean().GetValueOrDefault();
-                    return false;
+                    break;
                 case "Order":
                     song.Order = (long)reader.ReadAsDecimal().GetValueOrDefault();
-                    return false;
+                    break;
                 default:
                     return false;
             }

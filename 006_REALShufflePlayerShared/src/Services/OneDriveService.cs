@@ -71,11 +71,11 @@ namespace REALShufflePlayer.Shared.Services
 
         public static async Task Logout()
         {
-            // The token cache is cleared before the client is dropped. DefaultDriveId is not reset
-            // here.
+            // The token cache is cleared before the client is dropped, and the drive id with it.
             await ClearTokenCache();
             s_auth = null;
             s_client = null;
+            DefaultDriveId = null;
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Net.Http;
@@ -20,14 +21,14 @@ namespace REALShufflePlayer.Shared.Services
 
         private readonly RandomNumberGenerator _secureRandomNumberGenerator;
         private readonly Random _random;
-        private readonly Queue<ushort> _cachedTrueRandomNumbers;
-        private bool _isFetching;
+        private readonly ConcurrentQueue<ushort> _cachedTrueRandomNumbers;
+        private int _isFetching;
 
         private RandomService()
         {
             _random = new Random();
             _secureRandomNumberGenerator = RandomNumberGenerator.Create();
-            _cachedTrueRandomNumbers = new Queue<ushort>();
+            _cachedTrueRandomNumbers = new ConcurrentQueue<ushort>();
         }
 
         public int GetSecureRandomNumber(int maximumValue)
@@ -51,11 +52,11 @@ namespace REALShufflePlayer.Shared.Services
                 {
                     FetchTrueRandomNumbersIfNeeded().ConfigureAwait(false);
 
-                    if (_cachedTrueRandomNumbers.Count > 0)
+                    if (_cachedTrueRandomNumbers.TryDequeue(out var high) && _cachedTrueRandomNumbers.TryDequeue(out var low))
                     {
-                        // Cached values are unsigned 16-bit integers, from 0 to 65535, reduced
-                        // modulo maximumValue + 1.
-                        return _cachedTrueRandomNumbers.Dequeue() % (maximumValue + 1);
+                        // Two cached unsigned 16-bit values make one 32-bit value, reduced modulo
+                        // maximumValue + 1 as the secure generator does.
+                        return (int)((((uint)high << 16) | low) % (uint)(maximumValue + 1));
                     }
 
                     return GetSecureRandomNumber(maximumValue);
@@ -80,12 +81,10 @@ namespace REALShufflePlayer.Shared.Services
         private async Task FetchTrueRandomNumbers(int count)
         {
             // This flag stops overlapping fetches, and the finally block always clears it.
-            if (_isFetching)
+            if (Interlocked.Exchange(ref _isFetching, 1) == 1)
             {
                 return;
             }
-
-            _isFetching = true;
 
             await Task.Run(async () =>
             {
@@ -139,7 +138,7 @@ namespace REALShufflePlayer.Shared.Services
                 }
                 finally
                 {
-                    _isFetching = false;
+                    Interlocked.Exchange(ref _isFetching, 0);
                 }
             });
         }

@@ -28,6 +28,8 @@ namespace AndroidX.DocumentFile.Provider
 
         public DocumentFile ParentFile { get; }
 
+        public string Name => Path.GetFileName(_path);
+
         public bool IsFile => File.Exists(_path);
 
         public bool IsDirectory => Directory.Exists(_path);

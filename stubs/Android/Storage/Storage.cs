@@ -140,6 +140,14 @@ namespace Android.Provider
             File.Move(source, target);
             return BuildDocumentUriUsingTree(targetParentDocumentUri, GetDocumentIdOfPath(target));
         }
+
+        public static Android.Net.Uri RenameDocument(ContentResolver content, Android.Net.Uri documentUri, string displayName)
+        {
+            var source = GetPath(GetDocumentId(documentUri));
+            var target = Path.Combine(Path.GetDirectoryName(source), displayName);
+            File.Move(source, target);
+            return BuildDocumentUriUsingTree(documentUri, GetDocumentIdOfPath(target));
+        }
     }
 }
 
