@@ -453,7 +453,7 @@ namespace Com.Google.Android.Exoplayer2.Ext.Cast
 
         public long CurrentPosition => _client?.Position ?? 0;
 
-        /// <summary>The 002 SessionAvailabilityListener, called through its Java interface.</summary>
+        /// <summary>The ExoPlayer.Ext.Cast binding's SessionAvailabilityListener, called through its Java interface.</summary>
         public void SetSessionAvailabilityListener(IJavaObject listener)
         {
             _sessionListener = listener;

@@ -1,4 +1,4 @@
-// Stand-in for the Java side of the Amazon Fling SDK behind 001's binding, registered with the JNI runtime: discovery finds one
+// Stand-in for the Java side of the Amazon Fling SDK behind the AmazonFlingBinding, registered with the JNI runtime: discovery finds one
 // Fire TV on the network; its remote media player plays the URL it is given by the clock (duration from the tags of its
 // bytes), answers with completed futures and tells its status listeners on an SDK thread, in order.
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for Mono.Android: Java.Interop.TypeManager as the bindings' type registrations (003) call it.
+// Stand-in for Mono.Android: Java.Interop.TypeManager as the bindings' type registrations (AmazonFlingBinding's __TypeRegistrations) call it.
 using System;
 using System.Linq;
 
