@@ -15,7 +15,7 @@ namespace Com.Google.Android.Exoplayer2.Ext.Cast {
 				global::Android.Runtime.JNIEnv.StartCreateInstance ("mono/com/google/android/exoplayer2/ext/cast/SessionAvailabilityListenerImplementor", "()V"),
 				global::Android.Runtime.JniHandleOwnership.TransferLocalRef)
 		{
-			global::Android.Runtime.JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, "()V");
+			global::Android.Runtime.JNIEnv.FinishCreateInstance (Handle, "()V");
 			this.sender = sender;
 		}
 

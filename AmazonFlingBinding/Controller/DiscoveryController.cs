@@ -201,7 +201,7 @@ namespace Com.Amazon.Whisperplay.Fling.Media.Controller {
 				// One stack slot is used for the Context argument. It is released automatically
 				// when the method returns.
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-				__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
+				__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : p0.Handle);
 				// The order matters: StartCreateInstance allocates the Java object, SetHandle
 				// binds it to this managed peer, and only then does FinishCreateInstance run the
 				// Java constructor. Any callback the constructor makes into an overridden member

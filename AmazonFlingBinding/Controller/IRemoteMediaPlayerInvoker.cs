@@ -112,7 +112,7 @@ namespace Com.Amazon.Whisperplay.Fling.Media.Controller {
 		static Delegate GetGetDurationHandler ()
 		{
 			if (cb_getDuration == null)
-				cb_getDuration = JNINativeWrapper.CreateDelegate ((Delegate) new _JniMarshal_PP_L (n_GetDuration));
+				cb_getDuration = JNINativeWrapper.CreateDelegate (new _JniMarshal_PP_L (n_GetDuration));
 			return cb_getDuration;
 		}
 
@@ -150,7 +150,7 @@ namespace Com.Amazon.Whisperplay.Fling.Media.Controller {
 		static Delegate GetGetMediaInfoHandler ()
 		{
 			if (cb_getMediaInfo == null)
-				cb_getMediaInfo = JNINativeWrapper.CreateDelegate ((Delegate) new _JniMarshal_PP_L (n_GetMediaInfo));
+				cb_getMediaInfo = JNINativeWrapper.CreateDelegate (new _JniMarshal_PP_L (n_GetMediaInfo));
 			return cb_getMediaInfo;
 		}
 
@@ -173,7 +173,7 @@ namespace Com.Amazon.Whisperplay.Fling.Media.Controller {
 		static Delegate GetGetNameHandler ()
 		{
 			if (cb_getName == null)
-				cb_getName = JNINativeWrapper.CreateDelegate ((Delegate) new _JniMarshal_PP_L (n_GetName));
+				cb_getName = JNINativeWrapper.CreateDelegate (new _JniMarshal_PP_L (n_GetName));
 			return cb_getName;
 		}
 
@@ -200,7 +200,7 @@ namespace Com.Amazon.Whisperplay.Fling.Media.Controller {
 		static Delegate GetGetPositionHandler ()
 		{
 			if (cb_getPosition == null)
-				cb_getPosition = JNINativeWrapper.CreateDelegate ((Delegate) new _JniMarshal_PP_L (n_GetPosition));
+				cb_getPosition = JNINativeWrapper.CreateDelegate (new _JniMarshal_PP_L (n_GetPosition));
 			return cb_getPosition;
 		}
 
@@ -223,7 +223,7 @@ namespace Com.Amazon.Whisperplay.Fling.Media.Controller {
 		static Delegate GetGetStatusHandler ()
 		{
 			if (cb_getStatus == null)
-				cb_getStatus = JNINativeWrapper.CreateDelegate ((Delegate) new _JniMarshal_PP_L (n_GetStatus));
+				cb_getStatus = JNINativeWrapper.CreateDelegate (new _JniMarshal_PP_L (n_GetStatus));
 			return cb_getStatus;
 		}
 
@@ -250,7 +250,7 @@ namespace Com.Amazon.Whisperplay.Fling.Media.Controller {
 		static Delegate GetGetUniqueIdentifierHandler ()
 		{
 			if (cb_getUniqueIdentifier == null)
-				cb_getUniqueIdentifier = JNINativeWrapper.CreateDelegate ((Delegate) new _JniMarshal_PP_L (n_GetUniqueIdentifier));
+				cb_getUniqueIdentifier = JNINativeWrapper.CreateDelegate (new _JniMarshal_PP_L (n_GetUniqueIdentifier));
 			return cb_getUniqueIdentifier;
 		}
 
@@ -273,7 +273,7 @@ namespace Com.Amazon.Whisperplay.Fling.Media.Controller {
 		static Delegate GetGetVolumeHandler ()
 		{
 			if (cb_getVolume == null)
-				cb_getVolume = JNINativeWrapper.CreateDelegate ((Delegate) new _JniMarshal_PP_L (n_GetVolume));
+				cb_getVolume = JNINativeWrapper.CreateDelegate (new _JniMarshal_PP_L (n_GetVolume));
 			return cb_getVolume;
 		}
 
@@ -296,7 +296,7 @@ namespace Com.Amazon.Whisperplay.Fling.Media.Controller {
 		static Delegate GetAddStatusListener_Lcom_amazon_whisperplay_fling_media_service_CustomMediaPlayer_StatusListener_Handler ()
 		{
 			if (cb_addStatusListener_Lcom_amazon_whisperplay_fling_media_service_CustomMediaPlayer_StatusListener_ == null)
-				cb_addStatusListener_Lcom_amazon_whisperplay_fling_media_service_CustomMediaPlayer_StatusListener_ = JNINativeWrapper.CreateDelegate ((Delegate) new _JniMarshal_PPL_L (n_AddStatusListener_Lcom_amazon_whisperplay_fling_media_service_CustomMediaPlayer_StatusListener_));
+				cb_addStatusListener_Lcom_amazon_whisperplay_fling_media_service_CustomMediaPlayer_StatusListener_ = JNINativeWrapper.CreateDelegate (new _JniMarshal_PPL_L (n_AddStatusListener_Lcom_amazon_whisperplay_fling_media_service_CustomMediaPlayer_StatusListener_));
 			return cb_addStatusListener_Lcom_amazon_whisperplay_fling_media_service_CustomMediaPlayer_StatusListener_;
 		}
 
@@ -325,7 +325,7 @@ namespace Com.Amazon.Whisperplay.Fling.Media.Controller {
 		static Delegate GetIsMimeTypeSupported_Ljava_lang_String_Handler ()
 		{
 			if (cb_isMimeTypeSupported_Ljava_lang_String_ == null)
-				cb_isMimeTypeSupported_Ljava_lang_String_ = JNINativeWrapper.CreateDelegate ((Delegate) new _JniMarshal_PPL_L (n_IsMimeTypeSupported_Ljava_lang_String_));
+				cb_isMimeTypeSupported_Ljava_lang_String_ = JNINativeWrapper.CreateDelegate (new _JniMarshal_PPL_L (n_IsMimeTypeSupported_Ljava_lang_String_));
 			return cb_isMimeTypeSupported_Ljava_lang_String_;
 		}
 
@@ -357,7 +357,7 @@ namespace Com.Amazon.Whisperplay.Fling.Media.Controller {
 		static Delegate GetIsMuteHandler ()
 		{
 			if (cb_isMute == null)
-				cb_isMute = JNINativeWrapper.CreateDelegate ((Delegate) new _JniMarshal_PP_L (n_IsMute));
+				cb_isMute = JNINativeWrapper.CreateDelegate (new _JniMarshal_PP_L (n_IsMute));
 			return cb_isMute;
 		}
 
@@ -379,7 +379,7 @@ namespace Com.Amazon.Whisperplay.Fling.Media.Controller {
 		static Delegate GetPauseHandler ()
 		{
 			if (cb_pause == null)
-				cb_pause = JNINativeWrapper.CreateDelegate ((Delegate) new _JniMarshal_PP_L (n_Pause));
+				cb_pause = JNINativeWrapper.CreateDelegate (new _JniMarshal_PP_L (n_Pause));
 			return cb_pause;
 		}
 
@@ -401,7 +401,7 @@ namespace Com.Amazon.Whisperplay.Fling.Media.Controller {
 		static Delegate GetPlayHandler ()
 		{
 			if (cb_play == null)
-				cb_play = JNINativeWrapper.CreateDelegate ((Delegate) new _JniMarshal_PP_L (n_Play));
+				cb_play = JNINativeWrapper.CreateDelegate (new _JniMarshal_PP_L (n_Play));
 			return cb_play;
 		}
 
@@ -423,7 +423,7 @@ namespace Com.Amazon.Whisperplay.Fling.Media.Controller {
 		static Delegate GetRemoveStatusListener_Lcom_amazon_whisperplay_fling_media_service_CustomMediaPlayer_StatusListener_Handler ()
 		{
 			if (cb_removeStatusListener_Lcom_amazon_whisperplay_fling_media_service_CustomMediaPlayer_StatusListener_ == null)
-				cb_removeStatusListener_Lcom_amazon_whisperplay_fling_media_service_CustomMediaPlayer_StatusListener_ = JNINativeWrapper.CreateDelegate ((Delegate) new _JniMarshal_PPL_L (n_RemoveStatusListener_Lcom_amazon_whisperplay_fling_media_service_CustomMediaPlayer_StatusListener_));
+				cb_removeStatusListener_Lcom_amazon_whisperplay_fling_media_service_CustomMediaPlayer_StatusListener_ = JNINativeWrapper.CreateDelegate (new _JniMarshal_PPL_L (n_RemoveStatusListener_Lcom_amazon_whisperplay_fling_media_service_CustomMediaPlayer_StatusListener_));
 			return cb_removeStatusListener_Lcom_amazon_whisperplay_fling_media_service_CustomMediaPlayer_StatusListener_;
 		}
 
@@ -450,7 +450,7 @@ namespace Com.Amazon.Whisperplay.Fling.Media.Controller {
 		static Delegate GetSeek_Lcom_amazon_whisperplay_fling_media_service_CustomMediaPlayer_PlayerSeekMode_JHandler ()
 		{
 			if (cb_seek_Lcom_amazon_whisperplay_fling_media_service_CustomMediaPlayer_PlayerSeekMode_J == null)
-				cb_seek_Lcom_amazon_whisperplay_fling_media_service_CustomMediaPlayer_PlayerSeekMode_J = JNINativeWrapper.CreateDelegate ((Delegate) new _JniMarshal_PPLJ_L (n_Seek_Lcom_amazon_whisperplay_fling_media_service_CustomMediaPlayer_PlayerSeekMode_J));
+				cb_seek_Lcom_amazon_whisperplay_fling_media_service_CustomMediaPlayer_PlayerSeekMode_J = JNINativeWrapper.CreateDelegate (new _JniMarshal_PPLJ_L (n_Seek_Lcom_amazon_whisperplay_fling_media_service_CustomMediaPlayer_PlayerSeekMode_J));
 			return cb_seek_Lcom_amazon_whisperplay_fling_media_service_CustomMediaPlayer_PlayerSeekMode_J;
 		}
 
@@ -482,7 +482,7 @@ namespace Com.Amazon.Whisperplay.Fling.Media.Controller {
 		static Delegate GetSendCommand_Ljava_lang_String_Handler ()
 		{
 			if (cb_sendCommand_Ljava_lang_String_ == null)
-				cb_sendCommand_Ljava_lang_String_ = JNINativeWrapper.CreateDelegate ((Delegate) new _JniMarshal_PPL_L (n_SendCommand_Ljava_lang_String_));
+				cb_sendCommand_Ljava_lang_String_ = JNINativeWrapper.CreateDelegate (new _JniMarshal_PPL_L (n_SendCommand_Ljava_lang_String_));
 			return cb_sendCommand_Ljava_lang_String_;
 		}
 
@@ -512,7 +512,7 @@ namespace Com.Amazon.Whisperplay.Fling.Media.Controller {
 		static Delegate GetSetMediaSource_Ljava_lang_String_Ljava_lang_String_ZZHandler ()
 		{
 			if (cb_setMediaSource_Ljava_lang_String_Ljava_lang_String_ZZ == null)
-				cb_setMediaSource_Ljava_lang_String_Ljava_lang_String_ZZ = JNINativeWrapper.CreateDelegate ((Delegate) new _JniMarshal_PPLLZZ_L (n_SetMediaSource_Ljava_lang_String_Ljava_lang_String_ZZ));
+				cb_setMediaSource_Ljava_lang_String_Ljava_lang_String_ZZ = JNINativeWrapper.CreateDelegate (new _JniMarshal_PPLLZZ_L (n_SetMediaSource_Ljava_lang_String_Ljava_lang_String_ZZ));
 			return cb_setMediaSource_Ljava_lang_String_Ljava_lang_String_ZZ;
 		}
 
@@ -555,7 +555,7 @@ namespace Com.Amazon.Whisperplay.Fling.Media.Controller {
 		static Delegate GetSetMute_ZHandler ()
 		{
 			if (cb_setMute_Z == null)
-				cb_setMute_Z = JNINativeWrapper.CreateDelegate ((Delegate) new _JniMarshal_PPZ_L (n_SetMute_Z));
+				cb_setMute_Z = JNINativeWrapper.CreateDelegate (new _JniMarshal_PPZ_L (n_SetMute_Z));
 			return cb_setMute_Z;
 		}
 
@@ -580,7 +580,7 @@ namespace Com.Amazon.Whisperplay.Fling.Media.Controller {
 		static Delegate GetSetPlayerStyle_Ljava_lang_String_Handler ()
 		{
 			if (cb_setPlayerStyle_Ljava_lang_String_ == null)
-				cb_setPlayerStyle_Ljava_lang_String_ = JNINativeWrapper.CreateDelegate ((Delegate) new _JniMarshal_PPL_L (n_SetPlayerStyle_Ljava_lang_String_));
+				cb_setPlayerStyle_Ljava_lang_String_ = JNINativeWrapper.CreateDelegate (new _JniMarshal_PPL_L (n_SetPlayerStyle_Ljava_lang_String_));
 			return cb_setPlayerStyle_Ljava_lang_String_;
 		}
 
@@ -610,7 +610,7 @@ namespace Com.Amazon.Whisperplay.Fling.Media.Controller {
 		static Delegate GetSetPositionUpdateInterval_JHandler ()
 		{
 			if (cb_setPositionUpdateInterval_J == null)
-				cb_setPositionUpdateInterval_J = JNINativeWrapper.CreateDelegate ((Delegate) new _JniMarshal_PPJ_L (n_SetPositionUpdateInterval_J));
+				cb_setPositionUpdateInterval_J = JNINativeWrapper.CreateDelegate (new _JniMarshal_PPJ_L (n_SetPositionUpdateInterval_J));
 			return cb_setPositionUpdateInterval_J;
 		}
 
@@ -636,7 +636,7 @@ namespace Com.Amazon.Whisperplay.Fling.Media.Controller {
 		static Delegate GetSetVolume_DHandler ()
 		{
 			if (cb_setVolume_D == null)
-				cb_setVolume_D = JNINativeWrapper.CreateDelegate ((Delegate) new _JniMarshal_PPD_L (n_SetVolume_D));
+				cb_setVolume_D = JNINativeWrapper.CreateDelegate (new _JniMarshal_PPD_L (n_SetVolume_D));
 			return cb_setVolume_D;
 		}
 
@@ -662,7 +662,7 @@ namespace Com.Amazon.Whisperplay.Fling.Media.Controller {
 		static Delegate GetStopHandler ()
 		{
 			if (cb_stop == null)
-				cb_stop = JNINativeWrapper.CreateDelegate ((Delegate) new _JniMarshal_PP_L (n_Stop));
+				cb_stop = JNINativeWrapper.CreateDelegate (new _JniMarshal_PP_L (n_Stop));
 			return cb_stop;
 		}
 

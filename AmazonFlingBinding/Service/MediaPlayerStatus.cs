@@ -56,18 +56,18 @@ namespace Com.Amazon.Whisperplay.Fling.Media.Service {
 			// If a subclass activation already bound a Java object to this wrapper, skip creating
 			// a second one; without this check a managed subclass built from Java would get a
 			// duplicate Java instance.
-			if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+			if (Handle != IntPtr.Zero)
 				return;
 
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [2];
 				// A null argument is passed as a null Java reference; whether that is accepted is
 				// up to the Java constructor.
-				__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
-				__args [1] = new JniArgumentValue ((p1 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p1).Handle);
+				__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : p0.Handle);
+				__args [1] = new JniArgumentValue ((p1 == null) ? IntPtr.Zero : p1.Handle);
 				// Passing the runtime type, not typeof(MediaPlayerStatus), lets a managed subclass
 				// get an instance of its own Java peer class rather than the base Java class.
-				var __r = _members.InstanceMethods.StartCreateInstance (__id, ((object) this).GetType (), __args);
+				var __r = _members.InstanceMethods.StartCreateInstance (__id, GetType (), __args);
 				// The wrapper takes ownership of the new local reference and holds its own
 				// reference from then on; using DoNotTransfer here would leak the local reference.
 				SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
