@@ -88,10 +88,10 @@ namespace REALShufflePlayer.Shared.Models
         protected int BaseCompare(
             Song songX,
             Song songY,
-            string dArtistX,
-            string dArtistY,
-            string dAlbumX,
-            string dAlbumY,
+            string displayArtistX,
+            string displayArtistY,
+            string displayAlbumX,
+            string displayAlbumY,
             bool isShowingPlayed,
             SortingMode sortingMode,bool isInverted)
         {
@@ -124,7 +124,7 @@ namespace REALShufflePlayer.Shared.Models
             switch (sortingMode)
             {
                 case SortingMode.Artist:
-                    comp = AlphanumCompare(dArtistX, dArtistY);
+                    comp = AlphanumCompare(displayArtistX, displayArtistY);
                     break;
                 case SortingMode.Title:
                     comp = AlphanumCompare(songX.Title, songY.Title);
@@ -133,7 +133,7 @@ namespace REALShufflePlayer.Shared.Models
                     comp = songX.Duration.CompareTo(songY.Duration);
                     break;
                 case SortingMode.Album:
-                    comp = AlphanumCompare(dAlbumX, dAlbumY);
+                    comp = AlphanumCompare(displayAlbumX, displayAlbumY);
                     break;
                 case SortingMode.Bitrate:
                     comp = songX.Bitrate.CompareTo(songY.Bitrate);

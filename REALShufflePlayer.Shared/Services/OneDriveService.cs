@@ -181,34 +181,34 @@ namespace REALShufflePlayer.Shared.Services
             {
                 var nextRequest = requests.Dequeue();
                 Exception exception = null;
-                List<DriveItem> drives = new List<DriveItem>();
+                List<DriveItem> audioItems = new List<DriveItem>();
 
                 try
                 {
-                    var folder = nextRequest.GetAsync().Result;
-                    if (folder != null && folder.Count > 0)
+                    var page = nextRequest.GetAsync().Result;
+                    if (page != null && page.Count > 0)
                     {
                         // Later pages of the same folder are queued behind the subfolders already
                         // waiting, so one folder's items can arrive across several yields.
-                        if (folder.NextPageRequest != null)
+                        if (page.NextPageRequest != null)
                         {
-                            requests.Enqueue(folder.NextPageRequest);
+                            requests.Enqueue(page.NextPageRequest);
                         }
 
-                        foreach (DriveItem item in folder)
+                        foreach (DriveItem item in page)
                         {
                             if (item.Audio != null)
                             {
-                                drives.Add(item);
+                                audioItems.Add(item);
                             }
                             else
                             {
                                 // The parent path starts with the 12-character prefix
                                 // "/drive/root:", so "/drive/root:/Music" plus "Album" becomes
                                 // "/Music/Album", which is a path relative to the drive root.
-                                string parentFolder = item.ParentReference.Path + "/" + item.Name;
-                                parentFolder = parentFolder.Remove(0, 12);
-                                var newRequest = s_client.Drives[driveId].Root.ItemWithPath(parentFolder).Children.Request().Select("id,name,audio,createdDateTime,parentReference,webUrl").Filter("audio ne null or folder ne null");
+                                string folderPath = item.ParentReference.Path + "/" + item.Name;
+                                folderPath = folderPath.Remove(0, 12);
+                                var newRequest = s_client.Drives[driveId].Root.ItemWithPath(folderPath).Children.Request().Select("id,name,audio,createdDateTime,parentReference,webUrl").Filter("audio ne null or folder ne null");
                                 requests.Enqueue(newRequest);
                             }
                         }
@@ -223,7 +223,7 @@ namespace REALShufflePlayer.Shared.Services
 
                 // Each page yields once, even when it fails, so callers receive partial results in
                 // batches. A failed page yields an empty list together with its exception.
-                yield return new ValueOrException<List<DriveItem>>(drives, exception);
+                yield return new ValueOrException<List<DriveItem>>(audioItems, exception);
             }
         }
 

@@ -114,9 +114,9 @@ namespace REALShufflePlayer.Shared.Services
 
                                     // The response's "data" array holds the numbers, and each one
                                     // is queued as a ushort.
-                                    foreach (JToken token1 in data)
+                                    foreach (JToken number in data)
                                     {
-                                        _cachedTrueRandomNumbers.Enqueue(token1.Value<ushort>());
+                                        _cachedTrueRandomNumbers.Enqueue(number.Value<ushort>());
                                     }
                                 }
                             }
