@@ -154,8 +154,7 @@ namespace REALShufflePlayer.Shared.Services
                 case "Duration":
                     // Stored as an XSD duration string such as PT3M25S rather than as ticks, and
                     // converted back here.
-                    string duration = reader.ReadAsString();
-                    song.Duration = TimeSpanConverter.FromXsdDuration(duration);
+                    song.Duration = TimeSpanConverter.FromXsdDuration(reader.ReadAsString());
                     break;
                 case "Album":
                     song.Album = reader.ReadAsString();
@@ -333,8 +332,7 @@ namespace REALShufflePlayer.Shared.Services
             writer.WriteValue(song.Artist);
             writer.WritePropertyName("Duration");
             // The XSD form keeps the value readable and lets FromXsdDuration restore it.
-            string xsdDuration = TimeSpanConverter.ToXsdDuration(song.Duration);
-            writer.WriteValue(xsdDuration);
+            writer.WriteValue(TimeSpanConverter.ToXsdDuration(song.Duration));
             writer.WritePropertyName("Album");
             writer.WriteValue(song.Album);
             writer.WritePropertyName("Bitrate");
