@@ -4,6 +4,9 @@ using Xamarin.Forms.Xaml;
 
 namespace REALShufflePlayer.Forms.Views
 {
+    /// <summary>
+    /// The add from storage UI as a content view
+    /// </summary>
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class AddFromStorageView : ContentView
     {
