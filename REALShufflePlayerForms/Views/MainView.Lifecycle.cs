@@ -29,7 +29,7 @@ namespace REALShufflePlayer.Forms.Views
 
         #region Methods DataGrid
 
-        private void InitalizeDataGrid()
+        private void InitializeDataGrid()
         {
             SongsListView.ItemsSource = new System.Collections.ObjectModel.ObservableCollection<SongF>();
 
@@ -107,7 +107,7 @@ namespace REALShufflePlayer.Forms.Views
             #endregion
         }
 
-        private void InitalizeDataGridView()
+        private void InitializeDataGridView()
         {
             // Guard so the header and cell templates are assigned once; a second pass would make a
             // new generator and subscribe OnTappedHeader again, so one header tap would sort
@@ -225,7 +225,7 @@ namespace REALShufflePlayer.Forms.Views
 
         #endregion
 
-        private async Task InitalizeHew()
+        private async Task InitializeYouTubeDemoPlaylist()
         {
             // Runs at most once per install: AddedHew is set and config.json is written before the
             // playlist, so a failure while writing the playlist will not lead to a second try
@@ -328,10 +328,10 @@ namespace REALShufflePlayer.Forms.Views
                 ShuffleBox.Clicked -= ShuffleBox_OnClicked;
                 CastBox.Clicked -= CastBox_OnClicked;
 
-                UsubscribeGestureRecognizer(SearchFilterImage);
-                UsubscribeGestureRecognizer(LikeFilterImage);
-                UsubscribeGestureRecognizer(DateFilterImage);
-                UsubscribeGestureRecognizer(DurationFilterImage);
+                UnsubscribeGestureRecognizer(SearchFilterImage);
+                UnsubscribeGestureRecognizer(LikeFilterImage);
+                UnsubscribeGestureRecognizer(DateFilterImage);
+                UnsubscribeGestureRecognizer(DurationFilterImage);
 
                 if (AlbumImageView?.GestureRecognizers != null)
                 {
@@ -416,7 +416,7 @@ namespace REALShufflePlayer.Forms.Views
             PlaybackController.Instance.Save().Forget();
         }
 
-        private void UsubscribeGestureRecognizer(Image image)
+        private void UnsubscribeGestureRecognizer(Image image)
         {
             if (image?.GestureRecognizers != null)
             {

@@ -559,7 +559,7 @@ namespace REALShufflePlayer.Forms.Views
                     }
                 }
 
-                InitalizeDataGridView();
+                InitializeDataGridView();
 
                 SongsListView.ItemsSource = songs.Songs;
             }

@@ -142,7 +142,7 @@ namespace REALShufflePlayer.Forms.Views
                 _appDataCreated = CreateAppDataIfNeeded();
                 await _appDataCreated;
                 await InitializeSettings();
-                await InitalizeHew();
+                await InitializeYouTubeDemoPlaylist();
                 RefreshColors();
                 await RefreshPlaylistComboBox();
                 await InitializeFavorites();
@@ -290,7 +290,7 @@ namespace REALShufflePlayer.Forms.Views
         private void SongsListView_OnGridLoaded(object sender, GridLoadedEventArgs e)
         {
             DebugHelper.Log("SongsListView_OnGridLoaded");
-            InitalizeDataGrid();
+            InitializeDataGrid();
             
             RefreshFilter();
         }
