@@ -219,22 +219,22 @@ namespace REALShufflePlayer.Forms.Dependencies
                     continue;
                 }
                
-                foreach (var settingsResult in LocalMusicService.GetItems(syncId))
+                foreach (var folderResult in LocalMusicService.GetItems(syncId))
                 {
                     if (token.IsCancellationRequested)
                         yield break;
 
-                    if (settingsResult.HasException)
+                    if (folderResult.HasException)
                     {
                         totalSongsIdsIsValid = false;
-                        DebugHelper.Log("Local folder iteration failed with:" + settingsResult.Exception);
+                        DebugHelper.Log("Local folder iteration failed with:" + folderResult.Exception);
                     }
 
-                    if (!settingsResult.HasValue) 
+                    if (!folderResult.HasValue) 
                         continue;
                     
                     var temp = new List<Song>();
-                    foreach (var (file, tree) in settingsResult.Value)
+                    foreach (var (file, tree) in folderResult.Value)
                     {
                         if (token.IsCancellationRequested)
                             yield break;

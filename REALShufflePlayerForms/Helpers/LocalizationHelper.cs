@@ -83,10 +83,10 @@ namespace REALShufflePlayer.Forms.Helpers
         internal static async Task SetLanguage()
         {
             var outputLanguage = TranslateLanguage.Default;
-            var activity = await GetCurrentUserDefinedLanguage().ConfigureAwait(false);
-            if (!string.IsNullOrEmpty(activity))
+            var userLanguage = await GetCurrentUserDefinedLanguage().ConfigureAwait(false);
+            if (!string.IsNullOrEmpty(userLanguage))
             {
-                switch (activity)
+                switch (userLanguage)
                 {
                     case "en-US":
                         outputLanguage = TranslateLanguage.English;

@@ -20,15 +20,30 @@ namespace REALShufflePlayer.Forms.Models
         /// </summary>
         public SerializableSongListF(SongListF songList) : base(songList)
         {
-            List<SongF> songs = null;
+            List<SongF> queuedSongs = null;
             // The copy is retried until it succeeds, on the expectation that an exception comes
             // from the source list changing during enumeration; a failure that never clears loops
             // forever.
+            while (queuedSongs is null)
+            {
+                try
+                {
+                    queuedSongs = new List<SongF>(songList.QueuedSongs);
+                }
+                catch
+                {
+                    queuedSongs = null;
+                }
+            }
+
+            QueuedSongs = queuedSongs;
+
+            List<SongF> songs = null;
             while (songs is null)
             {
                 try
                 {
-                    songs = new List<SongF>(songList.QueuedSongs);
+                    songs = new List<SongF>(songList.Songs);
                 }
                 catch
                 {
@@ -36,22 +51,7 @@ namespace REALShufflePlayer.Forms.Models
                 }
             }
 
-            QueuedSongs = songs;
-
-            List<SongF> songs2 = null;
-            while (songs2 is null)
-            {
-                try
-                {
-                    songs2 = new List<SongF>(songList.Songs);
-                }
-                catch
-                {
-                    songs2 = null;
-                }
-            }
-
-            Songs = songs2;
+            Songs = songs;
         }
 
         public List<SongF> QueuedSongs { get; set; }

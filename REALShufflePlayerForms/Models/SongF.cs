@@ -213,9 +213,9 @@ namespace REALShufflePlayer.Forms.Models
 
                         // A null file from GetFile throws here and is reported by the catch as a
                         // missing local song.
-                        var funderPath = (await GetFile()).Exists;
+                        var fileExists = (await GetFile()).Exists;
 
-                        return funderPath
+                        return fileExists
                             ? SongAccess.Present
                             : SongAccess.NotPresent;
 

@@ -61,8 +61,8 @@ namespace REALShufflePlayer.Forms.Services
                         }
                     }
 
-                    var folders_arr = folder.GetFolders();
-                    foreach (var f in folders_arr)
+                    var subFolders = folder.GetFolders();
+                    foreach (var f in subFolders)
                     {
                         var currentFolders = new List<string>(folders) { f.Name };
                         requests.Enqueue((f, currentFolders));

@@ -220,10 +220,9 @@ namespace REALShufflePlayer.Forms.ViewModels
                     }
                 }
 
-                // Returning to the parent view only when exactly one song and no whole content
-                // were picked.
-                var returnToParent = selectedSongs.Count == 1 && selectedSpotifyContent.Count == 0;
-                await mainView.AddSongsToPlaylist(selectedSongs, selectedPlayList, returnToParent);
+                // Autoplay only when exactly one song and no whole content were picked.
+                var autoPlaySingleTrack = selectedSongs.Count == 1 && selectedSpotifyContent.Count == 0;
+                await mainView.AddSongsToPlaylist(selectedSongs, selectedPlayList, autoPlaySingleTrack);
             }
             
             // The combo box is refreshed once, after all additions, rather than per created

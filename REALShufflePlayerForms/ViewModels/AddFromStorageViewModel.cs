@@ -122,11 +122,11 @@ namespace REALShufflePlayer.Forms.ViewModels
                                 }
                                 else
                                 {
-                                    foreach (var individual in LocalMusicService.GetItems(displayFolder.Container))
+                                    foreach (var folderResult in LocalMusicService.GetItems(displayFolder.Container))
                                     {
-                                        if (individual.HasValue)
+                                        if (folderResult.HasValue)
                                         {
-                                            foreach (var (file, tree) in individual.Value)
+                                            foreach (var (file, tree) in folderResult.Value)
                                             {
                                                 var newSong = new SongF();
                                                 // Property updates are held back while the fields
@@ -204,8 +204,8 @@ namespace REALShufflePlayer.Forms.ViewModels
                 }
 
                 // The flag passed on is true only when exactly one song and no folder were chosen.
-                var songToBeAdded = selectedSongs.Count == 1 && selectedFolders.Count == 0;
-                await tempMainView.AddSongsToPlaylist(selectedSongs, selectedPlayList, songToBeAdded);
+                var autoPlaySingleTrack = selectedSongs.Count == 1 && selectedFolders.Count == 0;
+                await tempMainView.AddSongsToPlaylist(selectedSongs, selectedPlayList, autoPlaySingleTrack);
             }
 
             if (createdNewPlaylist)

@@ -163,8 +163,8 @@ namespace REALShufflePlayer.Forms.ViewModels
 				{
 					// A failed lookup is only logged; the list then ends up empty rather than
 					// kept.
-					var whatsuggests = await YouTubeService.GetAutoCompleteSuggestions(currentTerm);
-					suggestions.AddRange(whatsuggests);
+					var termSuggestions = await YouTubeService.GetAutoCompleteSuggestions(currentTerm);
+					suggestions.AddRange(termSuggestions);
 				}
 				catch (Exception e)
 				{

@@ -41,34 +41,34 @@ namespace REALShufflePlayer.Forms.Views
             // because Any is false for both checks.
             if (songs.Any(s => s.Played)) //at least one song is played
             {
-                var calcInfo = new MenuFlyoutItem
+                var markUnplayed = new MenuFlyoutItem
                 {
                     Icon = Shapes.Check(false, Helper.IsDark),
                     Text = single ? Strings.MarkSongAsUnplayed : string.Format(Strings.MarkSongs0AsUnplayed, songs.Count)
                 };
                 // The captured list is used at click time, so later changes to it affect what gets
                 // marked.
-                calcInfo.Click += () =>
+                markUnplayed.Click += () =>
                 {
                     Songs.MoveSongsToUnplayed(songs);
                     RefreshLayout();
                 };
-                optionList.Add(calcInfo);
+                optionList.Add(markUnplayed);
             }
 
             if (songs.Any(s => !s.Played)) //at least one song is unplayed
             {
-                var delItem = new MenuFlyoutItem
+                var markPlayed = new MenuFlyoutItem
                 {
                     Icon = Shapes.Check(true, Helper.IsDark),
                     Text = single ? Strings.MarkSongsAsPlayed : string.Format(Strings.MarkSongs0AsPlayed, songs.Count)
                 };
-                delItem.Click += () =>
+                markPlayed.Click += () =>
                 {
                     Songs.MoveSongsToPlayed(songs);
                     RefreshLayout();
                 };
-                optionList.Add(delItem);
+                optionList.Add(markPlayed);
             }
 
             return Task.FromResult(optionList);

@@ -725,10 +725,10 @@ namespace REALShufflePlayer.Forms.Views
         {
             try
             {
-                Song nsong = (await PlaybackController.Instance.GetDisplayedSongs(true, true, false)).FirstOrDefault(s => s.UniqueId == song.UniqueId);
+                Song displayedSong = (await PlaybackController.Instance.GetDisplayedSongs(true, true, false)).FirstOrDefault(s => s.UniqueId == song.UniqueId);
                 if (SongsListView != null)
                 {
-                    SongsListView.SelectedItem = nsong;
+                    SongsListView.SelectedItem = displayedSong;
                     if (SongsListView.SelectedItem != null)
                     {
                         int index = SongsListView.ResolveToRowIndex(SongsListView.SelectedItem);

@@ -154,33 +154,33 @@ namespace REALShufflePlayer.Forms.Views
             {
                 // If every song is already a favorite, all of them are removed. If none are, all
                 // are added. A mixed selection falls through to a menu that offers both actions.
-                bool all = true;
+                bool allFavorite = true;
                 foreach (var song in selectedSongsWithoutSpotify)
                 {
                     if (await Favorites.ContainsAsync(song) == false)
                     {
-                        all = false;
+                        allFavorite = false;
                         break;
                     }
                 }
 
-                if (all)
+                if (allFavorite)
                 {
                     await RemoveFromFavorites(selectedSongsWithoutSpotify);
                     return;
                 }
 
-                bool all2 = true;
+                bool noneFavorite = true;
                 foreach (var song in selectedSongsWithoutSpotify)
                 {
                     if (await Favorites.ContainsAsync(song))
                     {
-                        all2 = false;
+                        noneFavorite = false;
                         break;
                     }
                 }
 
-                if (all2)
+                if (noneFavorite)
                 {
                     await AddToFavorites(selectedSongsWithoutSpotify);
                     return;

@@ -242,8 +242,8 @@ namespace REALShufflePlayer.Forms.Views
 		private void RefreshSmoothTransition()
 		{
 			if (Settings == null) return;
-			bool theValue = !PlaybackController.Instance.IsHotNotModeEnabled() && Settings.SmoothTransitionOffset > 0;
-			PlatformService?.SetSmoothTransition(theValue, Settings.SmoothTransitionOffset);
+			bool enabled = !PlaybackController.Instance.IsHotNotModeEnabled() && Settings.SmoothTransitionOffset > 0;
+			PlatformService?.SetSmoothTransition(enabled, Settings.SmoothTransitionOffset);
 		}
 
 		internal void PlayingChanged(TimeSpan position, TimeSpan duration)

@@ -57,13 +57,13 @@ namespace REALShufflePlayer.Forms.Views
                 // Clearing is offered only when the current list has at least one song.
                 if (songs.Count != 0)
                 {
-                    var delPlaylist = new MenuFlyoutItem
+                    var clearPlaylist = new MenuFlyoutItem
                     {
                         Icon = Helper.IsDark ? "clearplaylistwhite.png" : "clearplaylist.png",
                         Text = Strings.ClearPlaylist,
                         Click = ClearPlaylistItemOnClick,
                     };
-                    flyout.Add(delPlaylist);
+                    flyout.Add(clearPlaylist);
 
                     hasItems = true;
                 }
@@ -350,8 +350,8 @@ namespace REALShufflePlayer.Forms.Views
                     hasItems = true;
                 }
 
-                var smmothItems = await GetSmoothTransitionOverMenuItems(selectedSongsWithoutSpotify);
-                foreach (var i in smmothItems)
+                var smoothItems = await GetSmoothTransitionOverMenuItems(selectedSongsWithoutSpotify);
+                foreach (var i in smoothItems)
                 {
                     flyout.Add(i);
                     hasItems = true;
