@@ -85,7 +85,7 @@ namespace REALShufflePlayer.Forms
 			// A link that arrives before the main view exists is dropped.
 			if (mainView != null)
 			{
-				await CastedMainPage.InternalMainView.AddFromLinkButWaitForStartup(link);
+				await mainView.AddFromLinkButWaitForStartup(link);
 			}
 		}
 	}

@@ -211,8 +211,8 @@ namespace REALShufflePlayer.Forms
         /// <summary>
         /// Compared by platform string, so any other runtime makes both flags false.
         /// </summary>
-        public bool IsAndroid => Device.RuntimePlatform == "Android";
-        public bool IsApple => Device.RuntimePlatform == "iOS";
+        public bool IsAndroid => Device.RuntimePlatform == Device.Android;
+        public bool IsApple => Device.RuntimePlatform == Device.iOS;
         /// <summary>
         /// Constant, never changes, and raises no notification.
         /// </summary>

@@ -11,7 +11,7 @@ namespace REALShufflePlayer.Forms.Extensions
 	{
 		public static Color AsColor(this SystemColor systemColor)
 		{
-			return Color.FromRgb((int)systemColor.R, (int)systemColor.G, (int)systemColor.B);
+			return Color.FromRgb(systemColor.R, systemColor.G, systemColor.B);
 		}
 		public static Color Darker(this Color color)
 		{

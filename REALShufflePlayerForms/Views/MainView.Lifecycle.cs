@@ -183,8 +183,7 @@ namespace REALShufflePlayer.Forms.Views
             // PlaybackController, so a second MainView reuses the instance that is already there.
             if (Settings == null)
             {
-                var pb = PlaybackController.Instance;
-                pb.Settings = await Task.Run(async () => {
+                PlaybackController.Instance.Settings = await Task.Run(async () => {
                     var data = await FileSystemHelper.ReadJsonFromAppData<SettingsF>("config.json");
                     if (data == null)
                     {

@@ -67,8 +67,7 @@ namespace REALShufflePlayer.Forms.Views
 			{
 				if (files == null)
 				{
-					IList<IFile> folderFiles = await FileSystemHelper.AppFolder.GetFilesAsync();
-					files = folderFiles;
+					files = await FileSystemHelper.AppFolder.GetFilesAsync();
 				}
 
 				IFile[] filesArray = files as IFile[] ?? files.ToArray();

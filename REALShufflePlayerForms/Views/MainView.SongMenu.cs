@@ -380,9 +380,7 @@ namespace REALShufflePlayer.Forms.Views
             DebugHelper.Track(nameof(SongsListView_OnLongClicked));
             DebugHelper.Log("LongClicked");
 
-            var rowData = e.RowData;
-
-            await ItemRightTapped(rowData as SongF, false);
+            await ItemRightTapped(e.RowData as SongF, false);
         }
 
         Task<List<MenuFlyoutItem>> GetQueueMenuItems(IList<SongF> songs)

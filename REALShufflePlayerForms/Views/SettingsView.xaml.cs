@@ -50,7 +50,7 @@ public partial class SettingsView : ContentView
         _paddingHelper = new Helpers.PaddingHelper();
         _paddingHelper.SetPaddingIfNeeded(1, 1, SettingsGrid, TopGrid, BottomScrollView);
 
-        if (Device.RuntimePlatform == "iOS")
+        if (Device.RuntimePlatform == Device.iOS)
         {
             ResetPlayedSongsButton.SetAppThemeColor(
                 Button.TextColorProperty,
