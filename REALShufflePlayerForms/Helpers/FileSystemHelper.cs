@@ -358,6 +358,8 @@ namespace REALShufflePlayer.Forms.Helpers
 
                         var dialogResult = await tcs.Task;
 
+                        // A folder named like a label string or "..." would be taken for that command,
+                        // since results are compared as plain strings.
                         if (dialogResult == "...")
                             selectedFolder = IsDrive(selectedFolder, externalFolders) ? null : selectedFolder.TryGetParent();
                         else if (dialogResult == Strings.SelectFolder)
@@ -389,8 +391,6 @@ namespace REALShufflePlayer.Forms.Helpers
             {
                 var serialized = await SerializationService.SerializeAsync(songList);
 
-                // A folder named like a label string or "..." would be taken for that command,
-                // since results are compared as plain strings.
                 if (songList.Name == "tmp.jrsp")
                     await WriteToAppData("tmp.jrsp", serialized);
                 else if (songList.Name == "favorites.jrsp")

@@ -56,8 +56,7 @@ namespace REALShufflePlayer.Forms.Helpers
             proTextSb.Append("- ");
             proTextSb.AppendLine(Strings.PRO_BENEFITS_WarmHeart);
 
-            // Keep this check in step with the iOS check below; both remove iOS-only gaps from the
-            // list.
+            // Keep this check in step with the iOS check below; both leave out what iOS lacks.
             if (Device.RuntimePlatform != Device.iOS)
             {
                 proTextSb.Append("- ");

@@ -36,12 +36,8 @@ namespace REALShufflePlayer.Forms.Views
             }
             _favoriteDirty = false;
 
-            // Each icon is registered for both light and dark app themes, so a theme switch does
-            // not need another call here.
             MainViewModel context = Context;
             SongListF favoriteList = Favorites;
-            // Like and dislike are hidden entirely when nothing is playing, rather than shown in
-            // an unrated state.
             Button favoriteBox = FavoriteBox;
             if (context != null && favoriteList != null && favoriteBox != null)
             {
@@ -68,8 +64,6 @@ namespace REALShufflePlayer.Forms.Views
 
         internal void RefreshLikeBox()
         {
-            // The accent colours must be set before ApplyTheme so the theme is built from the
-            // user's accent.
             Button dislikeBox = DislikeBox;
             Button likeBox = LikeBox;
             if (_hidden || dislikeBox == null || likeBox == null)
@@ -77,13 +71,13 @@ namespace REALShufflePlayer.Forms.Views
                 _likeboxDirty = true;
                 return;
             }
-            // A new GridStyle instance makes the song grid pick up the colours that ApplyTheme
-            // just changed.
             _likeboxDirty = false;
 
             SongF song = CurrentSong;
             if (song != null)
             {
+                // Each icon is registered for both light and dark app themes, so a theme switch does
+                // not need another call here.
                 dislikeBox.SetOnAppTheme<FileImageSource>(Button.ImageSourceProperty, Shapes.Dislike(song.Rating == LikeFilter.Dislike, false), Shapes.Dislike(song.Rating == LikeFilter.Dislike, true));
                 likeBox.SetOnAppTheme<FileImageSource>(Button.ImageSourceProperty, Shapes.Like(song.Rating == LikeFilter.Like, false), Shapes.Like(song.Rating == LikeFilter.Like, true));
                 dislikeBox.IsVisible = true;
@@ -91,8 +85,8 @@ namespace REALShufflePlayer.Forms.Views
             }
             else
             {
-                // Iterates over a snapshot so the collection can change during the loop without
-                // breaking enumeration.
+                // Like and dislike are hidden entirely when nothing is playing, rather than shown in
+                // an unrated state.
                 dislikeBox.IsVisible = false;
                 likeBox.IsVisible = false;
             }
@@ -103,10 +97,6 @@ namespace REALShufflePlayer.Forms.Views
             CastBox.ImageSource = Shapes.Cast(_isCasting);
         }
 
-        /// <summary>
-        /// Only reacts to a real size change, because layout passes often repeat the same size and
-        /// SizeChange is costly.
-        /// </summary>
         private void RefreshFilterBox()
         {
             FilterBox.ImageSource = Shapes.Filter(Songs.IsFiltered());
@@ -116,15 +106,17 @@ namespace REALShufflePlayer.Forms.Views
         {
             if (Context != null)
             {
-                // Ignores calls before the view has a meaningful width; a near-zero width would
-                // force compact mode and hide album art needlessly.
                 if (Settings?.AccentColor != null)
                 {
                     Helper.AccentColor = Settings.AccentColor.AsColor();
                     Helper.AccentColorDark = Settings.AccentColor.AsColor().Darker();
                 }
             }
+            // The accent colours must be set before ApplyTheme so the theme is built from the
+            // user's accent.
             Helper.ApplyTheme();
+            // A new GridStyle instance makes the song grid pick up the colours that ApplyTheme
+            // just changed.
             if (SongsListView != null)
             {
                 SongsListView.GridStyle = new GridStyle();
@@ -139,6 +131,8 @@ namespace REALShufflePlayer.Forms.Views
                 
                 if (Context.Playlists != null)
                 {
+                    // Iterates over a snapshot so the collection can change during the loop without
+                    // breaking enumeration.
                     foreach (var songList in Context.Playlists.ToArray())
                     {
                         songList.DarkMode = Helper.IsDark;
@@ -147,16 +141,17 @@ namespace REALShufflePlayer.Forms.Views
             }
         }
 
+        /// <summary>
+        /// Only reacts to a real size change, because layout passes often repeat the same size and
+        /// SizeChange is costly.
+        /// </summary>
         protected override void OnSizeAllocated(double width, double height)
         {
             base.OnSizeAllocated(width, height);
 
             if (_width != width || _height != height)
             {
-                // Leaves a 50 unit margin so the playlist drop-down fits inside the window.
                 _width = width;
-                // Bar heights are computed before the top bar is laid out, because
-                // RefreshDynamicTopBar uses Context.TopBarHeight.
                 _height = height;
                 SizeChange();
             }
@@ -164,6 +159,8 @@ namespace REALShufflePlayer.Forms.Views
 
         internal async void SizeChange()
         {
+            // Ignores calls before the view has a meaningful width; a near-zero width would
+            // force compact mode and hide album art needlessly.
             if (Bounds.Width < 10)
                 return;
 
@@ -183,8 +180,6 @@ namespace REALShufflePlayer.Forms.Views
                     MoveBox.IsVisible = false;
                     MoveColumn.Width = 0;
                     TrashBox.IsVisible = false;
-                    // Splits the bottom bar width by the number of transport icons: 10 in desktop
-                    // mode on Android, 2 fewer without desktop mode and 1 fewer off Android.
                     TrashColumn.Width = 0;
                     await RefreshFavoriteBox();
                     await HideExtraAlbumArt();
@@ -195,9 +190,6 @@ namespace REALShufflePlayer.Forms.Views
                 if (!Context.DesktopMode)
                 {
                     Context.DesktopMode = true;
-                    // Worked example: width 1000, no album art, desktop on Android gives (1000 -
-                    // 25) / 10 = 97.5. That value is capped by the grid height minus 5, then
-                    // clamped to 45..60.
                     MoveBox.IsVisible = true;
                     MoveColumn.Width = GridLength.Auto;
                     TrashBox.IsVisible = true;
@@ -207,7 +199,10 @@ namespace REALShufflePlayer.Forms.Views
                 await SetAlbumImage(CurrentSong);
             }
 
+            // Leaves a 50 unit margin so the playlist drop-down fits inside the window.
             PlaylistBox.DropDownWidth = (int)(Bounds.Width - 50);
+            // Bar heights are computed before the top bar is laid out, because
+            // RefreshDynamicTopBar uses Context.TopBarHeight.
             RefreshMaxHeights();
             RefreshDynamicTopBar();
         }
@@ -238,6 +233,8 @@ namespace REALShufflePlayer.Forms.Views
                 return;
             }
 
+            // Splits the bottom bar width by the number of transport icons: 10 in desktop
+            // mode on Android, 2 fewer without desktop mode and 1 fewer off Android.
             int offset = 10;
             if (!Context.DesktopMode)
             {
@@ -248,6 +245,9 @@ namespace REALShufflePlayer.Forms.Views
                 offset -= 1;
             }
 
+            // Worked example: width 1000, no album art, desktop on Android gives (1000 -
+            // 25) / 10 = 97.5. That value is capped by the grid height minus 5, then
+            // clamped to 45..60.
             double albumWidth = Context.AlbumArtVisible ? Context.AlbumWidthGridLength.Value : 0; 
             double bottomMaxWidth = (Bounds.Width - (25 + albumWidth)) / offset;
             double bottomMaxHeight = BottomAccentGrid.Height - 5;
@@ -258,8 +258,6 @@ namespace REALShufflePlayer.Forms.Views
             {
                 iconOffset--;
             }
-            // rest is the width still missing. A positive value means the icons do not fit at
-            // TopBarHeight each.
             if (!ShouldShowSaveBox())
             {
                 iconOffset--;
@@ -272,11 +270,7 @@ namespace REALShufflePlayer.Forms.Views
             {
                 iconOffset--;
             }
-            // Example: 8 icons at 50 with 300 available gives rest 100. The first hide leaves 100,
-            // then 50, 0 and -50, so four icons are hidden.
             double topMaxWidth = (Bounds.Width - 240) / iconOffset;
-            // The dynamic flags stop RefreshLayout from showing these boxes again until the top
-            // bar has room.
             double topMaxHeight = IsCompact() ? 60 : 50;
             double topHeight = topMaxHeight < topMaxWidth ? topMaxHeight : topMaxWidth;
             if (topHeight > 75)
@@ -328,11 +322,14 @@ namespace REALShufflePlayer.Forms.Views
 
             if (TopGrid == null || FilterBox == null) return;
             double spaceAvailable = TopGrid.Width - FilterBox.Width - 240;
+            // rest is the width still missing. A positive value means the icons do not fit at
+            // TopBarHeight each.
             double rest = (views.Count * context.TopBarHeight) - spaceAvailable;
+            // Example: 8 icons at 50 with 300 available gives rest 100. The first hide leaves 100,
+            // then 50, 0 and -50, so four icons are hidden.
             bool hit = false;
             foreach (View view in views)
             {
-                // The overflow button appears only if some listed icon stayed hidden.
                 if (view != null)
                 {
                     if (rest < 0)
@@ -340,13 +337,13 @@ namespace REALShufflePlayer.Forms.Views
                         break;
                     }
                     rest -= context.TopBarHeight;
-                    // The save box is offered only for the playlist whose DisplayName is
-                    // "tmp.jrsp".
                     if (!hit)
                     {
                         hit = true;
                         rest += context.TopBarHeight;
                     }
+                    // The dynamic flags stop RefreshLayout from showing these boxes again until the top
+                    // bar has room.
                     if (view == ChannelBox)
                     {
                         _dynamicHiddenChannelBox = true;
@@ -363,8 +360,6 @@ namespace REALShufflePlayer.Forms.Views
                     {
                         _dynamicHiddenRefreshBox = true;
                     }
-                    // Visibility combines whether each box applies with whether the dynamic top
-                    // bar hid it for lack of width.
                     view.IsVisible = false;
                 }
             }
@@ -400,9 +395,6 @@ namespace REALShufflePlayer.Forms.Views
                     }
                     else
                     {
-                        // Column indices are fixed positions in the grid definition. Any error
-                        // from a changed column set is reported and does not abort the layout
-                        // refresh.
                         view.IsVisible = true;
                     }
                     if (!old && view.IsVisible)
@@ -412,6 +404,7 @@ namespace REALShufflePlayer.Forms.Views
                 }
             }
 
+            // The overflow button appears only if some listed icon stayed hidden.
             bool overflow = views.Any(b => b != null && !b.IsVisible);
             if (TopOverflowBox != null)
             {
@@ -426,6 +419,8 @@ namespace REALShufflePlayer.Forms.Views
 
         private bool ShouldShowSaveBox()
         {
+            // The save box is offered only for the playlist whose file name is
+            // "tmp.jrsp".
             return Context?.SelectedPlaylist != null && Context.SelectedPlaylist.Filename == "tmp.jrsp";
         }
 
@@ -455,6 +450,8 @@ namespace REALShufflePlayer.Forms.Views
                 return;
             }
 
+            // Visibility combines whether each box applies with whether the dynamic top
+            // bar hid it for lack of width.
             if (ChannelBox != null)
             {
                 ChannelBox.IsVisible = ShouldShowChannelBox() && !_dynamicHiddenChannelBox;
@@ -504,6 +501,9 @@ namespace REALShufflePlayer.Forms.Views
             RefreshMaxHeights();
             RefreshDynamicTopBar();
 
+            // Column indices are fixed positions in the grid definition. Any error
+            // from a changed column set is reported and does not abort the layout
+            // refresh.
             try
             {
                 if (SongsListView != null)
@@ -551,8 +551,6 @@ namespace REALShufflePlayer.Forms.Views
         private void TopOverflowBox_OnClicked(object sender, EventArgs e)
         {
             ActionSheetConfig config = new ActionSheetConfig();
-            // In this rating wait state previous and next become dislike and like, and play
-            // becomes replay. This overrides the icon set above.
             config.SetCancel(Strings.Cancel);
             if (!ChannelBox.IsVisible && ShouldShowChannelBox())
             {
@@ -583,8 +581,6 @@ namespace REALShufflePlayer.Forms.Views
             }
             if (!SortBox.IsVisible)
             {
-                // Before layout, when the width is below 10, the screen width is used so the first
-                // decision matches the device. The threshold is 600.
                 config.Add(new MenuFlyoutItem
                 {
                     Icon = Helper.IsDark ? "sort.png" : "sortblack.png",
@@ -702,6 +698,8 @@ namespace REALShufflePlayer.Forms.Views
                         break;
                 }
 
+                // In this rating wait state previous and next become dislike and like, and play
+                // becomes replay. This overrides the icon set above.
                 if (PlaybackController.Instance.IsHotNotModeEnabled() && PlaybackController.Instance.WaitForRating != null)
                 {
                     PreviousBox.ImageSource = Shapes.Dislike(false, true);
@@ -746,6 +744,8 @@ namespace REALShufflePlayer.Forms.Views
 
         private bool IsCompact()
         {
+            // Before layout, when the width is below 10, the screen width is used so the first
+            // decision matches the device. The threshold is 600.
             return Bounds.Width < 10 ? App.ScreenWidth < 600 : Bounds.Width < 600;
         }
     }
