@@ -67,8 +67,7 @@ namespace REALShufflePlayer.Forms.Views
 			{
 				if (files == null)
 				{
-					IList<IFile> folderFiles = await FileSystemHelper.AppFolder.GetFilesAsync();
-					files = folderFiles;
+					files = await FileSystemHelper.AppFolder.GetFilesAsync();
 				}
 
 				IFile[] filesArray = files as IFile[] ?? files.ToArray();
@@ -242,8 +241,8 @@ namespace REALShufflePlayer.Forms.Views
 		private void RefreshSmoothTransition()
 		{
 			if (Settings == null) return;
-			bool theValue = !PlaybackController.Instance.IsHotNotModeEnabled() && Settings.SmoothTransitionOffset > 0;
-			PlatformService?.SetSmoothTransition(theValue, Settings.SmoothTransitionOffset);
+			bool enabled = !PlaybackController.Instance.IsHotNotModeEnabled() && Settings.SmoothTransitionOffset > 0;
+			PlatformService?.SetSmoothTransition(enabled, Settings.SmoothTransitionOffset);
 		}
 
 		internal void PlayingChanged(TimeSpan position, TimeSpan duration)
