@@ -6,7 +6,6 @@ using Android.Gms.Cast;
 using Com.Google.Android.Exoplayer2;
 using System;
 using System.Threading.Tasks;
-using core = Android.Runtime;
 using HybridPlayerType = REALShufflePlayer.Forms.Models.HybridPlayerType;
 using Plugin.MediaManager.Abstractions;
 using REALShufflePlayer.Forms.Interfaces;
