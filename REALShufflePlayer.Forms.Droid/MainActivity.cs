@@ -60,8 +60,8 @@ namespace REALShufflePlayer.Forms.Droid
                 if (mediaManager.MediaSessionManager == null)
                     mediaManager.MediaSessionManager = new MediaSessionManager(this, CrossMediaManager.Current);
 
-                HybridPlayer.HybridPlayer player2 = new HybridPlayer.HybridPlayer(mediaManager.MediaSessionManager);
-                CrossMediaManager.Current.AudioPlayer = player2;
+                HybridPlayer.HybridPlayer newPlayer = new HybridPlayer.HybridPlayer(mediaManager.MediaSessionManager);
+                CrossMediaManager.Current.AudioPlayer = newPlayer;
             }
 
             // Notification icons are static and must be set before the notification is first
@@ -120,11 +120,11 @@ namespace REALShufflePlayer.Forms.Droid
             // ignored.
             if (intent != null && intent.Type == "text/plain")
             {
-                var str = intent.GetStringExtra(Intent.ExtraText);
-                if (!string.IsNullOrEmpty(str))
+                var sharedText = intent.GetStringExtra(Intent.ExtraText);
+                if (!string.IsNullOrEmpty(sharedText))
                 {
                     // _app is null after OnDestroy, so late intents are dropped.
-                    _app?.OnSharedLink(str);
+                    _app?.OnSharedLink(sharedText);
                 }
             }
         }
@@ -229,7 +229,7 @@ namespace REALShufflePlayer.Forms.Droid
         /// The static instance is set in the constructor, so StaticContext is available before
         /// OnCreate runs.
         /// </summary>
-        public MainApplication(IntPtr handle, JniHandleOwnership transer) : base(handle, transer)
+        public MainApplication(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer)
         {
             _instance = this;
         }

@@ -51,7 +51,7 @@ namespace REALShufflePlayer.Forms.Droid.Dependencies
         {
             try
             {
-                var activityt = Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity;
+                var activity = Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity;
                 // GetDocumentFile returns null below Android N or for paths without a volume UUID
                 // segment. Such sources are read through PCLExt in the else branch.
                 var fromExternal = await GetDocumentFile(file.Path);
@@ -69,8 +69,8 @@ namespace REALShufflePlayer.Forms.Droid.Dependencies
                         var newFileName = System.IO.Path.GetFileName(target);
                         var fileDoc = toExternal.CreateFile(fileType, newFileName);
 
-                        using (var outputStream = activityt.ContentResolver.OpenOutputStream(fileDoc.Uri))
-                        using (var inputStream = activityt.ContentResolver.OpenInputStream(fromExternal.Uri))
+                        using (var outputStream = activity.ContentResolver.OpenOutputStream(fileDoc.Uri))
+                        using (var inputStream = activity.ContentResolver.OpenInputStream(fromExternal.Uri))
                             await inputStream.CopyToAsync(outputStream);
 
                         // Reached only when the target folder resolved; otherwise the method falls
@@ -88,7 +88,7 @@ namespace REALShufflePlayer.Forms.Droid.Dependencies
                         var newFileName = System.IO.Path.GetFileName(target);
                         var fileDoc = toExternal.CreateFile(fileType, newFileName);
 
-                        using (var outputStream = activityt.ContentResolver.OpenOutputStream(fileDoc.Uri))
+                        using (var outputStream = activity.ContentResolver.OpenOutputStream(fileDoc.Uri))
                         using (var inputStream = await file.OpenAsync(PCLExt.FileStorage.FileAccess.Read))
                             await inputStream.CopyToAsync(outputStream);
 
@@ -108,7 +108,7 @@ namespace REALShufflePlayer.Forms.Droid.Dependencies
         {
             try
             {
-                var activityt = Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity;
+                var activity = Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity;
                 var parentDoc = await GetDocumentFile(folder.Path);
 
                 if (parentDoc != null && parentDoc.IsDirectory)
@@ -156,16 +156,16 @@ namespace REALShufflePlayer.Forms.Droid.Dependencies
             var folders = new List<string>();
             try
             {
-                var res = false;
+                var volumesListed = false;
 
-                // Volume paths come from StorageManager. If that throws, res stays false and the
+                // Volume paths come from StorageManager. If that throws, volumesListed stays false and the
                 // raw mount directories are listed instead.
                 if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
                 {
                     try
                     {
-                        var activityt = Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity;
-                        var storageVolumes = (activityt.GetSystemService(Context.StorageService) as StorageManager).StorageVolumes;
+                        var activity = Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity;
+                        var storageVolumes = (activity.GetSystemService(Context.StorageService) as StorageManager).StorageVolumes;
 
                         foreach (var volume in storageVolumes)
                         {
@@ -175,7 +175,7 @@ namespace REALShufflePlayer.Forms.Droid.Dependencies
                                 folders.Add(volumePath);
                         }
 
-                        res = true;
+                        volumesListed = true;
                     }
                     catch (System.Exception ex)
                     {
@@ -183,7 +183,7 @@ namespace REALShufflePlayer.Forms.Droid.Dependencies
                     }
                 }
 
-                if (!res)
+                if (!volumesListed)
                 {
                     var storage = new Java.IO.File("/storage");
                     if (!storage.Exists())
@@ -228,8 +228,8 @@ namespace REALShufflePlayer.Forms.Droid.Dependencies
 
                 if (targetDoc != null && targetDoc.IsFile)
                 {
-                    var activityt = Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity;
-                    var resolver = activityt.ContentResolver;
+                    var activity = Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity;
+                    var resolver = activity.ContentResolver;
                     // The caller owns the returned stream and must dispose it; null means the file
                     // could not be resolved or opened.
                     var stream = resolver.OpenOutputStream(targetDoc.Uri);
@@ -249,7 +249,7 @@ namespace REALShufflePlayer.Forms.Droid.Dependencies
         {
             try
             {
-                var activityt = Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity;
+                var activity = Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity;
                 var fileToMove = await GetDocumentFile(file.Path);
 
                 if (fileToMove != null && fileToMove.IsFile)
@@ -260,9 +260,9 @@ namespace REALShufflePlayer.Forms.Droid.Dependencies
                     {
                         // A null Uri from MoveDocument falls through to return false. The moved
                         // document keeps its name, so it is renamed when the target names another.
-                        var newUri = Android.Provider.DocumentsContract.MoveDocument(activityt.ContentResolver, fileToMove.Uri, fileToMove.ParentFile.Uri, targetDoc.Uri);
+                        var newUri = Android.Provider.DocumentsContract.MoveDocument(activity.ContentResolver, fileToMove.Uri, fileToMove.ParentFile.Uri, targetDoc.Uri);
                         if (newUri != null && fileToMove.Name != System.IO.Path.GetFileName(target))
-                            newUri = Android.Provider.DocumentsContract.RenameDocument(activityt.ContentResolver, newUri, System.IO.Path.GetFileName(target));
+                            newUri = Android.Provider.DocumentsContract.RenameDocument(activity.ContentResolver, newUri, System.IO.Path.GetFileName(target));
 
                         if (newUri != null)
                             return true;
@@ -285,7 +285,7 @@ namespace REALShufflePlayer.Forms.Droid.Dependencies
                         var newFileName = System.IO.Path.GetFileName(target);
                         var fileDoc = targetDoc.CreateFile(fileType, newFileName);
 
-                        using (var outputStream = activityt.ContentResolver.OpenOutputStream(fileDoc.Uri))
+                        using (var outputStream = activity.ContentResolver.OpenOutputStream(fileDoc.Uri))
                         using (var inputStream = await file.OpenAsync(PCLExt.FileStorage.FileAccess.Read))
                             await inputStream.CopyToAsync(outputStream);
 
@@ -340,8 +340,8 @@ namespace REALShufflePlayer.Forms.Droid.Dependencies
             {
                 try
                 {
-                    var activityt = Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity;
-                    var storageManager = activityt.GetSystemService(Context.StorageService) as StorageManager;
+                    var activity = Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity;
+                    var storageManager = activity.GetSystemService(Context.StorageService) as StorageManager;
                     var storageVolumes = storageManager.StorageVolumes;
                     var targetStorageVolumeUuid = GetUuid(path);
 
@@ -364,7 +364,7 @@ namespace REALShufflePlayer.Forms.Droid.Dependencies
                                 DocumentTaskCompletionSource = new TaskCompletionSource<DocumentFile>();
                                 // Request code 25 must match the one the activity-result handler
                                 // checks before completing DocumentTaskCompletionSource.
-                                activityt.StartActivityForResult(intent, 25);
+                                activity.StartActivityForResult(intent, 25);
 
                                 return await DocumentTaskCompletionSource.Task;
                             }

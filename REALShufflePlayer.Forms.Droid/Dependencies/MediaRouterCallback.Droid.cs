@@ -30,11 +30,11 @@ namespace REALShufflePlayer.Forms.Droid.Dependencies
 
             // True only when no listed device has this route's Id, so a repeated OnRouteAdded
             // never lists the same route twice.
-            var castDeviceVaild = _castDevices.All(cd => cd.Id != route.Id);
+            var castDeviceValid = _castDevices.All(cd => cd.Id != route.Id);
             
             // Only routes published by the Google Play services package are listed; routes from
             // any other provider are ignored.
-            if (castDeviceVaild &&
+            if (castDeviceValid &&
                 string.Equals("com.google.android.gms", route.Provider.PackageName, System.StringComparison.OrdinalIgnoreCase))
             {
                 _castDevices.Add(new CastDevice(route));

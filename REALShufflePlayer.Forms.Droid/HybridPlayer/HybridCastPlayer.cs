@@ -173,8 +173,8 @@ namespace REALShufflePlayer.Forms.Droid.HybridPlayer
         public Task<bool> Seek(TimeSpan position)
         {
             // The value is in milliseconds, which is what SeekTo expects.
-            var seconds = Convert.ToInt64(position.TotalMilliseconds);
-            CastPlayer?.SeekTo(seconds);
+            var milliseconds = Convert.ToInt64(position.TotalMilliseconds);
+            CastPlayer?.SeekTo(milliseconds);
 
             return Task.FromResult(true);
         }
