@@ -362,9 +362,9 @@ namespace REALShufflePlayer.Forms.Droid.Dependencies
                                 var intent = Build.VERSION.SdkInt >= BuildVersionCodes.Q ? storageVolume.CreateOpenDocumentTreeIntent()
                                                                                           : storageVolume.CreateAccessIntent(null);
                                 DocumentTaskCompletionSource = new TaskCompletionSource<DocumentFile>();
-                                // Request code 25 must match the one the activity-result handler
+                                // The request code must match the one the activity-result handler
                                 // checks before completing DocumentTaskCompletionSource.
-                                activity.StartActivityForResult(intent, 25);
+                                activity.StartActivityForResult(intent, MainApplication.DocumentRequestId);
 
                                 return await DocumentTaskCompletionSource.Task;
                             }

@@ -61,8 +61,8 @@ namespace REALShufflePlayer.Forms.Droid.HybridPlayer
             if (!IsTransitionPlayer)
             {
                 // A repeated state is ignored, so MediaFinished is never re-sent; only while ready
-                // (3) a playWhenReady change (pause, resume) is passed on.
-                if (state == _hybridExoPlayer.LastPlayState && (state != 3 || playWhenReady == _lastPlayWhenReady))
+                // a playWhenReady change (pause, resume) is passed on.
+                if (state == _hybridExoPlayer.LastPlayState && (state != IPlayer.StateReady || playWhenReady == _lastPlayWhenReady))
                 {
                     return;
                 }
@@ -76,9 +76,9 @@ namespace REALShufflePlayer.Forms.Droid.HybridPlayer
 
                 HybridPlayerService.Callback?.StatusChanged(status);
 
-                // State 4 is treated as end of track. CurrentFile is read at this point, so it
+                // StateEnded is treated as end of track. CurrentFile is read at this point, so it
                 // must still name the finished file.
-                if (state == 4)
+                if (state == IPlayer.StateEnded)
                 {
                     _hybridExoPlayer.Service?.OnMediaFinished(new MediaFinishedEventArgs(_hybridExoPlayer.Service?.CurrentFile, false));
                     HybridPlayerService.Callback?.MediaFinished(_hybridExoPlayer.Service?.CurrentFile, false);

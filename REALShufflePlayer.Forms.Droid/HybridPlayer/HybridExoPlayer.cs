@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Threading.Tasks;
 using Android.Content;
+using Android.Media.Session;
 using Android.OS;
 using Android.Webkit;
 using Com.Google.Android.Exoplayer2;
@@ -310,43 +311,43 @@ namespace REALShufflePlayer.Forms.Droid.HybridPlayer
         }
 
         /// <summary>
-        /// These numbers are the status codes returned for each MediaPlayerStatus. Anything not
-        /// listed maps to 0.
+        /// The media session's playback state code for each MediaPlayerStatus. Anything not
+        /// listed maps to None.
         /// </summary>
         internal static int GetCompatValueByStatus(MediaPlayerStatus state)
         {
             switch (state)
             {
                 case MediaPlayerStatus.Buffering:
-                    return 6;
+                    return (int)PlaybackStateCode.Buffering;
                 case MediaPlayerStatus.Failed:
-                    return 7;
+                    return (int)PlaybackStateCode.Error;
                 case MediaPlayerStatus.Loading:
-                    return 11;
+                    return (int)PlaybackStateCode.SkippingToQueueItem;
                 case MediaPlayerStatus.Paused:
-                    return 2;
+                    return (int)PlaybackStateCode.Paused;
                 case MediaPlayerStatus.Playing:
-                    return 3;
+                    return (int)PlaybackStateCode.Playing;
                 case MediaPlayerStatus.Stopped:
-                    return 1;
+                    return (int)PlaybackStateCode.Stopped;
                 default:
-                    return 0;
+                    return (int)PlaybackStateCode.None;
             }
         }
 
         /// <summary>
-        /// Ended (4) and idle (1) both count as Stopped. Any code not listed is treated as Failed.
+        /// Ended and idle both count as Stopped. Any code not listed is treated as Failed.
         /// </summary>
         internal MediaPlayerStatus GetStatusByIntValue(int state)
         {
             switch (state)
             {
-                case 4: return MediaPlayerStatus.Stopped;
-                case 2: return MediaPlayerStatus.Buffering;
-                // Ready (3) is reported as Playing or Paused from _mediaPlayer.PlayWhenReady, not
+                case IPlayer.StateEnded: return MediaPlayerStatus.Stopped;
+                case IPlayer.StateBuffering: return MediaPlayerStatus.Buffering;
+                // Ready is reported as Playing or Paused from _mediaPlayer.PlayWhenReady, not
                 // from the current Player. Play and Pause set both players together.
-                case 3: return _mediaPlayer.PlayWhenReady ? MediaPlayerStatus.Playing : MediaPlayerStatus.Paused;
-                case 1: return MediaPlayerStatus.Stopped;
+                case IPlayer.StateReady: return _mediaPlayer.PlayWhenReady ? MediaPlayerStatus.Playing : MediaPlayerStatus.Paused;
+                case IPlayer.StateIdle: return MediaPlayerStatus.Stopped;
                 default: return MediaPlayerStatus.Failed;
             }
         }

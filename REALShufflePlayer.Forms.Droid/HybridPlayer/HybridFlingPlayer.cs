@@ -1,5 +1,6 @@
 using Com.Amazon.Whisperplay.Fling.Media.Service;
 using Com.Amazon.Whisperplay.Fling.Media.Controller;
+using Android.Media.Session;
 using Plugin.MediaManager.Abstractions.Enums;
 using REALShufflePlayer.Forms.Droid.Services;
 using System;
@@ -369,27 +370,27 @@ namespace REALShufflePlayer.Forms.Droid.HybridPlayer
 		}
 
 		/// <summary>
-		/// Maps statuses to the numbers passed to the session manager's playback state; an unlisted
-		/// status gives 0.
+		/// Maps statuses to the codes passed to the session manager's playback state; an unlisted
+		/// status gives None.
 		/// </summary>
 		private int GetCompatValueByStatus(MediaPlayerStatus state)
 		{
 			switch (state)
 			{
 				case MediaPlayerStatus.Buffering:
-					return 6;
+					return (int)PlaybackStateCode.Buffering;
 				case MediaPlayerStatus.Failed:
-					return 7;
+					return (int)PlaybackStateCode.Error;
 				case MediaPlayerStatus.Loading:
-					return 11;
+					return (int)PlaybackStateCode.SkippingToQueueItem;
 				case MediaPlayerStatus.Paused:
-					return 2;
+					return (int)PlaybackStateCode.Paused;
 				case MediaPlayerStatus.Playing:
-					return 3;
+					return (int)PlaybackStateCode.Playing;
 				case MediaPlayerStatus.Stopped:
-					return 1;
+					return (int)PlaybackStateCode.Stopped;
 				default:
-					return 0;
+					return (int)PlaybackStateCode.None;
 			}
 		}
 
