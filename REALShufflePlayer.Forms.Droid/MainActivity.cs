@@ -180,7 +180,6 @@ namespace REALShufflePlayer.Forms.Droid
         /// </summary>
         DocumentFile GetRoot(Intent data)
         {
-            var splitFilePath = FileSystemHelper.SplitFilePath;
             ActivityFlags takeFlags = data.Flags & (ActivityFlags.GrantReadUriPermission | ActivityFlags.GrantWriteUriPermission);
             Android.Net.Uri uri = data.Data;
             ContentResolver.TakePersistableUriPermission(uri, takeFlags);

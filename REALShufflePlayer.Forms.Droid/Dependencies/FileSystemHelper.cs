@@ -232,9 +232,7 @@ namespace REALShufflePlayer.Forms.Droid.Dependencies
                     var resolver = activity.ContentResolver;
                     // The caller owns the returned stream and must dispose it; null means the file
                     // could not be resolved or opened.
-                    var stream = resolver.OpenOutputStream(targetDoc.Uri);
-
-                    return stream;
+                    return resolver.OpenOutputStream(targetDoc.Uri);
                 }
             }
             catch (System.Exception ex)

@@ -52,8 +52,7 @@ namespace REALShufflePlayer.Forms.Droid.Dependencies
                         if (includeAlbumArt)
                         {
                             var albumArtHelper = new AlbumArtHelper();
-                            var albumArt = await albumArtHelper.GetBitmapFromTagLibFile(tagFile);
-                            tagInfo.AlbumArt = albumArt;
+                            tagInfo.AlbumArt = await albumArtHelper.GetBitmapFromTagLibFile(tagFile);
                         }
                     }
                 }

@@ -234,9 +234,7 @@ namespace REALShufflePlayer.Forms.Droid.HybridPlayer
                 .SetMetadata(metadata)
                 .Build();
 
-            var mediaQueueItem = new MediaQueueItem.Builder(mediaInfo).Build();
-
-            return mediaQueueItem;
+            return new MediaQueueItem.Builder(mediaInfo).Build();
         }
 
 		public Task SetVolume(float leftVolume, float rightVolume)

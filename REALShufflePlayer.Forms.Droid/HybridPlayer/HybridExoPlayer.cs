@@ -412,9 +412,7 @@ namespace REALShufflePlayer.Forms.Droid.HybridPlayer
             // URI stay part of the path.
             uri = dataSourceFactory is FileDataSource.Factory ? Android.Net.Uri.Parse(System.Uri.EscapeDataString(url)) : Android.Net.Uri.Parse(url);
 
-            var source = new ProgressiveMediaSource.Factory(dataSourceFactory).CreateMediaSource(uri);
-
-            return source;
+            return new ProgressiveMediaSource.Factory(dataSourceFactory).CreateMediaSource(uri);
         }
 
 

@@ -169,8 +169,7 @@ namespace REALShufflePlayer.Forms.Droid.HybridPlayer
 			// Near-end marker, for example Duration 200 s and Position 198.5 s leaves 1.5 s, under
 			// the 3000 ms limit. While Duration is still zero, any position gives a negative value
 			// and also sets the flag.
-			var timeTillEnd = Duration;
-			timeTillEnd = timeTillEnd.Subtract(Position);
+			var timeTillEnd = Duration.Subtract(Position);
 			if (timeTillEnd.TotalMilliseconds < 3000)
 			{
 				_waitForFinished = true;
