@@ -108,7 +108,6 @@ namespace REALShufflePlayer.Forms.Droid.Dependencies
         {
             try
             {
-                var activity = Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity;
                 var parentDoc = await GetDocumentFile(folder.Path);
 
                 if (parentDoc != null && parentDoc.IsDirectory)
