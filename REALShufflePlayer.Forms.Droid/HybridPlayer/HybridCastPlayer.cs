@@ -6,7 +6,6 @@ using Android.Gms.Cast;
 using Com.Google.Android.Exoplayer2;
 using System;
 using System.Threading.Tasks;
-using core = Android.Runtime;
 using HybridPlayerType = REALShufflePlayer.Forms.Models.HybridPlayerType;
 using Plugin.MediaManager.Abstractions;
 using REALShufflePlayer.Forms.Interfaces;
@@ -174,8 +173,8 @@ namespace REALShufflePlayer.Forms.Droid.HybridPlayer
         public Task<bool> Seek(TimeSpan position)
         {
             // The value is in milliseconds, which is what SeekTo expects.
-            var seconds = Convert.ToInt64(position.TotalMilliseconds);
-            CastPlayer?.SeekTo(seconds);
+            var milliseconds = Convert.ToInt64(position.TotalMilliseconds);
+            CastPlayer?.SeekTo(milliseconds);
 
             return Task.FromResult(true);
         }
@@ -235,9 +234,7 @@ namespace REALShufflePlayer.Forms.Droid.HybridPlayer
                 .SetMetadata(metadata)
                 .Build();
 
-            var mediaQueueItem = new MediaQueueItem.Builder(mediaInfo).Build();
-
-            return mediaQueueItem;
+            return new MediaQueueItem.Builder(mediaInfo).Build();
         }
 
 		public Task SetVolume(float leftVolume, float rightVolume)

@@ -1,5 +1,6 @@
 using Com.Amazon.Whisperplay.Fling.Media.Service;
 using Com.Amazon.Whisperplay.Fling.Media.Controller;
+using Android.Media.Session;
 using Plugin.MediaManager.Abstractions.Enums;
 using REALShufflePlayer.Forms.Droid.Services;
 using System;
@@ -168,8 +169,7 @@ namespace REALShufflePlayer.Forms.Droid.HybridPlayer
 			// Near-end marker, for example Duration 200 s and Position 198.5 s leaves 1.5 s, under
 			// the 3000 ms limit. While Duration is still zero, any position gives a negative value
 			// and also sets the flag.
-			var timeTillEnd = Duration;
-			timeTillEnd = timeTillEnd.Subtract(Position);
+			var timeTillEnd = Duration.Subtract(Position);
 			if (timeTillEnd.TotalMilliseconds < 3000)
 			{
 				_waitForFinished = true;
@@ -369,27 +369,27 @@ namespace REALShufflePlayer.Forms.Droid.HybridPlayer
 		}
 
 		/// <summary>
-		/// Maps statuses to the numbers passed to the session manager's playback state; an unlisted
-		/// status gives 0.
+		/// Maps statuses to the codes passed to the session manager's playback state; an unlisted
+		/// status gives None.
 		/// </summary>
 		private int GetCompatValueByStatus(MediaPlayerStatus state)
 		{
 			switch (state)
 			{
 				case MediaPlayerStatus.Buffering:
-					return 6;
+					return (int)PlaybackStateCode.Buffering;
 				case MediaPlayerStatus.Failed:
-					return 7;
+					return (int)PlaybackStateCode.Error;
 				case MediaPlayerStatus.Loading:
-					return 11;
+					return (int)PlaybackStateCode.SkippingToQueueItem;
 				case MediaPlayerStatus.Paused:
-					return 2;
+					return (int)PlaybackStateCode.Paused;
 				case MediaPlayerStatus.Playing:
-					return 3;
+					return (int)PlaybackStateCode.Playing;
 				case MediaPlayerStatus.Stopped:
-					return 1;
+					return (int)PlaybackStateCode.Stopped;
 				default:
-					return 0;
+					return (int)PlaybackStateCode.None;
 			}
 		}
 
